@@ -1,0 +1,15 @@
+namespace AbstractParser.Enums
+{
+    /// <summary>
+    /// UNDEFINED is last, so default(ChangesType) is Main, not UNDEFINED.
+    /// </summary>
+    public enum ChangesType
+    {
+        Main,
+        FM,
+        Tempo,
+        Becmg,
+        Prob,
+        UNDEFINED
+    }
+}

@@ -1,0 +1,8 @@
+namespace AbstractParser.Enums
+{
+    public enum KrnoICAO
+    {
+        UOOO = 20,
+        UOIG = 21
+    }
+}

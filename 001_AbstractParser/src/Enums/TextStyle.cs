@@ -1,0 +1,9 @@
+namespace AbstractParser.Enums
+{
+    public enum TextStyle
+    {
+        Default,
+        Suggestion,
+        Error
+    }
+}

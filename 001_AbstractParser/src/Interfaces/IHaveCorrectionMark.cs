@@ -1,0 +1,8 @@
+namespace AbstractParser.Interfaces
+{
+    public interface IHaveCorrectionMark
+    {
+        string HeaderCorrectionMark { get; }
+        string StringToFindCorrectionMark { get; }
+    }
+}

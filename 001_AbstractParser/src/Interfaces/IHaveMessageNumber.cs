@@ -1,0 +1,8 @@
+namespace AbstractParser.Interfaces
+{
+    public interface IHaveMessageNumber
+    {
+        string MessageNumber { get; }
+        string StringToFindMessageNumber { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace AbstractParser.Interfaces
+{
+    public interface IParse
+    {
+        ParserResult Parse(string rawString);
+    }
+}

@@ -1,0 +1,17 @@
+namespace AbstractParser
+{
+    /// <summary>
+    /// Immutable record of the most recent error code and whether it was required.
+    /// </summary>
+    public class LastErrorInfo
+    {
+        public ErrorCode Code { get; }
+        public bool IsRequired { get; }
+
+        public LastErrorInfo(ErrorCode code, bool isRequired)
+        {
+            Code = code;
+            IsRequired = isRequired;
+        }
+    }
+}

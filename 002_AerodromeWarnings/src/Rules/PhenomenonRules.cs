@@ -1,0 +1,103 @@
+using AbstractParser;
+using AbstractParser.Extensions;
+using AbstractParser.Rules;
+
+// ReSharper disable once CheckNamespace
+namespace AerodromeWarnings.Rules
+{
+	/// <summary>
+	/// Provides weather phenomenon rules
+	/// </summary>
+	public static class PhenomenonRules
+	{
+		private const int MinPossibleDifference = 5;
+		private const int MinBottomBoundaryForBothSpeeds = 15;
+		
+		/// <summary>
+		/// Method to get all weather phenomenon rules
+		/// </summary>
+		/// <param name="result">Ref on the aerodrome warnings parser result</param>
+		/// <param name="groupString">Group of string</param>
+		public static void AllRules(AerodromeWarningsParserResult result, string groupString)
+		{
+			// Each sub rule runs only when its optional regex group captured something.
+			if (result.PhenomenonModel.WindDestination.Length > 0)
+			{
+				WindRules.WindDirectionRule(result, groupString, result.PhenomenonModel.WindDestination);
+			}
+			
+			if (result.PhenomenonModel.WindMaxSpeed.Length > 0)
+			{
+				WindMaxRule(result, groupString, result.PhenomenonModel.WindMaxSpeed, result.PhenomenonModel.WindSpeed);
+			}
+			
+			if (result.PhenomenonModel.Mnm.Length > 0)
+			{
+				MsAndMnmRule(result, groupString, result.PhenomenonModel.Ms, result.PhenomenonModel.Mnm);
+			}
+			
+			if (result.PhenomenonModel.Max.Length > 0)
+			{
+				PsAndMaxRule(result, groupString, result.PhenomenonModel.Ps, result.PhenomenonModel.Max);
+			}
+		}
+
+		private static void WindMaxRule(ParserResult result, string groupString, string windMaxSpeed, string windSpeed)
+		{
+			var index = $"{windSpeed}MPS MAX{windMaxSpeed}";
+			var index1 = result.RawMessage.CalculateIndex(groupString, index);
+
+			var windSpeedToInt = int.Parse(windSpeed);
+			var windMaxSpeedToInt = int.Parse(windMaxSpeed);
+
+			// Rules are exclusive; only the first failure is reported. Example: 10MPS MAX12 gives
+			// a gap of 2, below 5.
+			if (windSpeedToInt > windMaxSpeedToInt)
+			{
+				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.WindSpeedAndMaxSpeedDiffError));
+
+				return;
+			}
+			
+			if (windMaxSpeedToInt - windSpeedToInt < MinPossibleDifference)
+			{
+				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.WindMaxIsNotCorrectlyRule));
+				return;
+			}
+
+			// At least one speed must reach 15. Example: 8MPS MAX14 fails this check.
+			if (windMaxSpeedToInt < MinBottomBoundaryForBothSpeeds && windSpeedToInt < MinBottomBoundaryForBothSpeeds)
+			{
+				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.ValueRangeError));
+			}
+		}
+		
+		private static void MsAndMnmRule(ParserResult result, string groupString, string ms, string mnm)
+		{
+			// Ms equal to Mnm is accepted.
+			if (int.Parse(ms) <= int.Parse(mnm))
+			{
+				return;
+			}
+			
+			var index = $"MS{ms} DEG MNM{mnm}";
+			
+			var index1 = result.RawMessage.CalculateIndex(groupString, index);
+			result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.MsValueBiggerThenMnmRule));
+		}
+		
+		private static void PsAndMaxRule(ParserResult result, string groupString, string ps, string max)
+		{
+			if (int.Parse(ps) <= int.Parse(max))
+			{
+				return;
+			}
+			
+			// Error text has a space after MAX, so the index lookup assumes that spacing.
+			var index = $"PS{ps} DEG MAX {max}";
+			
+			var index1 = result.RawMessage.CalculateIndex(groupString, index);
+			result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.PsValueBiggerThenMaxRule));
+		}
+	}
+}

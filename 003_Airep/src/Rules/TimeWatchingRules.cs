@@ -1,0 +1,28 @@
+using AbstractParser;
+using AbstractParser.Rules;
+
+namespace Airep.Rules
+{
+    /// <summary>
+    /// Checks the "OBS AT hhmmZ" observation group.
+    /// </summary>
+    public static class TimeWatchingRules
+    {
+        private const string ObsWord = "OBS";
+        private const string AtWord = "AT";
+        private const string ZChar = "Z";
+
+        public static void AllRules(AirepParserResult result, string groupString)
+        {
+            WordRules.WordEqualRule(result, groupString, result.TimeWatchingModel.ObsWord, ObsWord, ErrorCode.AirepObsWordIncorrect);
+
+            WordRules.WordEqualRule(result, groupString, result.TimeWatchingModel.AtWord, AtWord, ErrorCode.AirepObsWordAtMissing);
+
+            // The time must match the HHmm format, e.g. "1230".
+            TimeRule.Rule(result, groupString, result.TimeWatchingModel.Time, "HHmm");
+
+            WordRules.WordEqualRule(result, groupString, result.TimeWatchingModel.ZChar, ZChar, ErrorCode.AirepNotTimeZone);
+        }
+
+    }
+}

@@ -1,0 +1,84 @@
+using System.Text.RegularExpressions;
+using AbstractParser;
+using AbstractParser.ChunkDecoder;
+using Gamet.Base;
+using Gamet.Entities;
+using Gamet.Rules.Secn_1;
+using Gamet.ChunkDecoders.Common;
+
+namespace Gamet.ChunkDecoders.Secn1
+{
+    /// <summary>
+    /// Decodes "SIGWX:" lines; each line may carry its own period, phenomenon and location.
+    /// </summary>
+    public class SpecialWeatherPhenomenaChunkDecoder : MultilineGametChunkDecoder
+    {
+        public SpecialWeatherPhenomenaChunkDecoder()
+            : base(ErrorCode.SpecialWeatherPhenomenaGroupIdNotFound, false, new MountainClosureChunkDecoder())
+        {
+        }
+
+        /// <summary>
+        /// The first line adds its model inside ParseFirstLine; later lines add whatever ParseLine
+        /// returns, which is null when no phenomenon matched.
+        /// </summary>
+        protected override void ParseLine(string line, int itemIndex)
+        {
+            if (itemIndex == 0)
+            {
+                ParseFirstLine(line);
+            }
+            else
+            {
+                SpecialWeatherPhenomenaModel model;
+                string remainLine = ParseLine(line, out model);
+                Result.SpecialWeatherPhenomenaModel.Add(model);
+                new LocationChunkDecoder(model,line, GetIdRegexString()).Parse(Result, remainLine);
+            }
+
+            // The format rule runs for every line, whether or not a phenomenon was recognised.
+            SpecialWeatherPhenomenaRules.CorrectFormatRule(Result, line);
+        }
+
+        protected override string GetIdRegexString()
+        {
+            return "SIGWX:";
+        }
+
+        private void ParseFirstLine(string line)
+        {
+            Match match = new Regex(@"^((\d+)/(\d+) )?((ISOL TSGR)|(OCNL TSGR)|(FRQ TSGR)|(OBSC TSGR)|(EMBD TSGR)|(SQL TSGR)|(ISOL TS)|(OCNL TS)|(FRQ TS)|(OBSC TS)|(EMBD TS)|(HVY DS)|(HVY SS)|(SQL TS)|(VA))",
+                RegexOptions.Compiled).Match(line);
+            GroupCollection groups = match.Groups;
+            // A failed match still reports every pattern group, so this count is only 1 if the
+            // pattern had no groups; a non-match is effectively detected by empty values instead.
+            if (groups.Count == 1)
+            {
+                return;
+            }
+            // Group 2 and 3 hold the optional from/to period, group 4 the phenomenon, e.g. "06/09
+            // OCNL TS" gives From "06", To "09", Body "OCNL TS".
+            var model = new SpecialWeatherPhenomenaModel {Time = {Range = {From = groups[2].Value, To = groups[3].Value}}, Body = groups[4].Value};
+            Result.SpecialWeatherPhenomenaModel.Add(model);
+            SpecialWeatherPhenomenaRules.PeriodRule(Result, line, model);
+            // Location parsing only sees what follows the matched prefix.
+            string remainLineString = line.Substring(match.Value.Length);
+            new LocationChunkDecoder(model, line, GetIdRegexString()).Parse(Result, remainLineString);
+        }
+
+        private string ParseLine(string line, out SpecialWeatherPhenomenaModel model)
+        {
+            Match match = new Regex(@"^((\d+)/(\d+) )?((ISOL TSGR)|(OCNL TSGR)|(FRQ TSGR)|(OBSC TSGR)|(EMBD TSGR)|(SQL TSGR)|(ISOL TS)|(OCNL TS)|(FRQ TS)|(OBSC TS)|(EMBD TS)|(HVY DS)|(HVY SS)|(SQL TS)|(VA))",
+                RegexOptions.Compiled).Match(line);
+            GroupCollection groups = match.Groups;
+            if (groups.Count == 1)
+            {
+                model = null;
+                return line;
+            }
+            model = new SpecialWeatherPhenomenaModel {Time = {Range = {From = groups[2].Value, To = groups[3].Value}}, Body = groups[4].Value};
+            SpecialWeatherPhenomenaRules.PeriodRule(Result, line, model);
+            return line.Substring(match.Value.Length);
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using AbstractParser;
+using AbstractParser.Extensions;
+
+using static AbstractParser.Rules.WordRules;
+using static AbstractParser.Rules.WindRules;
+
+namespace Gamet.Rules.Secn_1
+{
+    /// <summary>
+    /// Surface wind checks: direction, and either a lone speed or a speed with gusts.
+    /// </summary>
+    public static class SurfaceWindChunkRules
+    {
+        public static void AllRules(GametParserResult gametParserResult, string groupString)
+        {
+            WindDirectionRule(gametParserResult, groupString, gametParserResult.SurfaceWindModel.WindDirection);
+            // Without a gust, only the lone-speed limit applies.
+            if (gametParserResult.SurfaceWindModel.WindRush.Length == 0)
+            {
+                WindSpeedMoreThan15Rule(gametParserResult, groupString, gametParserResult.SurfaceWindModel.WindSpeed);
+                return;
+            }
+
+            WindSpeedRushRule(gametParserResult, groupString);
+
+            // Parsed after the length checks but unguarded, so non-numeric values throw.
+            RushMoreThanSpeedFor5AndMoreRule(gametParserResult, groupString,
+                int.Parse(gametParserResult.SurfaceWindModel.WindSpeed),
+                int.Parse(gametParserResult.SurfaceWindModel.WindRush));
+        }
+
+        private static void WindSpeedRushRule(GametParserResult gametParserResult,
+            string groupString)
+        {
+            var windSpeed = gametParserResult.SurfaceWindModel.WindSpeed;
+            var windRush = gametParserResult.SurfaceWindModel.WindRush;
+
+            LengthRule(gametParserResult, groupString, windSpeed, 2, windSpeed, ErrorCode.S_Wind_speed_is_not_correct);
+
+            LengthRule(gametParserResult, groupString, windRush, 2, windRush, ErrorCode.S_Wind_Rush_is_not_correct);
+
+            var intWaindSpeed = int.Parse(windSpeed);
+            var intWindRush = int.Parse(windRush);
+
+            var txt = gametParserResult.SurfaceWindModel.WindSpeed + "G" + gametParserResult.SurfaceWindModel.WindRush;
+            var index = gametParserResult.RawMessage.CalculateIndex(groupString, txt);
+
+            // A gust group needs the speed or the gust to reach 15, so 10G14 is rejected.
+            if (intWaindSpeed < 15 && intWindRush < 15)
+            {
+                gametParserResult.Errors.Add(new ErrorInfo(txt, index, ErrorCode.S_Wind_Rush_is_less_15));
+            }
+
+            // The gust must strictly exceed the speed, so 20G20 is rejected.
+            if (intWaindSpeed >= intWindRush)
+            {
+                gametParserResult.Errors.Add(
+                    new ErrorInfo(txt, index, ErrorCode.S_9_wind_speed_and_wind_rush_must_be_different));
+            }
+        }
+    }
+}

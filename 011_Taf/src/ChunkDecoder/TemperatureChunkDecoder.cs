@@ -1,0 +1,135 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using AbstractParser;
+using AbstractParser.Extensions;
+using Taf.ChunkDecoder.Base;
+using Taf.Entity;
+using static AbstractParser.ErrorCode;
+
+namespace Taf.ChunkDecoder
+{
+    public sealed class TemperatureChunkDecoder : TafChunkDecoder
+    {
+        /// <summary>
+        /// Indexes assume the max pattern comes first in the alternation: groups 1 to 6 belong to
+        /// TX and 7 to 12 to TN, so TN value is 10 and TX value is 4 despite the names.
+        /// </summary>
+        private const int IndexOfMinTemperatureValue = 4;
+        private const int IndexOfMinTemperatureDay = 5;
+        private const int IndexOfMinTemperatureHour = 6;
+        private const int IndexOfMaxTemperatureValue = 10;
+        private const int IndexOfMaxTemperatureDay = 11;
+        private const int IndexOfMaxTemperatureHour = 12;
+
+        private const string MinTempRegexPattern =
+            @"^([\s\S]*?)?( |\n|\r)(TN(M?[0-9]{2})/([0-9]{2})([0-9]{2})Z)";
+
+        private const string MaxTempRegexPattern =
+            @"^([\s\S]*?)?( |\n|\r)(TX(M?[0-9]{2})/([0-9]{2})([0-9]{2})Z)";
+
+        protected override string GetRegex()
+        {
+            // Each call matches either a TX or a TN group; the unmatched side's groups are empty
+            // strings.
+            return MaxTempRegexPattern + "|" + MinTempRegexPattern;
+        }
+
+        public override void Parse(string remainingTaf)
+        {
+            StartParse(remainingTaf, Result);
+        }
+
+        private void SetGroupValues(IReadOnlyList<Group> groupToken, TafParserResult parserResult)
+        {
+            if (groupToken[IndexOfMaxTemperatureValue].Value != string.Empty)
+            {
+                if (parserResult.MaximumTemperature != null)
+                {
+                    // A second group of the same kind is a duplicate; it is recorded and stops
+                    // filling the rest of this token.
+                    AddError(groupToken);
+                    return;
+                }
+
+                var maxTemp = new Temperature()
+                {
+                    Type = "TX",
+                    TemperatureValue = groupToken[IndexOfMaxTemperatureValue].Value,
+                    Day = groupToken[IndexOfMaxTemperatureDay].Value,
+                    Hour = groupToken[IndexOfMaxTemperatureHour].Value
+                };
+
+                parserResult.MaximumTemperature = maxTemp;
+            }
+
+            if (groupToken[IndexOfMinTemperatureValue].Value != string.Empty)
+            {
+                if (parserResult.MinimumTemperature != null)
+                {
+                    AddError(groupToken);
+                    return;
+                }
+
+                var minTemp = new Temperature()
+                {
+                    Type = "TN",
+                    TemperatureValue = groupToken[IndexOfMinTemperatureValue].Value,
+                    Day = groupToken[IndexOfMinTemperatureDay].Value,
+                    Hour = groupToken[IndexOfMinTemperatureHour].Value
+                };
+
+                parserResult.MinimumTemperature = minTemp;
+            }
+        }
+
+        private void StartParse(string remainingTaf, TafParserResult parserResult)
+        {
+            var groupTokens = Consume(remainingTaf);
+
+            if (groupTokens.Count <= 1)
+            {
+                return;
+            }
+
+            CheckRemainMsgBeforeGroup(groupTokens, TempNotFound, remainingTaf);
+
+            var xtreamTemperatures = new List<List<Group>>();
+
+            // Each Consume call takes the next group from the text left by the previous one, until
+            // a match fails.
+            while (groupTokens.Count > 1)
+            {
+                xtreamTemperatures.Add(groupTokens);
+                groupTokens = Consume(Result.RemainingTaf);
+            }
+
+            // More than two groups cannot be one TX and one TN, so every group is flagged and none
+            // is stored.
+            if (xtreamTemperatures.Count > 2)
+            {
+                AddErrorGroups(xtreamTemperatures);
+                return;
+            }
+
+            foreach (List<Group> token in xtreamTemperatures)
+            {
+                SetGroupValues(token, parserResult);
+            }
+        }
+
+        private void AddErrorGroups(IEnumerable<List<Group>> groupTokens)
+        {
+            foreach (var groupToken in groupTokens)
+            {
+                AddError(groupToken);
+            }
+        }
+
+        private void AddError(IReadOnlyList<Group> groupToken)
+        {
+            // Group 3 is the whole TX or TN group of either alternative.
+            int countOfSpace = Result.RawMessage.CalculateIndex(Result.RawMessage, groupToken[3].Value);
+            Result.Errors.Add(new ErrorInfo(groupToken[3].Value, countOfSpace, ConsistencyOfTemperatures));
+        }
+    }
+}

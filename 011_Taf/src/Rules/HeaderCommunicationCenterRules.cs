@@ -1,0 +1,9 @@
+namespace Taf.Rules
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public class HeaderCommunicationCenterRules
+    {
+    }
+}
