@@ -21,29 +21,31 @@ namespace AbstractParser
         public int StartIndex { get; }
         public string Description { get; set; }
 
-        public ErrorInfo(ErrorCode errorCode)
+        public ErrorInfo(ErrorCode code) : this(string.Empty, code)
         {
-            Text = string.Empty;
-            // -1 marks an error with no position in the message; Text is empty, so Length is 0.
-            StartIndex = -1;
-            Code = errorCode;
-            //Description is null
         }
 
-        public ErrorInfo(string text, int startIndex, ErrorCode errorCode)
+        /// <summary>
+        /// -1 marks an error with no position in the message.
+        /// </summary>
+        public ErrorInfo(string text, ErrorCode code) : this(text, -1, code)
+        {
+        }
+
+        public ErrorInfo(string text, int startIndex, ErrorCode code)
         {
             this.Text = text;
             this.StartIndex = startIndex;
-            this.Code = errorCode;
+            this.Code = code;
             // Description comes from the enum member's Description attribute via Enums.NET.
             this.Description = this.Code.AsString(EnumFormat.Description);
         }
 
-        public ErrorInfo(string text, int startIndex, ErrorCode errorCode, string description)
+        public ErrorInfo(string text, int startIndex, ErrorCode code, string description)
         {
             this.Text = text;
             this.StartIndex = startIndex;
-            this.Code = errorCode;
+            this.Code = code;
             this.Description = description;
         }
 

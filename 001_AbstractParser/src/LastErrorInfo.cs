@@ -8,7 +8,7 @@ namespace AbstractParser
         public ErrorCode Code { get; }
         public bool IsRequired { get; }
 
-        public LastErrorInfo(ErrorCode code, bool isRequired)
+        public LastErrorInfo(ErrorCode code, bool isRequired = true)
         {
             Code = code;
             IsRequired = isRequired;

@@ -9,6 +9,10 @@ namespace AbstractParser
     {
         public ErrorInfo ErrorInfo { get; }
 
+        public ParserStopException()
+        {
+        }
+
         public ParserStopException(ErrorInfo errorInfo)
         {
             this.ErrorInfo = errorInfo;

@@ -10,6 +10,12 @@ namespace AbstractParser.Enums
         Tempo,
         Becmg,
         Prob,
-        UNDEFINED
+        UNDEFINED,
+        Fm = FM,
+        Change = FM,
+        Becoming = Becmg,
+        Probability = Prob,
+        Unknown = UNDEFINED,
+        None = UNDEFINED
     }
 }

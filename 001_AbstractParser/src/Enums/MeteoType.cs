@@ -20,6 +20,33 @@ namespace AbstractParser.Enums
         Storm = 256,
         OnboardWeather=512,
         ServiceMsg=1024,
+        APPEND = 4096,
+        Reas = 8192,
+        Observation = 16384,
+        Aeronautical = 32768,
+        Other = 65536,
+
+        /// <summary>
+        /// Other names of the members above, as the program's windows use them.
+        /// </summary>
+        None = NotDefined,
+        Undefined = NotDefined,
+        Unknown = NotDefined,
+        UNKNOWN = NotDefined,
+        METAR = Metar,
+        TAF = Taf,
+        GAMET = Gamet,
+        SIGMET = Sigmet,
+        SigmetInternational = Sigmet,
+        AIRMET = Airmet,
+        AirmetInternational = Airmet,
+        AIREP = Airep,
+        AD_WRNG = AerodromeWarning,
+        AERODROME_WARNING = AerodromeWarning,
+        AerodromeWarningFull = AerodromeWarning,
+        WS_WRNG = WindShiftWarning,
+        WIND_SHIFT_WARNING = WindShiftWarning,
+        WindShiftWarningFull = WindShiftWarning,
 
         /// <summary>
         /// Equals 216 (218 minus Taf's 2): Sigmet, Airmet, AerodromeWarning and WindShiftWarning.

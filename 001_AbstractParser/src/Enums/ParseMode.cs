@@ -8,5 +8,8 @@ namespace AbstractParser.Enums
         None = 0,
         Strict = 1,
         NotStrict = 2,
+        Immediately = 3,
+        Check = 4,
+        Actualization = 5,
     }
 }

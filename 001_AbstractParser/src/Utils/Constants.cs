@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.Specialized;
+using System.Collections.Specialized;
 
 namespace AbstractParser.Utils
 {
