@@ -37,7 +37,8 @@ namespace Taf
             new SurfaceWindChunkDecoder(),
             new VisibilityChunkDecoder(),
             new WeatherChunkDecoder(),
-            new CloudChunkDecoder()
+            new CloudChunkDecoder(),
+            new TemperatureChunkDecoder()
         };
 
         public ParserResult Parse(string rawString)

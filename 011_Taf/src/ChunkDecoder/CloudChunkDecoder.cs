@@ -54,7 +54,7 @@ namespace Taf.ChunkDecoder
                 if (Result.Clouds.Count > 0)
                     return;
                 if (Result.LastErrorInfo == null)
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.CloudsMissing);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafCloudinessNotFound);
                 return;
             }
 
@@ -99,14 +99,14 @@ namespace Taf.ChunkDecoder
                 return groupTokens;
             }
             
-            var errorCode = ErrorCode.CloudGroupMissing;
+            var errorCode = ErrorCode.TafCloudinessInvalidFormat;
             // Digits before the layer with no visibility and no CAVOK suggest a visibility value
             // is sitting where clouds or CAVOK were expected, so this more specific code is
             // reported.
             if (Result.Visibility?.ActualVisibility == null && !Result.Cavok &&
                 groupTokens[1].Value.ToCharArray().Any(char.IsDigit))
             {
-                errorCode = ErrorCode.CloudCavokMissing;
+                errorCode = ErrorCode.TafCloudinessNotFound;
             }
 
             // CAVOK together with layers in the main forecast stops parsing at once through the
@@ -193,7 +193,7 @@ namespace Taf.ChunkDecoder
         private void AddCavokError(string remainingTaf)
         {
             var index = Result.RawMessage.CalculateIndex(remainingTaf, "CAVOK");
-            throw new ParserStopException(new ErrorInfo("CAVOK", index, ErrorCode.CloudCavokAndLayerTogether));
+            throw new ParserStopException(new ErrorInfo("CAVOK", index, ErrorCode.VisibilityIncorrectDetectCavok));
         }
     }
 }

@@ -25,11 +25,11 @@ namespace Taf.ChunkDecoder
             if (groupMsg.Count <= 1)
             {
                 if (Result.LastErrorInfo == null)
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.DatetimeERR_Missing);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafDateTimeNotFound);
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.DatetimeEMPTY_Before, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafDateTimeInvalidFormat, remainingTaf);
             Result.Time = groupMsg[IndexOfDatetime].Value;
             Rules.Add(() => { DatetimeRules.AllDatetimeRules(Result, remainingTaf); });
         }

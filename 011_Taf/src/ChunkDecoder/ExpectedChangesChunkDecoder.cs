@@ -6,6 +6,7 @@ using AbstractParser;
 using Taf.ChunkDecoder.Base;
 using Taf.Entity;
 using Taf.Utils;
+using Enums = AbstractParser.Enums;
 
 namespace Taf.ChunkDecoder
 {
@@ -28,10 +29,10 @@ namespace Taf.ChunkDecoder
         private const string DatetimeOfChangesRegexPattern = @"([0-9]{6})";
 
         /// <summary>
-        /// Index 8 is shared by the full group and the probability digits; both constants read the
-        /// same match group.
+        /// Group 3 is the whole change keyword with its period or FM time; group 8 holds the
+        /// probability digits.
         /// </summary>
-        private const int IndexOfFullGroup = 8;
+        private const int IndexOfFullGroup = 3;
         private const int IndexOfProbabilityValue = 8;
         private const int IndexOfChangesTypeValue = 10;
         private const int IndexPeriodOfChangesFromValue = 14;
@@ -72,10 +73,10 @@ namespace Taf.ChunkDecoder
             // Text before the change keyword either points to missing CAVOK or clouds, or, when a
             // change group already exists or the text holds a change keyword, to missing weather
             // or an extra cloud group.
-            var errorCode = ErrorCode.CavokOrCloudsMissed;
+            var errorCode = ErrorCode.TafCloudinessNotFound;
             if (Result.ExpectedChangesInfo.Count > 0 ||
                 Constants.TafExpectedValues.Any(str => first[1].Value.Contains(str)))
-                errorCode = ErrorCode.WxMissedOrCloudPresent;
+                errorCode = ErrorCode.TafExpectedChangesInvalidFormat;
 
             CheckRemainMsgBeforeGroup(first, errorCode, remainingTaf);
 
@@ -125,15 +126,13 @@ namespace Taf.ChunkDecoder
                 try
                 {
                     // Only the first queued rule runs, at once; a ParserStopException from it is
-                    // recorded, and continue skips the Rules.Clear below for that decoder.
+                    // recorded once per code and text.
                     chunkDecoder.Rules.FirstOrDefault()?.Invoke();
                 }
                 catch (ParserStopException exception)
                 {
-                    if (Result.Errors.Any(e => e.Code == exception.ErrorInfo.Code && e.Text == exception.ErrorInfo.Text))
-                        continue;
-
-                    Result.Errors.Add(exception.ErrorInfo);
+                    if (!Result.Errors.Any(e => e.Code == exception.ErrorInfo.Code && e.Text == exception.ErrorInfo.Text))
+                        Result.Errors.Add(exception.ErrorInfo);
                 }
 
 
@@ -176,7 +175,7 @@ namespace Taf.ChunkDecoder
             changes.FMDatetimeOfChangesStr = changesFm.Trim();
             changes.DatetimeOfChanges = DatetimeHelper.GetDateTime(
                 Result,
-                found[IndexOfProbabilityValue].Value,
+                found[IndexOfFullGroup].Value,
                 changes.FMDatetimeOfChangesStr,
                 DateFormat);
             changes.ChangesType = Enums.ChangesType.Fm;

@@ -31,7 +31,7 @@ namespace Taf.ChunkDecoder
             {
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.ForecastPeriodMissing);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafPeriodNotFound);
                 }
 
                 return;
@@ -44,13 +44,13 @@ namespace Taf.ChunkDecoder
                 Result.RemainingTaf = remainingTaf;
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.ForecastPeriodMissing);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafPeriodNotFound);
                 }
 
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.ForecastPeriodEMPTY_Before, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafPeriodInvalidFormat, remainingTaf);
 
             Result.Validity.From = groupMsg[IndexOfPeriodFrom].Value;
             Result.Validity.To = groupMsg[IndexOfPeriodTo].Value;

@@ -24,7 +24,7 @@ namespace Taf.ChunkDecoder
             if (groupMsg.Count <= 1)
                 return;
 
-            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.HeaderCorrectionMarkEMPTY_Before, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafCorrectionMarkInvalidFormat, remainingTaf);
 
             // Values that pass stay silent; any other mark stops parsing with an invalid-mark
             // error.
@@ -61,7 +61,7 @@ namespace Taf.ChunkDecoder
             throw new ParserStopException(new ErrorInfo(
                 found[IndexOfCorrectionMark].Value,
                 index,
-                ErrorCode.HeaderCorrectionMarkInvalid));
+                ErrorCode.TafCorrectionMarkInvalidFormat));
         }
     }
 }

@@ -28,13 +28,13 @@ namespace Taf.ChunkDecoder
                     return;
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.HeaderDateTimeMissing);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafHeaderDateTimeNotFound);
                 }
 
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.HeaderDateTimeEMPTY_Before, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafHeaderDateTimeInvalidFormat, remainingTaf);
 
             Result.RemainingTaf = groupMsg[4].Value + Result.RemainingTaf;
             Result.HeaderDatetime = groupMsg[IndexOfDatetime].Value;

@@ -25,7 +25,7 @@ namespace Taf.ChunkDecoder
             {
                 // Overwrites any earlier error, unlike the other decoders, because this is the
                 // first part read.
-                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.HeaderMissing);
+                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafHeaderPointerNotFound);
                 return;
             }
 

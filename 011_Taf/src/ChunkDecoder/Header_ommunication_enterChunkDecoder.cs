@@ -25,13 +25,13 @@ namespace Taf.ChunkDecoder
                     return;
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.HeaderCommunicationCenterMissing);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafHeaderСommunicationСenterNotFound);
                 }
 
                 return;
             }  
             
-            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.HeaderCommunicationCenterEMPTY_Before, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafHeaderСommunicationСenterInvalidFormat, remainingTaf);
 
             Result.HeaderCommunicationCenter = groupMsg[IndexOfСommunicationСenter].Value;
         }

@@ -24,18 +24,18 @@ namespace Taf.ChunkDecoder
             {
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.IcaoMissing);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafIcaoNotFound);
                 }
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.IcaoEMPTY_Before, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafIcaoInvalidFormat, remainingTaf);
 
             // A wrong length is recorded but parsing goes on, unlike the throwing errors
             // elsewhere.
             if (groupMsg[IndexOfIcao].Value.Length != 4)
             {
-                AddError(groupMsg[IndexOfIcao].Value, ErrorCode.IcaoInvalidLength);
+                AddError(groupMsg[IndexOfIcao].Value, ErrorCode.IcaoIndexLengthInvalid);
             }
 
             Result.IndexIcao = groupMsg[IndexOfIcao].Value;

@@ -23,17 +23,17 @@ namespace Taf.ChunkDecoder
             {
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.ReportTypeMissing);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafMsgTypeNotFound);
                 }
                 return;
             }
 
-            var errorCode = ErrorCode.HeaderCorrectionMarkInvalid;
+            var errorCode = ErrorCode.TafCorrectionMarkInvalidFormat;
             // An empty header time means text before the type is reported as text before the
             // correction mark; otherwise it is reported as an invalid mark.
             if (Result.HeaderDatetime == string.Empty)
             {
-                errorCode = ErrorCode.HeaderCorrectionMarkEMPTY_Before;
+                errorCode = ErrorCode.TafCorrectionMarkInvalidFormat;
             }
 
             CheckRemainMsgBeforeGroup(groupMsg, errorCode, remainingTaf);

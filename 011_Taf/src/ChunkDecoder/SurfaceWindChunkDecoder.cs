@@ -47,7 +47,7 @@ namespace Taf.ChunkDecoder
             {
                 if (Type != InfoType.Expected)
                 {
-                    Result.LastErrorInfo = Result.LastErrorInfo ?? new LastErrorInfo(LowerTafOrMetar, true);
+                    Result.LastErrorInfo = Result.LastErrorInfo ?? new LastErrorInfo(TafSfcWindNotFound, true);
                 }
 
                 return;
@@ -60,7 +60,7 @@ namespace Taf.ChunkDecoder
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, WindNotFound, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupTokens, TafSfcWindInvalidFormat, remainingTaf);
 
             // A cancelled forecast carries no wind data, so parsing stops before a wind object is
             // created.
@@ -102,9 +102,9 @@ namespace Taf.ChunkDecoder
             }
 
             // Checks are queued rather than run now, and the closure captures this wind object and
-            // these tokens.
+            // these tokens. The separator is kept before the group, as the rules search " ddd".
             Rules.Add(() => SurfaceWindRules.AllWindRules(
-                localResultSurfaceWind, groupTokens[IndexOfFullGroup].Value, Result.RawMessage));
+                localResultSurfaceWind, groupTokens[2].Value + groupTokens[IndexOfFullGroup].Value, Result.RawMessage));
         }
 
         private static bool IsCancelMsg(IReadOnlyList<Group> groupTokens)
@@ -127,7 +127,7 @@ namespace Taf.ChunkDecoder
                 return true;
             }
 
-            Result.LastErrorInfo = Result.LastErrorInfo ?? new LastErrorInfo(LowerTafOrMetar, true);
+            Result.LastErrorInfo = Result.LastErrorInfo ?? new LastErrorInfo(TafSfcWindNotFound, true);
             return true;
         }
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using AbstractParser;
 using AbstractParser.Extensions;
@@ -11,27 +12,27 @@ namespace Taf.ChunkDecoder
     public sealed class TemperatureChunkDecoder : TafChunkDecoder
     {
         /// <summary>
-        /// Indexes assume the max pattern comes first in the alternation: groups 1 to 6 belong to
-        /// TX and 7 to 12 to TN, so TN value is 10 and TX value is 4 despite the names.
+        /// Group 1 is the skipped text, 2 the separator and 3 the whole group; 4 to 7 belong to the
+        /// TX alternative and 8 to 11 to the TN one.
         /// </summary>
-        private const int IndexOfMinTemperatureValue = 4;
-        private const int IndexOfMinTemperatureDay = 5;
-        private const int IndexOfMinTemperatureHour = 6;
-        private const int IndexOfMaxTemperatureValue = 10;
-        private const int IndexOfMaxTemperatureDay = 11;
-        private const int IndexOfMaxTemperatureHour = 12;
+        private const int IndexOfMaxTemperatureValue = 5;
+        private const int IndexOfMaxTemperatureDay = 6;
+        private const int IndexOfMaxTemperatureHour = 7;
+        private const int IndexOfMinTemperatureValue = 9;
+        private const int IndexOfMinTemperatureDay = 10;
+        private const int IndexOfMinTemperatureHour = 11;
 
         private const string MinTempRegexPattern =
-            @"^([\s\S]*?)?( |\n|\r)(TN(M?[0-9]{2})/([0-9]{2})([0-9]{2})Z)";
+            @"(TN(M?[0-9]{2})/([0-9]{2})([0-9]{2})Z)";
 
         private const string MaxTempRegexPattern =
-            @"^([\s\S]*?)?( |\n|\r)(TX(M?[0-9]{2})/([0-9]{2})([0-9]{2})Z)";
+            @"(TX(M?[0-9]{2})/([0-9]{2})([0-9]{2})Z)";
 
         protected override string GetRegex()
         {
             // Each call matches either a TX or a TN group; the unmatched side's groups are empty
             // strings.
-            return MaxTempRegexPattern + "|" + MinTempRegexPattern;
+            return @"^([\s\S]*?)?( |\n|\r)(" + MaxTempRegexPattern + "|" + MinTempRegexPattern + ")";
         }
 
         public override void Parse(string remainingTaf)
@@ -91,7 +92,15 @@ namespace Taf.ChunkDecoder
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, TempNotFound, remainingTaf);
+            // A group found only behind a change keyword belongs to that change group, so the
+            // text is put back for it.
+            if (Utils.Constants.TafExpectedValues.Any(str => groupTokens[1].Value.Contains(str)))
+            {
+                Result.RemainingTaf = remainingTaf;
+                return;
+            }
+
+            CheckRemainMsgBeforeGroup(groupTokens, TafTemperatureInvalidFormat, remainingTaf);
 
             var xtreamTemperatures = new List<List<Group>>();
 
@@ -100,7 +109,14 @@ namespace Taf.ChunkDecoder
             while (groupTokens.Count > 1)
             {
                 xtreamTemperatures.Add(groupTokens);
-                groupTokens = Consume(Result.RemainingTaf);
+                var remaining = Result.RemainingTaf;
+                groupTokens = Consume(remaining);
+                if (groupTokens.Count > 1 && groupTokens[1].Value.Trim().Length > 0)
+                {
+                    // Only groups that follow one another are read; the rest stays for later.
+                    Result.RemainingTaf = remaining;
+                    break;
+                }
             }
 
             // More than two groups cannot be one TX and one TN, so every group is flagged and none
@@ -129,7 +145,7 @@ namespace Taf.ChunkDecoder
         {
             // Group 3 is the whole TX or TN group of either alternative.
             int countOfSpace = Result.RawMessage.CalculateIndex(Result.RawMessage, groupToken[3].Value);
-            Result.Errors.Add(new ErrorInfo(groupToken[3].Value, countOfSpace, ConsistencyOfTemperatures));
+            Result.Errors.Add(new ErrorInfo(groupToken[3].Value, countOfSpace, TafTemperatureGroupsCountLimit));
         }
     }
 }

@@ -60,10 +60,11 @@ namespace Taf.ChunkDecoder
             // The regex consumed the trailing separator; putting it back keeps the next decoder's
             // leading separator in place.
             Result.RemainingTaf = found[IndexOfEndSeparator].Value + Result.RemainingTaf;
-            CheckRemainMsgBeforeGroup(found, InvalidGroupBeforeVisibility, remainingTaf);
+            CheckRemainMsgBeforeGroup(found, TafVisibilityInvalidFormat, remainingTaf);
 
-            // The rule is queued before the CAVOK branch returns, so it runs for both forms.
-            Rules.Add(() => VisibilityRules.AllVisibilityRules(Result, found[IndexOfVisibility].Value));
+            // The rule is queued before the CAVOK branch returns, so it runs for both forms. The
+            // separator is kept before the group, as the rules search " dddd".
+            Rules.Add(() => VisibilityRules.AllVisibilityRules(Result, found[IndexOfStartSeparator].Value + found[IndexOfVisibility].Value));
 
             Result.Visibility = new Visibility();
             var localVisibility = Result.Visibility;

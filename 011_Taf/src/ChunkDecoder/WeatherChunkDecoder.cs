@@ -26,20 +26,20 @@ namespace Taf.ChunkDecoder
         private const int IndexOfIntensityWithCharacteristic = 11;
         private const int IndexOfCharacteristicWithoutWeatherType = 12;
 
-        private const string WeatherIntensityRegexPattern = @"(–|[-+])";
+        private const string WeatherIntensityRegexPattern = @"(–|[-+]|VC)";
         private const string WeatherCharacteristicRegexPattern = @"(TS|FZ|SH|BL|DR|MI|BC|PR)";
 
         private const string WeatherTypeRegexPattern =
             @"(DZ|RA|SN|SG|PL|DS|GR|GS|UP|IC|FG|BR|SA|DU|HZ|FU|VA|PY|DU|PO|SQ|FC|DS|SS)";
 
         /// <summary>
-        /// The second alternative catches a bare TS with optional intensity, since the first
-        /// requires at least one weather type.
+        /// The second alternative catches a bare TS with optional intensity, or VCSH, since the
+        /// first requires at least one weather type.
         /// </summary>
         private static readonly string WeatherGroupRegexPattern =
             "(" + WeatherIntensityRegexPattern + "?" + WeatherCharacteristicRegexPattern + "?" +
             WeatherTypeRegexPattern + "?" + WeatherTypeRegexPattern + "?" + WeatherTypeRegexPattern + ")|(" +
-            WeatherIntensityRegexPattern + "?(TS))";
+            WeatherIntensityRegexPattern + "?(TS|(?<=VC)SH))";
 
         protected override string GetRegex()
         {
@@ -105,12 +105,12 @@ namespace Taf.ChunkDecoder
                     }
                 default:
                     {
-                        // Group 12 is set only by the TS-only alternative, whose intensity sits in
-                        // group 11.
+                        // Group 12 is set only by the TS-only (or VCSH) alternative, whose intensity
+                        // sits in group 11.
                         if (found[IndexOfCharacteristicWithoutWeatherType].Value.Length > 0)
                         {
                             weatherPhenomenon.IntensityProximity = found[IndexOfIntensityWithCharacteristic].Value;
-                            weatherPhenomenon.Descriptor = "TS";
+                            weatherPhenomenon.Descriptor = found[IndexOfCharacteristicWithoutWeatherType].Value;
                             weatherPhenomenons.Add(weatherPhenomenon);
                             break;
                         }
@@ -159,7 +159,7 @@ namespace Taf.ChunkDecoder
                 AddCavokError(remainingTaf);
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, WrongSecondaryPartOfWeather, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupTokens, TafWeatherInvalidFormat, remainingTaf);
 
             var phenomenons = new List<List<Group>>();
 
@@ -210,7 +210,7 @@ namespace Taf.ChunkDecoder
         private void AddCavokError(string remainingTaf)
         {
             int countOfSpace = Result.RawMessage.CalculateIndex(remainingTaf, "CAVOK");
-            throw new ParserStopException(new ErrorInfo("CAVOK", countOfSpace, CavokIncorrectSymbols));
+            throw new ParserStopException(new ErrorInfo("CAVOK", countOfSpace, VisibilityIncorrectDetectCavok));
         }
     }
 }

@@ -45,7 +45,7 @@ namespace Taf.Rules
             foreach (CloudLayer item in _cloudLayers.Where(cloud =>
                 cloud.Type != "" && cloud.Type != "CB" && cloud.Type != "TCU"))
             {
-                AddError(item.Amount, ErrorCode.TafTs_BadType);
+                AddError(item.Amount, ErrorCode.CloudIncorrectLayerType);
             }
         }
 
@@ -53,7 +53,7 @@ namespace Taf.Rules
         {
             if (_cloudLayers.Count(layer => layer.Type == "CB") > 1)
             {
-                AddError("CB", ErrorCode.TafTsMore1HardCbCloudType);
+                AddError("CB", ErrorCode.CloudIncorrectCbCount);
             }
         }
 
@@ -91,16 +91,16 @@ namespace Taf.Rules
             {
                 if (amountVv > 0 || amountBknFewOvcSct > 0)
                 {
-                    AddError(_groupString, ErrorCode.ExcessCloudDescriptor);
+                    AddError(_groupString, ErrorCode.CloudIncorrectSetValues);
                 }
             }
             if (countNsc > 1)
             {
-                AddError(_groupString, ErrorCode.ExcessCloudDescriptor);
+                AddError(_groupString, ErrorCode.CloudIncorrectSetValues);
             }
             if (amountVv > 0 && amountBknFewOvcSct > 0)
             {
-                AddError(_groupString, ErrorCode.ExcessCloudDescriptor);
+                AddError(_groupString, ErrorCode.CloudIncorrectSetValues);
             }
         }
 
@@ -109,7 +109,7 @@ namespace Taf.Rules
             // Base heights must strictly rise; equal heights such as two layers at 020 are an
             // error.
             double val = 0.0;
-            foreach (CloudLayer item in _cloudLayers.Where(layer => layer.BaseHeight != null))
+            foreach (CloudLayer item in _cloudLayers.Where(layer => int.TryParse(layer.BaseHeight, out _)))
             {
                 double num = Convert.ToDouble(item.BaseHeight);
                 if (num > val)
@@ -118,7 +118,7 @@ namespace Taf.Rules
                 }
                 else
                 {
-                    AddError(item.FullGroup, ErrorCode.BadCloudHeight);
+                    AddError(item.FullGroup, ErrorCode.CloudIncorrectBaseHeight);
                 }
             }
         }
@@ -136,7 +136,7 @@ namespace Taf.Rules
                 }
                 if (!SwitchLayerAmount(item, num))
                 {
-                    AddError(item.FullGroup, ErrorCode.CloudiBadOrder);
+                    AddError(item.FullGroup, ErrorCode.CloudIncorrectLayerOrder);
                 }
                 // A fourth non-convective layer hits the default case and fails.
                 num++;
@@ -149,7 +149,7 @@ namespace Taf.Rules
             // More than three layers are allowed only when a CB or TCU layer is among them.
             if (_cloudLayers.Count > 3 && num == 0)
             {
-                AddError("CB", ErrorCode.TafTsMore3CloudExcept);
+                AddError("CB", ErrorCode.CloudMissingCbTcu);
             }
         }
 
@@ -169,7 +169,7 @@ namespace Taf.Rules
                         {
                             if (i < num)
                             {
-                                AddError(item.FullGroup, ErrorCode.CloudiBadOrder);
+                                AddError(item.FullGroup, ErrorCode.CloudIncorrectLayerOrder);
                             }
                             num = i;
                             break;
@@ -236,12 +236,12 @@ namespace Taf.Rules
         private static void CheckVerticalVisibilityInterval()
         {
             foreach (CloudLayer item in _cloudLayers.Where(x =>
-                x.Amount == "VV" && x.BaseHeight != null))
+                x.Amount == "VV" && int.TryParse(x.BaseHeight, out _)))
             {
                 // Vertical visibility above 20 (in the group's height units) is rejected.
                 if (Convert.ToInt32(item.BaseHeight) > 20)
                 {
-                    AddError(item.BaseHeight, ErrorCode.TsTs_VVcloudsMaxValue);
+                    AddError(item.BaseHeight, ErrorCode.VerticalVisibleIncorrectValue);
                 }
             }
         }

@@ -4,6 +4,7 @@ using AbstractParser;
 using AbstractParser.Extensions;
 using AbstractParser.Rules;
 using Taf.Entity;
+using Taf.Utils;
 
 namespace Taf.Rules
 {
@@ -37,7 +38,11 @@ namespace Taf.Rules
         {
             DateTime datetime = ParseDateTime(_parserResult.Time, DateFormat1);
             // Checks the issue day and time against the current date; a format failure passes
-            // MinValue.
+            // MinValue. The group has no month or year; they are taken from the current date.
+            if (datetime != DateTime.MinValue)
+            {
+                datetime = DatetimeHelper.GetDateTime(_parserResult, _groupString, _parserResult.Time, DateFormat1).Value;
+            }
             DateRules.DateTimeIsToday(_parserResult, _groupString, datetime, false, false, "", false, null);
         }
 
@@ -51,7 +56,7 @@ namespace Taf.Rules
             {
                 // Unlike other helpers this only records the error and returns MinValue, so
                 // parsing continues.
-                AddError(datetime, ErrorCode.TafTs_BlCloudsPresentCavok);
+                AddError(datetime, ErrorCode.TafDateTimeInvalidFormat);
             }
 
             return DateTime.MinValue;

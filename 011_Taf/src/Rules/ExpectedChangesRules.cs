@@ -94,7 +94,7 @@ namespace Taf.Rules
                     return;
                 }
                 
-                AddError(change.FullGroup, ErrorCode.Tf671);
+                AddError(change.FullGroup, ErrorCode.TafExpectedChangesInvalidFirstWordFormat);
             }
         }
 
@@ -113,7 +113,7 @@ namespace Taf.Rules
                     continue;
                 }
                 
-                AddError("PROB" + change.ProbabilityValue, ErrorCode.Tf672);
+                AddError("PROB" + change.ProbabilityValue, ErrorCode.TafExpectedChangesInvalidProbValue);
             }
         }
 
@@ -140,22 +140,22 @@ namespace Taf.Rules
                     // gives Tf678; one group can get several errors.
                     if (change.PeriodOfChangesDatetime.From < _mainMsgPeriodFrom)
                     {
-                        AddError(change.PeriodOfChanges.From + "/", ErrorCode.Tf675);
+                        AddError(change.PeriodOfChanges.From + "/", ErrorCode.TafEarlyPeriodOfChanges);
                     }
 
                     if (change.PeriodOfChangesDatetime.To < _mainMsgPeriodFrom)
                     {
-                        AddError("/"+change.PeriodOfChanges.To, ErrorCode.Tf675);
+                        AddError("/"+change.PeriodOfChanges.To, ErrorCode.TafEarlyPeriodOfChanges);
                     }
 
                     if (change.PeriodOfChangesDatetime.From > _mainMsgPeriodTo)
                     {
-                        AddError(change.PeriodOfChanges.From + "/", ErrorCode.Tf678);
+                        AddError(change.PeriodOfChanges.From + "/", ErrorCode.TafLatePeriodOfChanges);
                     }
 
                     if (change.PeriodOfChangesDatetime.To > _mainMsgPeriodTo)
                     {
-                        AddError("/" + change.PeriodOfChanges.To, ErrorCode.Tf678);
+                        AddError("/" + change.PeriodOfChanges.To, ErrorCode.TafLatePeriodOfChanges);
                     }
                 }
             }
@@ -183,19 +183,19 @@ namespace Taf.Rules
             {
                 if (fmChanges.ElementAt(i).PeriodOfChangesDatetime.From < _mainMsgPeriodFrom)
                 {
-                    AddError("FM" + fmChanges.ElementAt(i).FMDatetimeOfChangesStr, ErrorCode.Tf676);
+                    AddError("FM" + fmChanges.ElementAt(i).FMDatetimeOfChangesStr, ErrorCode.TafIncorrectFmGroupDatetimeOfChanges);
                 }
 
                 // An FM time equal to the main end is also outside the period, since no forecast
                 // remains after it.
                 if (fmChanges.ElementAt(i).PeriodOfChangesDatetime.From >= _mainMsgPeriodTo)
                 {
-                    AddError("FM" + fmChanges.ElementAt(i).FMDatetimeOfChangesStr, ErrorCode.Tf676);
+                    AddError("FM" + fmChanges.ElementAt(i).FMDatetimeOfChangesStr, ErrorCode.TafIncorrectFmGroupDatetimeOfChanges);
                 }
                 
                 if (fmChanges.ElementAt(i).PeriodOfChangesDatetime.From != sortedFMChanges.ElementAt(i).PeriodOfChangesDatetime.From)
                 {
-                    AddError("FM" + fmChanges.ElementAt(i).FMDatetimeOfChangesStr, ErrorCode.Tf677);
+                    AddError("FM" + fmChanges.ElementAt(i).FMDatetimeOfChangesStr, ErrorCode.TafIncorrectFmGroupOrderDatetimeOfChanges);
                 }
             }
         }
@@ -214,7 +214,7 @@ namespace Taf.Rules
                     // counts as 4 hours and passes.
                     if ((change.PeriodOfChangesDatetime.To - change.PeriodOfChangesDatetime.From).TotalHours > 4)
                     {
-                        AddError(change.PeriodOfChanges.From + "/" + to, ErrorCode.Tf679);
+                        AddError(change.PeriodOfChanges.From + "/" + to, ErrorCode.TafBecmgIncorrectPeriodDuration);
                     }
                 }
             }
@@ -236,13 +236,13 @@ namespace Taf.Rules
                     // A zero or negative length means the end is not after the start.
                     if ((change.PeriodOfChangesDatetime.To - change.PeriodOfChangesDatetime.From).TotalHours <= 0)
                     {
-                        AddError(change.PeriodOfChanges.From + "/" + to, ErrorCode.Tf680);
+                        AddError(change.PeriodOfChanges.From + "/" + to, ErrorCode.TafIncorrectValueOfStartPeriodOfChanges);
                     }
                     
                     // A period may end at hour 24 but may not start there.
                     if (change.PeriodOfChanges.From.EndsWith("24"))
                     {
-                        AddError(change.PeriodOfChanges.From + "/", ErrorCode.Tf358);
+                        AddError(change.PeriodOfChanges.From + "/", ErrorCode.TafIncorrectTempoPeriodFromFormat);
                     }
                 }
             }
@@ -266,7 +266,7 @@ namespace Taf.Rules
                             continue;
                         }
                     }
-                    AddError("CAVOK", ErrorCode.Tf306);
+                    AddError("CAVOK", ErrorCode.VisibilityIncorrectDetectCavok);
                 }
             }
         }
@@ -316,7 +316,7 @@ namespace Taf.Rules
 
                 if (!skipCheck && change.PeriodOfChangesDatetime.From < previousStart)
                 {
-                    AddError(change.PeriodOfChanges.From + "/" + to, ErrorCode.Tf681);
+                    AddError(change.PeriodOfChanges.From + "/" + to, ErrorCode.TafIntersectionOfPeriods);
                 }
 
                 // From here on the comparison uses the end of this group.
@@ -340,11 +340,11 @@ namespace Taf.Rules
                 
                 if (countOfWieldElements > 2)
                 {
-                    AddError(change.FullGroup, ErrorCode.Tf682);
+                    AddError(change.FullGroup, ErrorCode.TafManyElementsInBecmg);
                 }
                 else if (countOfWieldElements == 0)
                 {
-                    AddError(change.FullGroup, ErrorCode.Tf683);
+                    AddError(change.FullGroup, ErrorCode.TafWrongElementsCountInTempoBecmg);
                 }
             }
         }
@@ -362,7 +362,7 @@ namespace Taf.Rules
                 // TEMPO only needs at least one element; no upper limit is checked.
                 if (GetCountOfWeatherElements(change) == 0)
                 {
-                    AddError(change.FullGroup, ErrorCode.Tf683);
+                    AddError(change.FullGroup, ErrorCode.TafWrongElementsCountInTempoBecmg);
                 }
             }
         }
@@ -400,7 +400,7 @@ namespace Taf.Rules
                 // data.
                 if (includedTempoInChangePeriod.Count() == 1 && includedTempoInChangePeriod.FirstOrDefault().SurfaceWind != null)
                 {
-                    AddError(change.FullGroup, ErrorCode.Tf673);
+                    AddError(change.FullGroup, ErrorCode.TafTempoUseWindWithBecmg);
                 }
             }
         }
@@ -438,7 +438,7 @@ namespace Taf.Rules
             if (change.SurfaceWind == null)
             {
                 /// Tf684 - В группе FM отсутствуют данные о ветре.
-                AddError(change.FullGroup, ErrorCode.Tf684);
+                AddError(change.FullGroup, ErrorCode.TafNullScfWindOfFmGroup);
             }
             // With CAVOK set, visibility and clouds need not be given.
             if (!change.Cavok)
@@ -446,12 +446,12 @@ namespace Taf.Rules
                 if (change.Visibility == null)
                 {
                     /// Tf685 - В группе FM отсутствуют данные о ведимости.
-                    AddError(change.FullGroup, ErrorCode.Tf685);
+                    AddError(change.FullGroup, ErrorCode.TafNullVisibilityOfFmGroup);
                 }
                 if (change.Clouds == null)
                 {
                     /// Tf666 - В группе FM отсутствуют данные об облачности 
-                    AddError(change.FullGroup, ErrorCode.Tf666);
+                    AddError(change.FullGroup, ErrorCode.TafNullCloudOfFmGroup);
                 }
             }
         }
@@ -470,7 +470,7 @@ namespace Taf.Rules
                 int indexOf = _parserResult.RawMessage.CalculateIndex(_groupString, datetime);
                 // An unreadable date stops all parsing instead of being added as an ordinary
                 // error.
-                throw new ParserStopException(new ErrorInfo(datetime, indexOf, ErrorCode.Tf3));
+                throw new ParserStopException(new ErrorInfo(datetime, indexOf, ErrorCode.InvalidDate));
             }
         }
 

@@ -48,7 +48,7 @@ namespace Taf.Rules
             {
                 return;
             }
-            AddError(_groupString, ErrorCode.Tf354);
+            AddError(_groupString, ErrorCode.TafEqualStartAndEndOfForecastPeriod);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Taf.Rules
         {
             if (_from > _to)
             {
-                AddError(_groupString, ErrorCode.Tf355);
+                AddError(_groupString, ErrorCode.TafLateStartOfForecastPeriod);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Taf.Rules
                 return;
             }
 
-            AddError(_groupString, ErrorCode.Tf356);
+            AddError(_groupString, ErrorCode.TafIncorrectForecastPeriodWithTypeFt);
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace Taf.Rules
                 return;
             }
 
-            AddError(_groupString, ErrorCode.Tf357);
+            AddError(_groupString, ErrorCode.TafIncorrectForecastPeriodWithTypeFc);
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using AbstractParser;
 using AbstractParser.Extensions;
 using AbstractParser.Rules;
 using Taf.Entity;
+using Taf.Utils;
 
 namespace Taf.Rules
 {
@@ -48,6 +49,11 @@ namespace Taf.Rules
             // On a parse failure a default DateTime is used, so a second error may come from the
             // day check.
             DateTime datetime = ParseDateTime(_parserResult.HeaderDatetime, DateFormat1);
+            // The group has no month or year; they are taken from the current date.
+            if (datetime != new DateTime())
+            {
+                datetime = DatetimeHelper.GetDateTime(_parserResult, _groupString, _parserResult.HeaderDatetime, DateFormat1).Value;
+            }
             DateRules.DateTimeIsToday(_parserResult, _groupString, datetime, true, false);
         }
 
@@ -62,7 +68,7 @@ namespace Taf.Rules
             }
             catch (FormatException)
             {
-                AddError(datetime, ErrorCode.Tf333);
+                AddError(datetime, ErrorCode.TafHeaderDateTimeInvalidFormat);
             }
             return new DateTime();
         }

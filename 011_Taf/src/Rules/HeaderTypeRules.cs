@@ -42,7 +42,7 @@ namespace Taf.Rules
             {
                 return;
             } 
-            AddError(secondWord, ErrorCode.Tf010);
+            AddError(secondWord, ErrorCode.UnrecognizedText);
         }
         
         private static void CheckLengthOfWord()
@@ -54,7 +54,7 @@ namespace Taf.Rules
                 return;
             }
             
-            AddError(type, ErrorCode.Tf329);
+            AddError(type, ErrorCode.TafHeaderPointerInvalidFormat);
         }
         
         /// <summary>

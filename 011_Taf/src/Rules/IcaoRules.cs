@@ -28,7 +28,7 @@ namespace Taf.Rules
             // treated as unknown.
             if (Constants.IcaoRunwaysDictionary.FirstOrDefault(u => u.Key == _parserResult.IndexIcao).Value == null)
             {
-                AddError(_parserResult.IndexIcao, ErrorCode.Tf17);
+                AddError(_parserResult.IndexIcao, ErrorCode.IcaoIndexInvalidValue);
             }
         }
         

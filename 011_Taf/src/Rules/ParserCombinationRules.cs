@@ -5,6 +5,7 @@ using AbstractParser.Extensions;
 using AbstractParser.Utils;
 using Taf.Entity;
 using Taf.Utils;
+using Constants = AbstractParser.Utils.Constants;
 
 namespace Taf.Rules
 {
@@ -88,7 +89,7 @@ namespace Taf.Rules
             }
 
             // A station index that is already badly formatted is not reported a second time here.
-            if (_parserResult.Errors.Any(er => er.Code == ErrorCode.AirportIndexNotFormat))
+            if (_parserResult.Errors.Any(er => er.Code == ErrorCode.TafIcaoInvalidFormat))
             {
                 return;
             }
@@ -103,13 +104,13 @@ namespace Taf.Rules
             // means no entry matched.
             if (key.Key == null || key.Value == null)
             {
-                AddError(_parserResult.IndexIcao, ErrorCode.AirportIndexNotRelevant);
+                AddError(_parserResult.IndexIcao, ErrorCode.InvalidCombinationDpcAndIcao);
                 return;
             }
 
             if (!_parserResult.RawMessage.Contains(key.Key))
             {
-                AddError(_parserResult.IndexIcao, ErrorCode.AirportIndexNotRelevant);
+                AddError(_parserResult.IndexIcao, ErrorCode.InvalidCombinationDpcAndIcao);
             }
         }
 
@@ -140,7 +141,7 @@ namespace Taf.Rules
                 return;
             }
 
-            AddError(_parserResult.Time + "Z", ErrorCode.CreationTimeLaterReleaseTime);
+            AddError(_parserResult.Time + "Z", ErrorCode.TafDatetimeReleaseEarlyThanDatetimeCreation);
         }
 
         /// <summary>
@@ -169,7 +170,7 @@ namespace Taf.Rules
             }
 
             //Если нарушено условие, будет ошибка в сообщении
-            AddError(_parserResult.Time + "Z", ErrorCode.ForecastPeriodLaterReleaseTime);
+            AddError(_parserResult.Time + "Z", ErrorCode.TafDatetimeLateOfForecastPeriod);
         }
 
         /// <summary>
@@ -191,7 +192,7 @@ namespace Taf.Rules
             // GetCorrectForecastPeriodForDatetime.
             if (correctForecastPeriodForDatetime == string.Empty)
             {
-                AddError(_parserResult.HeaderDatetime, ErrorCode.UsingWrongDate);
+                AddError(_parserResult.HeaderDatetime, ErrorCode.TafCreationDateTimeInvalid);
                 return;
             }
 
@@ -202,7 +203,7 @@ namespace Taf.Rules
             {
                 var index = _parserResult.Validity.From;
 
-                AddError(index, ErrorCode.ValidityPeriodNotRelevantToReleaseTime);
+                AddError(index, ErrorCode.TafForecastPeriodInvalidTimeOfStartPeriod);
                 return;
             }
 
@@ -218,7 +219,7 @@ namespace Taf.Rules
             // not be parsed skips this rule.
             if (releaseTime != null && (forecastPeriodFrom - releaseTime.Value).TotalHours != 1)
             {
-                AddError(_parserResult.Validity.From, ErrorCode.TimegroupPeriodError);
+                AddError(_parserResult.Validity.From, ErrorCode.TafForecastPeriodInvalidTimeOfStartPeriod);
             }
         }
 
@@ -270,14 +271,14 @@ namespace Taf.Rules
 
             if (IsCorrectionMsg() && _parserResult.HeaderCorrectionMark.Length == 0)
             {
-                AddError(_parserResult.Type, ErrorCode.MissingHeaderMark);
+                AddError(_parserResult.Type, ErrorCode.TafCorrectionMarkNotFound);
                 return;
             }
 
 
             if (!IsCorrectionMsg() && _parserResult.HeaderCorrectionMark.Length > 0)
             {
-                AddError(_parserResult.HeaderCorrectionMark, ErrorCode.IncorrectHeaderMark);
+                AddError(_parserResult.HeaderCorrectionMark, ErrorCode.TafCorrectionMarkInReportTypeNotFound);
                 return;
             }
 
@@ -287,7 +288,7 @@ namespace Taf.Rules
                 return;
             }
 
-            AddError(_parserResult.HeaderCorrectionMark, ErrorCode.IncorrectCombinationMarkAndTafType);
+            AddError(_parserResult.HeaderCorrectionMark, ErrorCode.TafCorrectionMarkWithReportTypeInvalidCombination);
         }
 
         private static bool IsCorrectionMsg()
@@ -348,7 +349,7 @@ namespace Taf.Rules
             // rule runs only when cloud groups are present.
             if (visibility <= 5000 && _parserResult.WeatherPhenomenons.Count == 0)
             {
-                AddError(_parserResult.Visibility.ActualVisibility, ErrorCode.WeatherRequiredForVisibilityLowValue);
+                AddError(_parserResult.Visibility.ActualVisibility, ErrorCode.CombinationEmptyWeatherGroup);
             }
         }
 
@@ -410,12 +411,12 @@ namespace Taf.Rules
             // the sky is obscured.
             if (existsShower && !existsCb && !existsVv)
             {
-                AddError("SH", ErrorCode.CloudTypeShouldBeForSh);
+                AddError("SH", ErrorCode.MetarIncorrectCombinationCloudWithWeatherSh);
             }
 
             if (existsThunderstorm && !existsCb && !existsVv)
             {
-                AddError("TS", ErrorCode.CloudTypeShouldBeForTs);
+                AddError("TS", ErrorCode.MetarIncorrectCombinationCloudWithWeatherTs);
             }
 
             // CB with rainfall is reported only when no shower, thunderstorm or blowing or
@@ -425,7 +426,7 @@ namespace Taf.Rules
                 return;
             }
 
-            AddError("CB", ErrorCode.WrongWeatherCloudCondition);
+            AddError("CB", ErrorCode.MetarIncorrectCombinationCloudWithWeatherCb);
         }
 
         private static void CheckWeatherWithTemperature()
@@ -445,14 +446,14 @@ namespace Taf.Rules
             {
                 if (temperatureMayNotBeReached)
                 {
-                    AddError("FG", ErrorCode.WeatherWrongWithTemperature);
+                    AddError("FG", ErrorCode.MetarIncorrectCombinationWeatherWithTemperatureNoFz);
                 }
             }
 
             if (_parserResult.WeatherPhenomenons.Any(weather => weather.Descriptor == "FZ") &&
                 !temperatureMayNotBeReached)
             {
-                AddError("FGFZ", ErrorCode.WeatherWrongWithFzTemperature);
+                AddError("FGFZ", ErrorCode.MetarIncorrectCombinationWeatherWithTemperature);
             }
         }
 
@@ -508,7 +509,7 @@ namespace Taf.Rules
             {
                 if (!_parserResult.WeatherPhenomenons.Any(x => x.Phenomena.Any(ph => ph == "FG")))
                 {
-                    AddError(phenomenon.FullGroup, ErrorCode.LowIntensityWithVisibilityValue);
+                    AddError(phenomenon.FullGroup, ErrorCode.PresentWeatherIncorrectHighIntensity);
                 }
             }
 
@@ -521,14 +522,14 @@ namespace Taf.Rules
                     return;
                 }
 
-                AddError(phenomenon.FullGroup, ErrorCode.MediumIntensityWithVisibilityValue);
+                AddError(phenomenon.FullGroup, ErrorCode.PresentWeatherIncorrectIntensity);
             }
 
             // Above 2000 m only light intensity is allowed. The en dash is accepted as well as the
             // hyphen.
             if (visibility > 2000 && intensity != "–" && intensity != "-")
             {
-                AddError(phenomenon.FullGroup, ErrorCode.HighIntensityWithVisibilityValue);
+                AddError(phenomenon.FullGroup, ErrorCode.PresentWeatherIncorrectLowIntensity);
             }
         }
 
@@ -551,7 +552,7 @@ namespace Taf.Rules
             {
                 if (weather.Phenomena.Any(type => type == "FG"))
                 {
-                    AddError("FG", ErrorCode.LowVisibilityWithFgOrRainfall);
+                    AddError("FG", ErrorCode.CombinationIncorrectFgWithVisibility);
                 }
             }
         }
@@ -573,7 +574,7 @@ namespace Taf.Rules
                     var visibility = Convert.ToInt32(_parserResult.Visibility.ActualVisibility);
                     if (visibility < 1000 || visibility > 5000)
                     {
-                        AddError("BR", ErrorCode.VisibilityWithBr);
+                        AddError("BR", ErrorCode.CombinationIncorrectBrWithVisibility);
                     }
                 }
             }
@@ -610,7 +611,7 @@ namespace Taf.Rules
                 return;
             }
 
-            AddError(weather.Descriptor + "FG", ErrorCode.VisibilityNextToFgOrPhenomenons);
+            AddError(weather.Descriptor + "FG", ErrorCode.CombinationIncorrectFgWithSmallVisibility);
         }
 
         /// <summary>
@@ -628,7 +629,7 @@ namespace Taf.Rules
                 return;
             }
 
-            AddError(weather.Descriptor + "FG", ErrorCode.VisibilityWithFgCharacteristic);
+            AddError(weather.Descriptor + "FG", ErrorCode.CombinationIncorrectFgWithBigVisibility);
         }
 
         private static void CheckUsingWeatherPhenomenaWithVisibility()
@@ -653,14 +654,14 @@ namespace Taf.Rules
                         case "HZ":
                         case "BR":
                         case "FG":
-                            AddError(type, ErrorCode.UsingPhenomenonWithWrongVisibility);
+                            AddError(type, ErrorCode.CombinationIncorrectPhenomenaWithVisibility);
                             // Only the first offending phenomenon is reported, because the whole
                             // check then returns.
                             return;
                         case "SA":
                             if (weatherPhenomenon.Descriptor != "DR")
                             {
-                                AddError(type, ErrorCode.UsingPhenomenonWithWrongVisibility);
+                                AddError(type, ErrorCode.CombinationIncorrectPhenomenaWithVisibility);
                                 return;
                             }
 
@@ -687,7 +688,7 @@ namespace Taf.Rules
 
             if (_parserResult.WeatherPhenomenons.Any(weather => weather.Descriptor == "BL"))
             {
-                AddError("BL", ErrorCode.IncorrectWindSpeedBl);
+                AddError("BL", ErrorCode.CombinationIncorrectBlWithWindSpeed);
             }
         }
 
@@ -708,7 +709,7 @@ namespace Taf.Rules
             {
                 if (weather.Phenomena.Any(type => type == "SN"))
                 {
-                    AddError("DRSN", ErrorCode.IncorrectWindSpeedDrsn);
+                    AddError("DRSN", ErrorCode.CombinationIncorrectDrsnWithWindSpeed);
                 }
             }
         }
@@ -730,7 +731,7 @@ namespace Taf.Rules
             {
                 if (weather.Phenomena.Any(type => type == "SA"))
                 {
-                    AddError("DRSA", ErrorCode.IncorrectWindSpeedDrsa);
+                    AddError("DRSA", ErrorCode.CombinationIncorrectDrsaWithWindSpeed);
                 }
             }
         }
@@ -758,7 +759,7 @@ namespace Taf.Rules
             {
                 if (weather.Phenomena.Any(type => type == "SN"))
                 {
-                    AddError("BLSN", ErrorCode.IncorrectWindSpeedOrVisibilityBlsn);
+                    AddError("BLSN", ErrorCode.CombinationIncorrectBlsnWithWindSpeedAndVisibility);
                 }
             }
         }
@@ -785,7 +786,7 @@ namespace Taf.Rules
             {
                 if (weather.Phenomena.Any(type => type == "DU"))
                 {
-                    AddError("BLDU", ErrorCode.IncorrectWindSpeedOrVisibilityBldu);
+                    AddError("BLDU", ErrorCode.CombinationIncorrectBlduWithWindSpeedAndVisibility);
                 }
             }
         }
@@ -807,7 +808,7 @@ namespace Taf.Rules
             {
                 if (!weather.Phenomena.All(type => type != "DU"))
                 {
-                    AddError("DRDU", ErrorCode.IncorrectWindSpeedDrdu);
+                    AddError("DRDU", ErrorCode.CombinationIncorrectDrduWithWindSpeed);
                 }
             }
         }
@@ -834,7 +835,7 @@ namespace Taf.Rules
             {
                 if (wind > 1)
                 {
-                    AddError("VRB" + _parserResult.SurfaceWind.MeanSpeed, ErrorCode.VrbMore1KtWithoutSq);
+                    AddError("VRB" + _parserResult.SurfaceWind.MeanSpeed, ErrorCode.TafSfcWindIncorrectVariableSpeedWithoutSq);
                 }
 
                 return;
@@ -842,15 +843,14 @@ namespace Taf.Rules
 
             if (wind < 11)
             {
-                AddError("VRB" + _parserResult.SurfaceWind.MeanSpeed, ErrorCode.VrbLess11KtWithSq);
+                AddError("VRB" + _parserResult.SurfaceWind.MeanSpeed, ErrorCode.TafSfcWindIncorrectVariableSpeedWithSq);
             }
         }
 
         /// <summary>
-        /// Returns `to`, moved one month later when `from` is on day 30 or 31 and `to` is on day 1
-        /// or 2, so a validity that crosses into the next month compares correctly. The month
-        /// length is fixed at January's 31 days, not taken from `from`. A null `to` throws, and a
-        /// null `from` returns `to` unchanged.
+        /// Returns `to`, moved one month later when `from` is on the last or last but one day of
+        /// its month and `to` is on day 1 or 2, so a validity that crosses into the next month
+        /// compares correctly. A null `to` throws, and a null `from` returns `to` unchanged.
         /// </summary>
         private static DateTime CorrectPeriodMonthValues(DateTime? from, DateTime? to)
         {
@@ -861,10 +861,9 @@ namespace Taf.Rules
 
             var start = from;
             var end = to;
-            var currentDate = DateTime.UtcNow;
 
-            if (start.Value.Day == DateTime.DaysInMonth(currentDate.Year, 1) ||
-                start.Value.Day == DateTime.DaysInMonth(currentDate.Year, 1) - 1)
+            if (start.Value.Day == DateTime.DaysInMonth(start.Value.Year, start.Value.Month) ||
+                start.Value.Day == DateTime.DaysInMonth(start.Value.Year, start.Value.Month) - 1)
             {
                 if (end.Value.Day < 3)
                 {

@@ -35,11 +35,10 @@ namespace Taf.Rules
             _meanSpeed = surfaceWind.MeanSpeed;
             _speedVariations = surfaceWind.SpeedVariations;
             // Conversion runs before the null-to-empty replacement below, so a null string
-            // converts to 0 here; a non-numeric string throws a FormatException instead of
-            // reporting a rule error.
-            _meanDirectionAtInt = Convert.ToInt32(_meanDirection);
-            _meanSpeedAtInt = Convert.ToInt32(_meanSpeed);
-            _speedVariationsAtInt = Convert.ToInt32(_speedVariations);
+            // converts to 0 here, as does an unknown "///" or "//" value.
+            _meanDirectionAtInt = _meanDirection.ToInt();
+            _meanSpeedAtInt = _meanSpeed.ToInt();
+            _speedVariationsAtInt = _speedVariations.ToInt();
 
             if (_meanDirection == null)
             {
@@ -71,7 +70,7 @@ namespace Taf.Rules
           // direction 000 with 00 passes.
           if ((_variableDirection || (_meanDirectionAtInt > 0)) && _meanSpeed == "00")
           {
-            AddError(_meanSpeed,ErrorCode.TafWise013);
+            AddError(_meanSpeed,ErrorCode.TafSfcWindIncorrectSpeedValueDirectionInNotNull);
           }
         }
 
@@ -83,17 +82,17 @@ namespace Taf.Rules
             {
                 // The leading space lets the position lookup find the direction token rather than
                 // the same digits elsewhere in the group.
-                AddError(" " + _meanDirection, ErrorCode.TafWise014);
+                AddError(" " + _meanDirection, ErrorCode.TafSfcWindIncorrectDirectionFormat);
             }
 
             if (_meanSpeed.Length != 2 && _meanSpeed.Length != 0)
             {
-                AddError(_meanSpeed, ErrorCode.TafWise015);
+                AddError(_meanSpeed, ErrorCode.TafSfcWindIncorrectSpeedFormat);
             }
 
             if (_speedVariations.Length != 2 && _speedVariations.Length != 0)
             {
-                AddError(_speedVariations, ErrorCode.TafWise016);
+                AddError(_speedVariations, ErrorCode.MetarSurfaceWindIncorrectSpeedVariationsFormat);
             }
         }
 
@@ -104,13 +103,13 @@ namespace Taf.Rules
 
             if (_meanDirectionAtInt < 0 || _meanDirectionAtInt > 360)
             {
-                AddError(" " + _meanDirection, ErrorCode.TafWise005);
+                AddError(" " + _meanDirection, ErrorCode.SurfaceWindIncorrectDirectionInterval);
             }
 
             // Direction must be a multiple of ten: 270 passes, 275 fails.
             if (_meanDirectionAtInt % 10 > 0)
             {
-                AddError(" " + _meanDirection, ErrorCode.TafWise006);
+                AddError(" " + _meanDirection, ErrorCode.SurfaceWindIncorrectDirectionMultiplicity);
             }
         }
 
@@ -125,7 +124,7 @@ namespace Taf.Rules
             if (!(_variableDirection || _meanDirectionAtInt > 0) ||
                 (_meanSpeedAtInt <= 0 || _speedVariationsAtInt < _meanSpeedAtInt + 5))
             {
-                AddError("G" + _speedVariations, ErrorCode.TafWise009);
+                AddError("G" + _speedVariations, ErrorCode.SurfaceWindIncorrectSpeedVariationsFormat);
             }
         }
 
@@ -133,13 +132,13 @@ namespace Taf.Rules
         {
             if (_meanSpeedAtInt > 49)
             {
-                AddError(_meanSpeed, ErrorCode.TafWise011);
+                AddError(_meanSpeed, ErrorCode.SurfaceWindIncorrectSpeedValueWithHighSpeedDescriptor);
             }
 
             // The "P" marker is accepted only with a mean speed of exactly 49, as in "P49".
             if (_meanSpeedAtInt != 49 && _bigSpeed)
             {
-                AddError("P" + _meanSpeed, ErrorCode.TafWise011);
+                AddError("P" + _meanSpeed, ErrorCode.SurfaceWindIncorrectSpeedValueWithHighSpeedDescriptor);
             }         
         }
 

@@ -39,7 +39,7 @@ namespace Taf.Rules
 
             if (_correctionMark == string.Empty)
             {
-                AddError(text,ErrorCode.TafWise034);
+                AddError(text,ErrorCode.TafCorrectionMarkNotFound);
             }
         }
 

@@ -53,7 +53,7 @@ namespace Taf.Rules
         {           
             if (_parserResult.RemainingTaf.Contains("CAVOK") && !_isCavok)
             {
-                AddError("CAVOK",ErrorCode.TafWise022);
+                AddError("CAVOK",ErrorCode.VisibilityIncorrectDetectCavok);
             }
         }
 
@@ -62,7 +62,7 @@ namespace Taf.Rules
             if (_prevailingVisibility == null || _prevailingVisibility.Length == 4)
                 return;
 
-            AddError(_prevailingVisibility, ErrorCode.TafWise025);
+            AddError(_prevailingVisibility, ErrorCode.VisibilityInvalidWordLength);
         }
 
         private static void CheckCavokWithMountainAirfields()
@@ -73,7 +73,7 @@ namespace Taf.Rules
             // CAVOK is rejected for airfields listed as mountain airfields.
             if (Constants.MountainAirfields.Contains(_parserResult.IndexIcao))
             {
-                AddError("CAVOK",ErrorCode.TafWise018);
+                AddError("CAVOK",ErrorCode.TafVisibilityIncorrectCavokWithMountainAirfields);
             }
         }
 
@@ -107,7 +107,7 @@ namespace Taf.Rules
 
             if (!isValid)
             {
-                AddError(" " + _prevailingVisibility, ErrorCode.TafWise023);
+                AddError(" " + _prevailingVisibility, ErrorCode.VisibilityIncorrectMultiplicity);
             }
         }
 

@@ -76,7 +76,7 @@ namespace Taf.Rules
                         continue;
 
                     if (curSequence > 1)
-                        AddError(_groupString, ErrorCode.TafWise002);
+                        AddError(_groupString, ErrorCode.PresentWeatherIncorrectSequenceGroup);
 
                     curSequence = 1;
                 }
@@ -87,7 +87,7 @@ namespace Taf.Rules
                         continue;
 
                     if (curSequence > 2)
-                        AddError(_groupString, ErrorCode.TafWise002);
+                        AddError(_groupString, ErrorCode.PresentWeatherIncorrectSequenceGroup);
 
                     curSequence = 2;
                 }
@@ -98,7 +98,7 @@ namespace Taf.Rules
                         continue;
 
                     if (curSequence > 3)
-                        AddError(_groupString, ErrorCode.TafWise002);
+                        AddError(_groupString, ErrorCode.PresentWeatherIncorrectSequenceGroup);
 
                     curSequence = 3;
                 }
@@ -122,7 +122,7 @@ namespace Taf.Rules
 
                 if (length > 1)
                 {
-                    AddError(_groupString, ErrorCode.TafWise001);
+                    AddError(_groupString, ErrorCode.PresentWeatherRepeatOfWeatherTypes);
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace Taf.Rules
             // At most three weather groups; NSW entries count toward this limit.
             if (_listWeatherPhenomenon.Count > 3)
             {
-                AddError(_groupString, ErrorCode.TafWise003);
+                AddError(_groupString, ErrorCode.PresentWeatherExtraItems);
             }
         }
 
@@ -165,7 +165,7 @@ namespace Taf.Rules
                     // is an error.
                     if (item.Descriptor == string.Empty || _rainGroups.Contains(item.Descriptor))
                     {
-                        AddError(item.FullGroup, ErrorCode.TafWise004);
+                        AddError(item.FullGroup, ErrorCode.PresentWeatherRainfallsInInvalidGroup);
                     }
                 }
             }
@@ -189,7 +189,7 @@ namespace Taf.Rules
                         return;
                 }
 
-                AddError("TS", ErrorCode.TafWise007);
+                AddError("TS", ErrorCode.PresentWeatherIncorrectUsingOfTs);
             }
         }
 
@@ -220,7 +220,7 @@ namespace Taf.Rules
                 case "":
                     break;
                 default:
-                    AddError("VC" + weather.Descriptor, ErrorCode.TafWise026);
+                    AddError("VC" + weather.Descriptor, ErrorCode.PresentWeatherIncorrectUsingOfVc);
                     break;
             }
 
@@ -237,7 +237,7 @@ namespace Taf.Rules
                     case "SS":
                         break;
                     default:
-                        AddError(weather.FullGroup, ErrorCode.TafWise026);
+                        AddError(weather.FullGroup, ErrorCode.PresentWeatherIncorrectUsingOfVc);
                         break;
                 }
             }
@@ -258,7 +258,7 @@ namespace Taf.Rules
                     case "GS":
                         break;
                     default:
-                        AddError(weather.FullGroup, ErrorCode.TafWise027);
+                        AddError(weather.FullGroup, ErrorCode.PresentWeatherIncorrectUsingOfSh);
                         break;
                 }
             }
@@ -278,7 +278,7 @@ namespace Taf.Rules
                     case "RA":
                         break;
                     default:
-                        AddError(weather.FullGroup, ErrorCode.TafWise028);
+                        AddError(weather.FullGroup, ErrorCode.PresentWeatherIncorrectUsingOfFz);
                         break;
                 }
             }
@@ -292,7 +292,7 @@ namespace Taf.Rules
             // MI, BC and PR may only describe fog.
             if (weather.Phenomena != null && weather.Phenomena.Contains("FG")) return;
 
-            AddError(weather.Descriptor, ErrorCode.TafWise012);
+            AddError(weather.Descriptor, ErrorCode.PresentWeatherIncorrectUsingOfFg);
         }
 
         private static void CheckBLOnCorrectTypes(WeatherPhenomenon weather)
@@ -310,7 +310,7 @@ namespace Taf.Rules
                     case "VA":
                         break;
                     default:
-                        AddError(weather.Descriptor + t, ErrorCode.TafWise019);
+                        AddError(weather.Descriptor + t, ErrorCode.PresentWeatherIncorrectUsingOfBl);
                         break;
                 }
             }
@@ -318,32 +318,33 @@ namespace Taf.Rules
 
         private static void CheckPhenomenonsIntensity(WeatherPhenomenon weather)
         {
-            // Intensity checks apply only to groups with exactly one code.
-            if (weather.Phenomena.Count != 1)
+            // Intensity checks apply only to groups with exactly one code; VC marks proximity, not
+            // intensity.
+            if (weather.Phenomena.Count != 1 || weather.IntensityProximity == "VC")
                 return;
 
             if (Constants.WeatherCombinationsWithEmptyIntensity.Contains(weather.Descriptor + weather.Phenomena.FirstOrDefault())
                 && weather.IntensityProximity.Length > 0)
             {
-                AddError(_groupString, ErrorCode.TafWise008);
+                AddError(_groupString, ErrorCode.PresentWeatherIncorrectUsingOfIntensity);
             }
 
             if (Constants.WeatherPhenomenonsWithEmptyIntensity.Contains(weather.Phenomena.FirstOrDefault())
                && weather.IntensityProximity.Length > 0)
             {
-                AddError(_groupString, ErrorCode.TafWise008);
+                AddError(_groupString, ErrorCode.PresentWeatherIncorrectUsingOfIntensity);
             }
         }
 
         private static void CheckPhenomenonsIntensityWithCharacteristic(WeatherPhenomenon weather)
         {
-            if (string.IsNullOrEmpty(weather.IntensityProximity))
+            if (string.IsNullOrEmpty(weather.IntensityProximity) || weather.IntensityProximity == "VC")
                 return;
 
             // An intensity on a bare TS group is rejected.
             if (weather.Descriptor.Equals("TS") && weather.Phenomena.Count == 0)
             {
-                AddError(_groupString, ErrorCode.TafWise017);
+                AddError(_groupString, ErrorCode.PresentWeatherIncorrectUsingOfIntensityWithCharacteristicTs);
             }
         }       
 
@@ -378,7 +379,7 @@ namespace Taf.Rules
                         case "IC":
                             break;
                         default:
-                            AddError(type, ErrorCode.TafWise021);
+                            AddError(type, ErrorCode.PresentWeatherIncorrectSequenceWithPrecipitation);
                             break;
                     }
                 }
@@ -420,7 +421,7 @@ namespace Taf.Rules
 
             if (indexTwo < indexOne && indexOne != -1 && indexTwo != -1)
             {
-                AddError(_groupString, ErrorCode.TafWise020);
+                AddError(_groupString, ErrorCode.PresentWeatherIncorrectSequenceInString);
             }
         }
 

@@ -70,7 +70,7 @@ namespace Taf.Utils
                 int index = _parserResult.RawMessage.CalculateIndex(_groupString, datetime);
                 // A malformed date aborts the current decoder with WrongFormatDate at its position
                 // in the raw message.
-                throw new ParserStopException(new ErrorInfo(datetime, index, ErrorCode.WrongFormatDate));
+                throw new ParserStopException(new ErrorInfo(datetime, index, ErrorCode.InvalidDate));
             }
         }
     }

@@ -21,10 +21,10 @@ namespace Taf.Utils
                 errorCode = result.LastErrorInfo.Code;
                 if (result.RemainingTaf.Trim().Length > 0)
                 {
-                    // If no mapping has this value, FirstOrDefault yields the default key.
-                    errorCode = Constants.TafErrorsAccordance
-                        .FirstOrDefault(e => e.Value == result.LastErrorInfo.Code)
-                        .Key;
+                    // If no mapping has this value, the pending code stays.
+                    var accordance = Constants.TafErrorsAccordance
+                        .FirstOrDefault(e => e.Value == result.LastErrorInfo.Code);
+                    errorCode = accordance.Value == errorCode ? accordance.Key : errorCode;
                 }
                 SetError(result, errorCode);
                 return;
@@ -43,11 +43,11 @@ namespace Taf.Utils
             }
             // Default when unparsed text remains with no other error; leftover text that looks
             // like a change keyword gets the group-order error instead.
-            errorCode = ErrorCode.TafTs_BdWindGroupInvalidCombination;
+            errorCode = ErrorCode.RemainMessageAfter;
             if (result.ExpectedChangesInfo.Count > 0 ||
                 Constants.TafExpectedValues.Any(str => result.RemainingTaf.Contains(str)))
             {
-                errorCode = ErrorCode.TafTs_InvalidExpectedChangesGroupOrder;
+                errorCode = ErrorCode.TafExpectedChangesInvalidFormat;
             }
             SetError(result, errorCode);
         }

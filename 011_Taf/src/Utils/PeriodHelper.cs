@@ -107,7 +107,7 @@ namespace Taf.Utils
             catch (FormatException)
             {
                 int index = _parserResult.RawMessage.CalculateIndex(_groupString, datetime);
-                throw new ParserStopException(new ErrorInfo(datetime, index, ErrorCode.WrongFormatDate));
+                throw new ParserStopException(new ErrorInfo(datetime, index, ErrorCode.InvalidDate));
             }
         }
     }

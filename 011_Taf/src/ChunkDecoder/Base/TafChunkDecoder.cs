@@ -18,7 +18,11 @@ namespace Taf.ChunkDecoder.Base
         public enum InfoType
         {
             Simple,
-            Expected
+            Expected,
+            /// <summary>
+            /// The main forecast, which the chain decodes as Simple.
+            /// </summary>
+            Forecast = Simple
         }
 
         public readonly ICollection<Action> Rules;
@@ -59,11 +63,11 @@ namespace Taf.ChunkDecoder.Base
             {
                 var error = Constants.TafErrorsAccordance.FirstOrDefault(e => e.Value == Result.LastErrorInfo.Code);
 
-                // Non-blank skipped text is reported under the code mapped from the pending error
-                // rather than the pending code itself.
+                // Non-blank skipped text is reported under the code mapped from the pending error,
+                // or under the pending code itself when no mapping has it.
                 if (groupTokens[1].Value.Trim().Length > 0)
                 {
-                    ErrorCode acccordanceError = error.Key;
+                    ErrorCode acccordanceError = error.Value == Result.LastErrorInfo.Code ? error.Key : Result.LastErrorInfo.Code;
 
                     int countOfSpace = Result.RawMessage.CalculateIndex(groupTokens[0].Value, groupTokens[1].Value);
 
@@ -122,7 +126,7 @@ namespace Taf.ChunkDecoder.Base
 
                     int countOfSpace = Result.RawMessage.CalculateIndex(groupTokens[0].Value, precedingGroup);
 
-                    Result.Errors.Add(new ErrorInfo(precedingGroup, countOfSpace, ErrorCode.ExtraNewline));
+                    Result.Errors.Add(new ErrorInfo(precedingGroup, countOfSpace, ErrorCode.InvalidEmptyLinefeed));
 
                     return;
                 }
