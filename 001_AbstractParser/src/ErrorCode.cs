@@ -1363,5 +1363,17 @@ namespace AbstractParser
         /// </summary>
         [Description("Индекс ICAO должен состоять из 4 символов")]
         IcaoIndexLengthInvalid = 550,
+        [Description("В начале сообщения найден неопознанный текст")]
+        ExtraSymbolsInStartOfMessage = 551,
+        [Description("Служебный код остановки разбора (пользователю не показывается)")]
+        UserCode = 552,
+        [Description("Конфликт идентификатора сообщения")]
+        IdCollapse = 553,
+        [Description("Для микропорыва (MBST) метки прогноза и наблюдения не могут различаться")]
+        MbstCannotHaveDifferentForecastLabels = 554,
+        [Description("Содержание группы отсутствует")]
+        GametGroupBodyNotFound = 555,
+        [Description("Отсутствует обязательная группа")]
+        GametRequiredGroupNotFound = 556,
     }
 }

@@ -33,6 +33,7 @@ namespace AerodromeWarnings
 			// one.
 			_result = new AerodromeWarningsParserResult(rawMessage);
 			_remainMessage = rawMessage;
+			_isCnlMessage = false;
 
 			// Walks the decoder chain from the header; each decoder consumes its group and passes
 			// the rest of the text on.
@@ -80,7 +81,7 @@ namespace AerodromeWarnings
 			{
 				return decoder.Parse(_result, message);
 			}
-			catch (ParserStopException e) when (e.ErrorInfo.Code == ErrorCode.PhenomenaGroupIsNotFoundInMessage)
+			catch (ParserStopException e) when (e.ErrorInfo.Code == ErrorCode.InvalidAerodromePhenomenon)
 			{
 				try
 				{
@@ -94,7 +95,7 @@ namespace AerodromeWarnings
 				{
 					// Keeps an earlier last error if one is set; only an empty slot gets the
 					// phenomenon error.
-					_result.LastErrorInfo ??= new LastErrorInfo(ErrorCode.PhenomenaGroupIsNotFoundInMessage, true);
+					_result.LastErrorInfo ??= new LastErrorInfo(ErrorCode.InvalidAerodromePhenomenon, true);
 				}
 			}
 			catch (ParserStopException)

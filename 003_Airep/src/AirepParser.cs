@@ -19,8 +19,8 @@ namespace Airep
         private readonly AirepChunkDecoderBase _firstDecoder = new HeaderChunkDecoder();
         private readonly List<ErrorCode> _notRequiredGroups = new List<ErrorCode>
         {
-           ErrorCode.AirepLocationMissing,
-           ErrorCode.AirepEchelonOrHeightMissing
+           ErrorCode.AirepAircraftLocationInvalidBody,
+           ErrorCode.AirepFlightLevelOrHeightInvalid
         };
 
         public ParserResult Parse(string rawMessage)

@@ -4,8 +4,8 @@ using AbstractParser.Extensions;
 namespace AbstractParser.ChunkDecoder
 {
     /// <summary>
-    /// Last link of every decoder chain. A pending LastErrorInfo is reported at the text left
-    /// over, once; otherwise leftover text, apart from one closing "=", is RemainMessageAfter.
+    /// Last link of every decoder chain. A pending required LastErrorInfo is reported at the text
+    /// left over, once; otherwise leftover text, apart from one closing "=", is RemainMessageAfter.
     /// </summary>
     public class FinishChunkDecoder : IChunkDecoder<ParserResult>
     {
@@ -20,7 +20,7 @@ namespace AbstractParser.ChunkDecoder
             message = message ?? string.Empty;
             var lastError = parserResult.LastErrorInfo;
             parserResult.LastErrorInfo = null;
-            if (lastError != null)
+            if (lastError != null && lastError.IsRequired)
             {
                 if (parserResult.Errors.All(error => error.Code != lastError.Code))
                 {

@@ -18,9 +18,9 @@ namespace AbstractParser.Rules
             string cancelValidityFrom,
             string creationDate)
         {
-            // Skipped when aerodrome or date errors already exist, since the numbers and dates
-            // cannot be relied on.
-            if ((result.Errors.Any(u => u.Code == ErrorCode.InvalidAerodromeNumber || u.Code == ErrorCode.InvalidDate) || number == null))
+            // Skipped when aerodrome or date errors already exist, or a number or the creation date
+            // is missing, since the numbers and dates cannot be relied on.
+            if ((result.Errors.Any(u => u.Code == ErrorCode.InvalidAerodromeNumber || u.Code == ErrorCode.InvalidDate) || number == null || creationDate == null))
             {
                 return;
             }

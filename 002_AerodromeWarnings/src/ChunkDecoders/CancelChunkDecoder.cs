@@ -22,7 +22,7 @@ namespace AerodromeWarnings.ChunkDecoders
 		/// Default constructor
 		/// </summary>
 		public CancelChunkDecoder()
-			: base(new FinishChunkDecoder(), false, ErrorCode.PhenomenaGroupIsNotFoundInMessage)
+			: base(new FinishChunkDecoder(), false, ErrorCode.InvalidAerodromePhenomenon)
 		{
 		}
 
@@ -44,15 +44,15 @@ namespace AerodromeWarnings.ChunkDecoders
 			};
 			
 			// Cancel validity has no creation date, so the month rollover and creation checks are
-			// skipped.
-			Rules.Add(() => DateRules.ForecastRule(Result, GroupMessage, Result.CancelValidity, null));
+			// skipped. The cancelled period may have started the previous day.
+			Rules.Add(() => DateRules.ForecastRule(Result, GroupMessage, Result.CancelValidity, null, true));
 			Rules.Add(() => IdRules.NumberRule(Result, GroupMessage, Result.CancelMessageNumber));
 			Rules.Add(() => AbstractParser.Rules.CancelRules.CancelNumberCombinationRule(Result, GroupMessage, Result.MessageNumber, Result.CancelMessageNumber, Result.CancelValidity.From, Result.DateCreationForecast));
 			Rules.Add(() => AbstractParser.Rules.CancelRules.CancelRangeCombinationRule(Result, GroupMessage, Result.Validity, Result.CancelValidity));
 
 			// A successful cancel parse clears the phenomenon not found error left by the failed
 			// attempt.
-			if (Result.LastErrorInfo != null && Result.LastErrorInfo.Code == ErrorCode.PhenomenaGroupIsNotFoundInMessage)
+			if (Result.LastErrorInfo != null && Result.LastErrorInfo.Code == ErrorCode.InvalidAerodromePhenomenon)
 			{
 				Result.LastErrorInfo = null;
 			}

@@ -20,7 +20,7 @@ namespace AerodromeWarnings.ChunkDecoders
 		/// Default constructor
 		/// </summary>
 		public DateCreationAndPeriodChunkDecoder()
-			: base(new PhenomenonChunkDecoder(), true, ErrorCode.DateCreationAndPeriodGroupIsNotFoundInMessage)
+			: base(new PhenomenonChunkDecoder(), true, ErrorCode.InvalidDateCreationAndPeriodAerodromeBody)
 		{
 			// The rule is queued here and runs after SetValues has filled the dates it reads.
 			Rules.Add(() => DateCreationAndPeriodRules.AllRules(Result, GroupMessage));

@@ -22,7 +22,7 @@ namespace AerodromeWarnings.ChunkDecoders
 		/// Default constructor
 		/// </summary>
 		public HeaderChunkDecoder()
-			: base(new PointerChunkDecoder(), true, ErrorCode.HeaderGroupIsNotFoundInMessage)
+			: base(new PointerChunkDecoder(), true, ErrorCode.InvalidHeaderAerodromeWarnings)
 		{
 			Rules.Add(() => HeaderRules.AllRules(Result, GroupMessage ));
 		}

@@ -18,7 +18,7 @@ namespace AerodromeWarnings.ChunkDecoders
 		/// Default constructor
 		/// </summary>
 		public IdChunkDecoder()
-			: base(new DateCreationAndPeriodChunkDecoder(), true, ErrorCode.IdIsNotFound)
+			: base(new DateCreationAndPeriodChunkDecoder(), true, ErrorCode.InvalidIdAerodromeBody)
 		{
 			// The rule is queued before parsing and reads MessageNumber once it has been set.
 			Rules.Add(() => IdRules.NumberRule(Result, GroupMessage, Result.MessageNumber));

@@ -17,7 +17,7 @@ namespace AerodromeWarnings.ChunkDecoders
 		/// <summary>
 		/// Default constructor
 		/// </summary>
-		public IntensityChunkDecoder() : base(new FinishChunkDecoder(), false, ErrorCode.ExtraWordWasFound)
+		public IntensityChunkDecoder() : base(new FinishChunkDecoder(), false, ErrorCode.InvalidAerodromeIntensity)
 		{
 		}
 

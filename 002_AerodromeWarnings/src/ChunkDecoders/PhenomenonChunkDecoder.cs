@@ -45,7 +45,7 @@ namespace AerodromeWarnings.ChunkDecoders
 		/// Default constructor
 		/// </summary>
 		public PhenomenonChunkDecoder()
-			: base(new WatchingPhenomenonChunkDecoder(), true, ErrorCode.PhenomenaGroupIsNotFoundInMessage)
+			: base(new WatchingPhenomenonChunkDecoder(), true, ErrorCode.InvalidAerodromePhenomenon)
 		{
 			Rules.Add(() => PhenomenonRules.AllRules(Result, GroupMessage));
 		}

@@ -20,7 +20,7 @@ namespace AerodromeWarnings.ChunkDecoders
 		/// <summary>
 		/// Pointer chunk body constructor 
 		/// </summary>
-		public PointerChunkDecoder() : base(new IdChunkDecoder(), true, ErrorCode.PointerGroupIsNotFoundInMessage)
+		public PointerChunkDecoder() : base(new IdChunkDecoder(), true, ErrorCode.InvalidPointerLocationAerodromeBody)
 		{
 			Rules.Add(() => PointerRules.AllRules(Result, GroupMessage));
 		}

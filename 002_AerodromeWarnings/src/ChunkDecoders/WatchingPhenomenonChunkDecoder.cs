@@ -22,7 +22,7 @@ namespace AerodromeWarnings.ChunkDecoders
 		/// Default constructor
 		/// </summary>
 		public WatchingPhenomenonChunkDecoder()
-			: base(new FinishChunkDecoder(), true, ErrorCode.ForecastingGroupIsNotFoundInMessage)
+			: base(new IntensityChunkDecoder(), true, ErrorCode.InvalidAerodromeWatchingPhenomenon)
 		{
 			Rules.Add(() =>
 			{

@@ -23,7 +23,9 @@ namespace AerodromeWarnings.Rules
 		/// <param name="groupString">Group of string</param>
 		/// <param name="forecast">Range of suitability</param>
 		/// <param name="dateCreation">Date creation forecasting result</param>
-		public static void ForecastRule(AerodromeWarningsParserResult result, string groupString, Range<string> forecast, DateTime? dateCreation)
+		/// <param name="isFromWithPrevDay">The start may also fall on the previous day (a cancelled period)</param>
+		public static void ForecastRule(AerodromeWarningsParserResult result, string groupString, Range<string> forecast, DateTime? dateCreation,
+			bool isFromWithPrevDay = false)
 		{
 			var dateFrom = AbstractParser.Rules.DateRules.Rule(result, groupString, forecast.From);
 			if (dateFrom != null)
@@ -42,7 +44,7 @@ namespace AerodromeWarnings.Rules
 					}
 				}
 
-				AbstractParser.Rules.DateRules.DateTimeIsToday(result, groupString, dateFrom.Value, true);
+				AbstractParser.Rules.DateRules.DateTimeIsToday(result, groupString, dateFrom.Value, true, false, "", isFromWithPrevDay);
 			}
 			
 			var dateTo = AbstractParser.Rules.DateRules.Rule(result, groupString, forecast.To);
@@ -78,7 +80,7 @@ namespace AerodromeWarnings.Rules
 				if (differenceBetweenCreationForecastAndFrom.Value.TotalHours > 0)
 				{
 					var index1 = result.RawMessage.CalculateIndex(groupString, result.DateCreationForecast);
-					result.Errors.Add(new ErrorInfo(result.DateCreationForecast, index1, ErrorCode.DateCreationAfterForecastReleasing));
+					result.Errors.Add(new ErrorInfo(result.DateCreationForecast, index1, ErrorCode.DateCreationMoreThanForecastAerodrome));
 				}
 			}
 			
@@ -94,7 +96,7 @@ namespace AerodromeWarnings.Rules
 			}
 
 			var index = result.RawMessage.CalculateIndex(groupString, startForecast);
-			result.Errors.Add(new ErrorInfo(startForecast, index, ErrorCode.ErrorInValidityPeriodRule));
+			result.Errors.Add(new ErrorInfo(startForecast, index, ErrorCode.InvalidRangeForecastAerodrome));
 		}
 	}
 }

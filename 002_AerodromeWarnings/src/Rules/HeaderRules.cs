@@ -88,7 +88,7 @@ namespace AerodromeWarnings.Rules
 			}
 
 			var index = result.RawMessage.CalculateIndex(groupString, type);
-			result.Errors.Add(new ErrorInfo(type, index, ErrorCode.UncorrectCountryPointer));
+			result.Errors.Add(new ErrorInfo(type, index, ErrorCode.InvalidTypeHeaderAerodrome));
 		}
 
 		private static void NumberRule(AerodromeWarningsParserResult result, string groupString)
@@ -107,7 +107,7 @@ namespace AerodromeWarnings.Rules
 			}
 
 			var index = result.RawMessage.CalculateIndex(groupString, number);
-			result.Errors.Add(new ErrorInfo(number, index, ErrorCode.UncorrectNumber));
+			result.Errors.Add(new ErrorInfo(number, index, ErrorCode.InvalidNumberHeaderAerodrome));
 		}
 
 		private static void IdCorrection(AerodromeWarningsParserResult result, string groupString)
@@ -134,7 +134,7 @@ namespace AerodromeWarnings.Rules
 			}
 
 			var index = result.RawMessage.CalculateIndex(groupString, idCorrection);
-			result.Errors.Add(new ErrorInfo(idCorrection, index, ErrorCode.IncorrectType));
+			result.Errors.Add(new ErrorInfo(idCorrection, index, ErrorCode.InvalidAerodromeIdCorrection));
 		}
 	}
 }

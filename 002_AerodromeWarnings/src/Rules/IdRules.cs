@@ -20,16 +20,20 @@ namespace AerodromeWarnings.Rules
 		public static void NumberRule(AerodromeWarningsParserResult aerodromeWarningsParserResult, string groupString, string number)
 		{
 			var index = aerodromeWarningsParserResult.RawMessage.CalculateIndex(groupString, number);
-			// Position and length are recorded even when the number turns out to be invalid.
-			aerodromeWarningsParserResult.Returns.IdLength = number.Length;
-			aerodromeWarningsParserResult.Returns.IdPosition = index;
+			// Only the first number checked (the message's own, not a cancelled one) stores its position
+			// and length, even when it turns out to be invalid.
+			if (!aerodromeWarningsParserResult.Returns.IdPosition.HasValue)
+			{
+				aerodromeWarningsParserResult.Returns.IdLength = number.Length;
+				aerodromeWarningsParserResult.Returns.IdPosition = index;
+			}
 				
 			// One or two characters are accepted; an empty number is reported too.
 			if (number.Length == ValidMinNumberLength || number.Length == ValidMaxNumberLength)
 			{
 				return;
 			}
-			aerodromeWarningsParserResult.Errors.Add(new ErrorInfo(number, index, ErrorCode.IncorrectNumber));
+			aerodromeWarningsParserResult.Errors.Add(new ErrorInfo(number, index, ErrorCode.InvalidAerodromeNumber));
 		}
 	}
 }

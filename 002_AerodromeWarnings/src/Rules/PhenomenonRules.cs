@@ -54,21 +54,21 @@ namespace AerodromeWarnings.Rules
 			// a gap of 2, below 5.
 			if (windSpeedToInt > windMaxSpeedToInt)
 			{
-				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.WindSpeedAndMaxSpeedDiffError));
+				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.WindSpeedMoreThanMaxWindSpeedPhenomenonValue));
 
 				return;
 			}
 			
 			if (windMaxSpeedToInt - windSpeedToInt < MinPossibleDifference)
 			{
-				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.WindMaxIsNotCorrectlyRule));
+				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.InvalidWindAndRush));
 				return;
 			}
 
 			// At least one speed must reach 15. Example: 8MPS MAX14 fails this check.
 			if (windMaxSpeedToInt < MinBottomBoundaryForBothSpeeds && windSpeedToInt < MinBottomBoundaryForBothSpeeds)
 			{
-				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.ValueRangeError));
+				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.SurfaceWindSpeedAndRushWindLessThan15));
 			}
 		}
 		
@@ -83,7 +83,7 @@ namespace AerodromeWarnings.Rules
 			var index = $"MS{ms} DEG MNM{mnm}";
 			
 			var index1 = result.RawMessage.CalculateIndex(groupString, index);
-			result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.MsValueBiggerThenMnmRule));
+			result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.MsMoreThanMnmPhenomenonValue));
 		}
 		
 		private static void PsAndMaxRule(ParserResult result, string groupString, string ps, string max)
@@ -93,11 +93,11 @@ namespace AerodromeWarnings.Rules
 				return;
 			}
 			
-			// Error text has a space after MAX, so the index lookup assumes that spacing.
-			var index = $"PS{ps} DEG MAX {max}";
+			// Error text is written as in the message, e.g. "PS35 DEG MAX30", so it can be located.
+			var index = $"PS{ps} DEG MAX{max}";
 			
 			var index1 = result.RawMessage.CalculateIndex(groupString, index);
-			result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.PsValueBiggerThenMaxRule));
+			result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.PsMoreThanMaxPhenomenonValue));
 		}
 	}
 }

@@ -15,28 +15,28 @@ namespace AerodromeWarnings.Utils
 		public static readonly Dictionary<ErrorCode, ErrorCode> GroupsErrorsPossibleReplacement = new Dictionary<ErrorCode, ErrorCode>
 		{
 			{
-				ErrorCode.HeaderGroupIsNotFoundInMessage,
-				ErrorCode.WatchGroupHeaderIsNotFoundInMessage
+				ErrorCode.InvalidHeaderAerodromeWarnings,
+				ErrorCode.MissingHeaderAerodromeWarnings
 			},
 			{
-				ErrorCode.PointerGroupIsNotFoundInMessage,
-				ErrorCode.WatchGroupPointerIsNotFoundInMessage
+				ErrorCode.InvalidPointerLocationAerodromeBody,
+				ErrorCode.MissingPointerLocationAerodromeBody
 			},
 			{
-				ErrorCode.IdIsNotFound,
-				ErrorCode.WatchGroupIdIsNotFoundInMessage
+				ErrorCode.InvalidIdAerodromeBody,
+				ErrorCode.MissingIdAerodromeBody
 			},
 			{
-				ErrorCode.DateCreationAndPeriodGroupIsNotFoundInMessage,
-				ErrorCode.WatchGroupDateCreationAndPeriodIsNotFoundInMessage
+				ErrorCode.InvalidDateCreationAndPeriodAerodromeBody,
+				ErrorCode.MissingDateCreationAndPeriodAerodromeBody
 			},
 			{
-				ErrorCode.PhenomenaGroupIsNotFoundInMessage,
-				ErrorCode.WatchGroupPhenomenaIsNotFoundInMessage
+				ErrorCode.InvalidAerodromePhenomenon,
+				ErrorCode.MissingAerodromePhenomenon
 			},
 			{
-				ErrorCode.ForecastingGroupIsNotFoundInMessage,
-				ErrorCode.WatchGroupForecastingIsNotFoundInMessage
+				ErrorCode.InvalidAerodromeWatchingPhenomenon,
+				ErrorCode.MissingAerodromeWatchingPhenomenon
 			}
 		};
 	}

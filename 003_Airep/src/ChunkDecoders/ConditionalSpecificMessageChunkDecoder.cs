@@ -13,11 +13,11 @@ namespace Airep.ChunkDecoders
         private const int ConditionalSpecificMessageIndex = 1;
         private const string ConditionalSpecificIndexWord = "ARS";
 
-        public ConditionalSpecificMessageChunkDecoder() : base(new IdChunkDecoder(), true, ErrorCode.AirepConditionalSpecificMessageMissing)
+        public ConditionalSpecificMessageChunkDecoder() : base(new IdChunkDecoder(), true, ErrorCode.AirepArsWrong)
         {
             Rules.Add(() =>
             {
-                WordRules.WordEqualRule(Result, GroupMessage, Result.ConditionalSpecificMessage, ConditionalSpecificIndexWord, ErrorCode.AirepConditionalSpecificValueIncorrect);
+                WordRules.WordEqualRule(Result, GroupMessage, Result.ConditionalSpecificMessage, ConditionalSpecificIndexWord, ErrorCode.AirepInvalidArs);
             });
         }
 

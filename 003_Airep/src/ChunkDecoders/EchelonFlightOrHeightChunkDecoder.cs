@@ -16,7 +16,7 @@ namespace Airep.ChunkDecoders
         private const int EchelonFlightOrHeightIndex = 8;
         private const int UnitOfMeasuresWordIndex = 9;
 
-        public EchelonFlightOrHeightChunkDecoder() : base(new FinishChunkDecoder(), false, ErrorCode.AirepEchelonOrHeightMissing)
+        public EchelonFlightOrHeightChunkDecoder() : base(new FinishChunkDecoder(), false, ErrorCode.AirepFlightLevelOrHeightInvalid)
         {
             Rules.Add(()=>
             {

@@ -16,7 +16,7 @@ namespace Airep.ChunkDecoders
         private const int DateCreatedIndex = 6;
 
         
-        public HeaderChunkDecoder() : base(new ConditionalSpecificMessageChunkDecoder(), true, ErrorCode.AirepHeaderNotMatch)
+        public HeaderChunkDecoder() : base(new ConditionalSpecificMessageChunkDecoder(), true, ErrorCode.AirepHeaderInvalidOrNotFound)
         {
             Rules.Add(() => { HeaderRules.AllRules(Result, GroupMessage); });
         }

@@ -10,7 +10,7 @@ namespace Airep.ChunkDecoders
     public class IdChunkDecoder : AirepChunkDecoderBase
     {
         private const int IdIndex = 1;
-        public IdChunkDecoder() : base(new WatchingPhenomenonChunkDecoder(), true, ErrorCode.AirepIdentifierMissing)
+        public IdChunkDecoder() : base(new WatchingPhenomenonChunkDecoder(), true, ErrorCode.AirepAircraftIdNotFound)
         {
         }
 

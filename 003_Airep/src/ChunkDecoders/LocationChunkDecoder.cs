@@ -16,7 +16,7 @@ namespace Airep.ChunkDecoders
         private const int EIndex = 2;
         private const int LongitudeIndex = 3;
 
-        public LocationChunkDecoder() : base(new EchelonFlightOrHeightChunkDecoder(), false, ErrorCode.AirepLocationMissing)
+        public LocationChunkDecoder() : base(new EchelonFlightOrHeightChunkDecoder(), false, ErrorCode.AirepAircraftLocationInvalidBody)
         {
             Rules.Add(() =>
             {

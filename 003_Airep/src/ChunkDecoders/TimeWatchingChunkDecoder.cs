@@ -15,7 +15,7 @@ namespace Airep.ChunkDecoders
         private const int TimeIndex = 3;
         private const int ZCharIndex = 4;
 
-        public TimeWatchingChunkDecoder() : base(new LocationChunkDecoder(), true, ErrorCode.AirepObsWordMissing)
+        public TimeWatchingChunkDecoder() : base(new LocationChunkDecoder(), true, ErrorCode.AirepTimeWatchingInvalidBody)
         {
             Rules.Add(() =>
             {

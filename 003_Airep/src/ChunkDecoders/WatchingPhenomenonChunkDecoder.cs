@@ -12,13 +12,13 @@ namespace Airep.ChunkDecoders
     {
         private const int WatchingPhenomenonIndex = 1;
 
-        public WatchingPhenomenonChunkDecoder() : base(new TimeWatchingChunkDecoder(), true, ErrorCode.AirepNotImportantPhenomenon)
+        public WatchingPhenomenonChunkDecoder() : base(new TimeWatchingChunkDecoder(), true, ErrorCode.AirepPhenomenonInvalidBody)
         {
             Rules.Add(() =>
             {
                 // Needs the header number. The check is skipped if the header was not decoded or
                 // its number was already reported as incorrect.
-                if (Result.HeaderModel == null || Result.Errors.Any(u => u.Code == ErrorCode.AirepNumberIncorrect))
+                if (Result.HeaderModel == null || Result.Errors.Any(u => u.Code == ErrorCode.AirepMsgNumberInvalid))
                 {
                     return;
                 }

@@ -22,7 +22,7 @@ namespace Airep.Rules
             // do not apply.
             if (result.EchelonFlightModel.Height.Length > 0)
             {
-                WordRules.LengthRule(result, groupString, result.EchelonFlightModel.Height, PossibleHeightLength, result.EchelonFlightModel.Height, ErrorCode.AirepHeightMissingOrLengthIncorrect);
+                WordRules.LengthRule(result, groupString, result.EchelonFlightModel.Height, PossibleHeightLength, result.EchelonFlightModel.Height, ErrorCode.AirepInvalidHeightEchelonLength);
                 UnitOfMeasurementRule(result, groupString);
             }
 
@@ -33,18 +33,18 @@ namespace Airep.Rules
                 return;
             }
             
-            WordRules.LengthRule(result, groupString, result.EchelonFlightModel.LowBoundary, PossibleEchelonLength, result.EchelonFlightModel.LowBoundary, ErrorCode.AirepEchelonLowBoundaryMissingOrLengthIncorrect);
+            WordRules.LengthRule(result, groupString, result.EchelonFlightModel.LowBoundary, PossibleEchelonLength, result.EchelonFlightModel.LowBoundary, ErrorCode.AirepInvalidLowEchelonLength);
 
             if (result.EchelonFlightModel.TopBoundary.Length == 0)
             {
                 return;
             }
 
-            WordRules.LengthRule(result, groupString, result.EchelonFlightModel.TopBoundary, PossibleEchelonLength, result.EchelonFlightModel.TopBoundary, ErrorCode.AirepEchelonTopBoundaryMissingOrLengthIncorrect);
+            WordRules.LengthRule(result, groupString, result.EchelonFlightModel.TopBoundary, PossibleEchelonLength, result.EchelonFlightModel.TopBoundary, ErrorCode.AirepInvalidTopEchelonLength);
 
             // This looks at all errors so far. Both boundaries must have passed the length check
             // before they are parsed and compared as numbers.
-            if (result.Errors.Any(u => u.Code == ErrorCode.AirepEchelonTopBoundaryMissingOrLengthIncorrect || u.Code == ErrorCode.AirepEchelonLowBoundaryMissingOrLengthIncorrect))
+            if (result.Errors.Any(u => u.Code == ErrorCode.AirepInvalidTopEchelonLength || u.Code == ErrorCode.AirepInvalidLowEchelonLength))
             {
                 return;
             }
@@ -66,7 +66,7 @@ namespace Airep.Rules
 
             var errorIndex = result.RawMessage.CalculateIndex(groupString, errorText);
 
-            result.Errors.Add(new ErrorInfo(errorText, errorIndex, ErrorCode.AirepEchelonIncorrect));
+            result.Errors.Add(new ErrorInfo(errorText, errorIndex, ErrorCode.AirepInvalidEchelonRange));
         }
 
         private static void UnitOfMeasurementRule(AirepParserResult result, string groupString)
@@ -79,12 +79,12 @@ namespace Airep.Rules
             {
                 int errorIndex = result.RawMessage.CalculateIndex(groupString, unitOfMeasurement);
 
-                result.Errors.Add(new ErrorInfo(unitOfMeasurement, errorIndex, ErrorCode.AirepHeightUnitOfMeasuresMissing));
+                result.Errors.Add(new ErrorInfo(unitOfMeasurement, errorIndex, ErrorCode.MissingUnitOfMeasurement));
 
                 return;
             }
 
-            WordRules.WordEqualRule(result, groupString, unitOfMeasurement, ExpectedUnitOfMeasurement, ErrorCode.AirepHeightUnitOfMeasuresIncorrect, string.Empty);
+            WordRules.WordEqualRule(result, groupString, unitOfMeasurement, ExpectedUnitOfMeasurement, ErrorCode.InvalidUnitOfMeasurement, string.Empty);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Airep.Rules
     {
         private const int NumberCorrectLength = 2;
         /// <summary>
-        /// Both bounds are exclusive, so only numbers 61 to 78 pass.
+        /// Both bounds are inclusive, so numbers 60 to 79 pass.
         /// </summary>
         private const int NumberLowBoundary = 60;
         private const int NumberTopBoundary = 79;
@@ -47,7 +47,7 @@ namespace Airep.Rules
 
             var errorIndex = parserAirepParserResult.RawMessage.CalculateIndex(groupString, countryPointer);
 
-            parserAirepParserResult.Errors.Add(new ErrorInfo(countryPointer, errorIndex, ErrorCode.AirepCountryPointerIncorrect));
+            parserAirepParserResult.Errors.Add(new ErrorInfo(countryPointer, errorIndex, ErrorCode.AirepTypeOrCountryInvalid));
         }
 
         private static void NumberRule(AirepParserResult parserAirepParserResult, string groupString)
@@ -59,11 +59,11 @@ namespace Airep.Rules
 
             bool CorrectNumber()
             {
-                // A valid number has exactly two digits and lies strictly between the bounds, e.g.
-                // "65" passes, while "60" and "065" fail.
+                // A valid number has exactly two digits and lies within the bounds, e.g. "60" and
+                // "79" pass, while "80" and "065" fail.
                 return number.Length == NumberCorrectLength
-                    && numberToInt > NumberLowBoundary
-                    && numberToInt < NumberTopBoundary;
+                    && numberToInt >= NumberLowBoundary
+                    && numberToInt <= NumberTopBoundary;
             }
 
             if (CorrectNumber())
@@ -73,7 +73,7 @@ namespace Airep.Rules
 
             var errorIndex = parserAirepParserResult.RawMessage.CalculateIndex(groupString, number);
 
-            parserAirepParserResult.Errors.Add(new ErrorInfo(number, errorIndex, ErrorCode.AirepNumberIncorrect));
+            parserAirepParserResult.Errors.Add(new ErrorInfo(number, errorIndex, ErrorCode.AirepMsgNumberInvalid));
         }
 
         private static void IndexIcaoRule(ParserResult parserAirepParserResult, string groupString)
@@ -88,7 +88,7 @@ namespace Airep.Rules
 
             var errorIndex = parserAirepParserResult.RawMessage.CalculateIndex(groupString, indexIcao);
 
-            parserAirepParserResult.Errors.Add(new ErrorInfo(indexIcao, errorIndex, ErrorCode.AirepIndexIcaoIncorrect));
+            parserAirepParserResult.Errors.Add(new ErrorInfo(indexIcao, errorIndex, ErrorCode.AirepInvalidIcaoIndex));
         }
     }
 }

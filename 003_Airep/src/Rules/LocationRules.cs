@@ -46,18 +46,18 @@ namespace Airep.Rules
             // The region test parses the whole latitude. It runs only while no
             // AirepLocationIncorrect error exists anywhere in the result, which also guarantees
             // four characters.
-            if (result.Errors.Count(u => u.Code == ErrorCode.AirepLocationIncorrect) == 0)
+            if (result.Errors.Count(u => u.Code == ErrorCode.AirepLatitudeInvalid) == 0)
             {
                 KrskFirLatitudeRule(result, groupString);
             }
 
-            WordRules.WordEqualRule(result, groupString, result.LocationModel.EChar, EChar, ErrorCode.AirepLocationWordMissing);
+            WordRules.WordEqualRule(result, groupString, result.LocationModel.EChar, EChar, ErrorCode.AirepTimeWatchingInvalidE);
 
             LongitudeRule(result, groupString);
 
             // The same guard applies to longitude, which must be five characters before it is
             // parsed.
-            if (result.Errors.Count(u => u.Code == ErrorCode.AirepLongitudeIncorrect) == 0)
+            if (result.Errors.Count(u => u.Code == ErrorCode.AirepLongitudeInvalid) == 0)
             {
                 KrskFirLongitudeRule(result, groupString);
             }
@@ -72,7 +72,7 @@ namespace Airep.Rules
 
             if (latitude.Length != LatitudeCorrectLength)
             {
-                result.Errors.Add(new ErrorInfo(latitude, errorIndex, ErrorCode.AirepLocationIncorrect));
+                result.Errors.Add(new ErrorInfo(latitude, errorIndex, ErrorCode.AirepLatitudeInvalid));
                 return;
             }
 
@@ -87,7 +87,7 @@ namespace Airep.Rules
                 return;
             }
 
-            result.Errors.Add(new ErrorInfo(latitude, errorIndex, ErrorCode.AirepLocationIncorrect));
+            result.Errors.Add(new ErrorInfo(latitude, errorIndex, ErrorCode.AirepLatitudeInvalid));
         }
 
         private static void KrskFirLatitudeRule(AirepParserResult result, string groupString)
@@ -103,7 +103,7 @@ namespace Airep.Rules
 
             var errorIndex = result.RawMessage.CalculateIndex(groupString, latitude);
 
-            result.Errors.Add(new ErrorInfo(latitude, errorIndex, ErrorCode.AirepLocationPositionFirIncorrect));
+            result.Errors.Add(new ErrorInfo(latitude, errorIndex, ErrorCode.AirepLatitudeKrskFirInvalid));
         }
 
         private static void LongitudeRule(AirepParserResult result, string groupString)
@@ -114,7 +114,7 @@ namespace Airep.Rules
 
             if (longitude.Length != LongitudeCorrectLength)
             {
-                result.Errors.Add(new ErrorInfo(longitude, errorIndex, ErrorCode.AirepLongitudeIncorrect));
+                result.Errors.Add(new ErrorInfo(longitude, errorIndex, ErrorCode.AirepLongitudeInvalid));
                 return;
             }
 
@@ -127,7 +127,7 @@ namespace Airep.Rules
                 return;
             }
 
-            result.Errors.Add(new ErrorInfo(longitude, errorIndex, ErrorCode.AirepLongitudeIncorrect));
+            result.Errors.Add(new ErrorInfo(longitude, errorIndex, ErrorCode.AirepLongitudeInvalid));
         }
 
         private static void KrskFirLongitudeRule(AirepParserResult result, string groupString)
@@ -144,7 +144,7 @@ namespace Airep.Rules
 
             var errorIndex = result.RawMessage.CalculateIndex(groupString, longitude);
 
-            result.Errors.Add(new ErrorInfo(longitude, errorIndex, ErrorCode.AirepLongitudePositionFirIncorrect));
+            result.Errors.Add(new ErrorInfo(longitude, errorIndex, ErrorCode.AirepLongitudeKrskFirInvalid));
         }
     }
 }

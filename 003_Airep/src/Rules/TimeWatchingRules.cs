@@ -14,14 +14,14 @@ namespace Airep.Rules
 
         public static void AllRules(AirepParserResult result, string groupString)
         {
-            WordRules.WordEqualRule(result, groupString, result.TimeWatchingModel.ObsWord, ObsWord, ErrorCode.AirepObsWordIncorrect);
+            WordRules.WordEqualRule(result, groupString, result.TimeWatchingModel.ObsWord, ObsWord, ErrorCode.AirepTimeWatchingInvalidObs);
 
-            WordRules.WordEqualRule(result, groupString, result.TimeWatchingModel.AtWord, AtWord, ErrorCode.AirepObsWordAtMissing);
+            WordRules.WordEqualRule(result, groupString, result.TimeWatchingModel.AtWord, AtWord, ErrorCode.AirepTimeWatchingInvalidAt);
 
             // The time must match the HHmm format, e.g. "1230".
             TimeRule.Rule(result, groupString, result.TimeWatchingModel.Time, "HHmm");
 
-            WordRules.WordEqualRule(result, groupString, result.TimeWatchingModel.ZChar, ZChar, ErrorCode.AirepNotTimeZone);
+            WordRules.WordEqualRule(result, groupString, result.TimeWatchingModel.ZChar, ZChar, ErrorCode.AirepTimeWatchingInvalidZ);
         }
 
     }

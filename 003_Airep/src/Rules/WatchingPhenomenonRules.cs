@@ -25,7 +25,7 @@ namespace Airep.Rules
 
             bool HasVolcanoNumber()
             {
-                // Both bounds are inclusive here, unlike the header number check.
+                // Both bounds are inclusive, as in the header number check.
                 return numberToInt >= VolcanoPossibleLowRange
                     && numberToInt <= VolcanoPossibleTowRange;
             }
@@ -35,9 +35,10 @@ namespace Airep.Rules
                 return;
             }
 
-            var errorIndex = parserAirepParserResult.RawMessage.CalculateIndex(groupString, number);
+            // The number is in the header, not in the phenomenon group, so it is located there.
+            var errorIndex = parserAirepParserResult.RawMessage.CalculateIndex(parserAirepParserResult.HeaderModel.CountryPointer + number, number);
 
-            parserAirepParserResult.Errors.Add(new ErrorInfo(number, errorIndex, ErrorCode.AirepVolcanoIdIncorrect));
+            parserAirepParserResult.Errors.Add(new ErrorInfo(number, errorIndex, ErrorCode.AirepMsgNumberVolcanoInvalid));
         }
     }
 }

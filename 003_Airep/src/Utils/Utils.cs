@@ -5,17 +5,17 @@ namespace Airep.Utils
 {
     /// <summary>
     /// Each pair maps an error code to the code used when its error text is blank, e.g. a location
-    /// "missing" error with empty text becomes a location bad-format error.
+    /// "does not fit the format" error with empty text becomes "location not found".
     /// </summary>
     public static class Utils
     {
         public static readonly Dictionary<ErrorCode, ErrorCode> GroupsErrorsPossibleReplacement = new Dictionary<ErrorCode, ErrorCode>
         {
-            { ErrorCode.AirepConditionalSpecificMessageMissing, ErrorCode.AirepConditionalSpecificMessageBadFormat },
-            { ErrorCode.AirepNotImportantPhenomenon, ErrorCode.AirepPhenomenonMissing },
-            { ErrorCode.AirepObsWordMissing, ErrorCode.AirepWatchingTimeMissing },
-            { ErrorCode.AirepLocationMissing, ErrorCode.AirepLocationBadFormat },
-            { ErrorCode.AirepEchelonOrHeightMissing, ErrorCode.AirepEchelonOrHeightBadFormat }
+            { ErrorCode.AirepArsWrong, ErrorCode.AirepArsNotFound },
+            { ErrorCode.AirepPhenomenonInvalidBody, ErrorCode.AirepPhenomenonNotFound },
+            { ErrorCode.AirepTimeWatchingInvalidBody, ErrorCode.AirepTimeWatchingNotFound },
+            { ErrorCode.AirepAircraftLocationInvalidBody, ErrorCode.AirepAircraftLocationNotFound },
+            { ErrorCode.AirepFlightLevelOrHeightInvalid, ErrorCode.AirepFlightLevelOrHeightNotFound }
         };
     }
 }

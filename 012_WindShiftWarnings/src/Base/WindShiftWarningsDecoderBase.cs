@@ -63,14 +63,14 @@ namespace WindShiftWarnings.Base
             Match match =
                 new Regex(@"^((.|\n)*?)" + GetBodyRegexString(),
                     RegexOptions.Compiled).Match(message);
-            SetLastError(match.Groups[1].Value);
+            SetLastError(match.Groups[1].Value, message);
             GroupMessage = match.Value;
             RemainMessage = message.Substring(match.Length);
             groups = match.Groups.Cast<Group>().ToList();
             return this;
         }
 
-        private void SetLastError(string unrecognizedPart)
+        private void SetLastError(string unrecognizedPart, string message)
         {
             if (unrecognizedPart.Length == 0)
             {
@@ -79,11 +79,11 @@ namespace WindShiftWarnings.Base
 
             // The code of a pending required-piece failure, if any, is reused for the skipped
             // text.
-            ErrorCode code = Result.LastErrorInfo?.Code ?? ErrorCode.BadStringInMessage;
+            ErrorCode code = Result.LastErrorInfo?.Code ?? ErrorCode.IncorrectPartOfMessage;
 
-            int index = unrecognizedPart.Length == 0
-                ? -1
-                : Result.RawMessage.LastIndexOf(unrecognizedPart, StringComparison.Ordinal);
+            // The message handed on is always the end of the raw message, so the skipped text
+            // starts where the message does.
+            int index = Result.RawMessage.Length - message.Length;
 
             Result.Errors.Add(new ErrorInfo(unrecognizedPart, index, code));
         }

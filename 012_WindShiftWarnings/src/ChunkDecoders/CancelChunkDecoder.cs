@@ -17,8 +17,15 @@ namespace WindShiftWarnings.ChunkDecoders
         private const int CancelForecastFromIndex = 4;
         private const int CancelForecastToIndex = 5;
 
-        public CancelChunkDecoder() : base(new PhenomenonChunkDecoder(), false, ErrorCode.Group5HeaderError)
+        public CancelChunkDecoder() : base(new PhenomenonChunkDecoder(), false, ErrorCode.WindShiftPhenomenonInvalid)
         {
+            // Passing true allows the cancelled From time to fall on the previous day.
+            Rules.Add(() => DateRules.ForecastRule(Result, GroupMessage, Result.CancelValidity, null, Result.DateCreationForecast, true));
+            Rules.Add(() => IdRules.NumberRule(Result, GroupMessage, Result.CancelMessageNumber));
+            Rules.Add(() => AbstractParser.Rules.CancelRules.CancelNumberCombinationRule(
+                Result, GroupMessage, Result.MessageNumber, Result.CancelMessageNumber, Result.CancelValidity.From, Result.DateCreationForecast));
+            Rules.Add(() => AbstractParser.Rules.CancelRules.CancelRangeCombinationRule(
+                Result, GroupMessage, Result.Validity, Result.CancelValidity));
         }
 
         protected override string GetBodyRegexString()
@@ -35,14 +42,6 @@ namespace WindShiftWarnings.ChunkDecoders
                 From = groups[CancelForecastFromIndex].Value,
                 To = groups[CancelForecastToIndex].Value
             };
-
-            // Passing true allows the cancelled From time to fall on the previous day.
-            Rules.Add(() => DateRules.ForecastRule(Result, GroupMessage, Result.CancelValidity, null, Result.DateCreationForecast, true));
-            Rules.Add(() => IdRules.NumberRule(Result, GroupMessage, Result.CancelMessageNumber));
-            Rules.Add(() => AbstractParser.Rules.CancelRules.CancelNumberCombinationRule(
-                Result, GroupMessage, Result.MessageNumber, Result.CancelMessageNumber, Result.CancelValidity.From, Result.DateCreationForecast));
-            Rules.Add(() => AbstractParser.Rules.CancelRules.CancelRangeCombinationRule(
-                Result, GroupMessage, Result.Validity, Result.CancelValidity));
 
             Validate();
 

@@ -14,7 +14,7 @@ namespace WindShiftWarnings.ChunkDecoders
         private const int DateCreationIndexSecondVersionIndex = 7;
         private const int PeriodToIndexSecondVersionIndex = 9;
 
-        public DateCreationAndPeriodChunkDecoder() : base(new CancelChunkDecoder(), true, ErrorCode.Group4HeaderError)
+        public DateCreationAndPeriodChunkDecoder() : base(new CancelChunkDecoder(), true, ErrorCode.WindShiftDateTimeAndPeriodInvalid)
         {
             Rules.Add(() => DateCreationAndPeriodRules.AllRules(Result, GroupMessage));
         }
@@ -22,8 +22,8 @@ namespace WindShiftWarnings.ChunkDecoders
         protected override string GetBodyRegexString()
         {
             // Two forms: "ddHHmm VALID from/to" or "ddHHmm VALID TL to"; only one set of groups is
-            // filled per match.
-            return @"((\d+) VALID (\d+)/(\d+)\r?\n?)|(\d+) VALID (TL (\d+)\r?\n?)";
+            // filled per match. The non-capturing wrapper puts both forms after the base's prefix.
+            return @"(?:((\d+) VALID (\d+)/(\d+)\r?\n?)|(\d+) VALID (TL (\d+)\r?\n?))";
         }
 
         protected override WindShiftWarningsDecoderBase SetValues(IList<Group> groups)

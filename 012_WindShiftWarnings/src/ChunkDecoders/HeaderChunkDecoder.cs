@@ -15,7 +15,7 @@ namespace WindShiftWarnings.ChunkDecoders
         private const int DateCreationIndex = 6;
         private const int IdCorrectionIndex = 7;
 
-        public HeaderChunkDecoder() : base(new PointerChunkDecoder(), true, ErrorCode.Group1HeaderError)
+        public HeaderChunkDecoder() : base(new PointerChunkDecoder(), true, ErrorCode.WindShiftWarningInvalidHeader)
         {
             Rules.Add(() => HeaderRules.AllRules(Result, GroupMessage));
         }

@@ -11,7 +11,7 @@ namespace WindShiftWarnings.ChunkDecoders
     {
         private const int NumberIndex = 4;
 
-        public IdChunkDecoder() : base(new DateCreationAndPeriodChunkDecoder(), true, ErrorCode.Group3HeaderError)
+        public IdChunkDecoder() : base(new DateCreationAndPeriodChunkDecoder(), true, ErrorCode.WindShiftMsgTypeAndOrderInvalid)
         {
             Rules.Add(() => IdRules.NumberRule(Result, GroupMessage, Result.MessageNumber));
         }

@@ -19,7 +19,7 @@ namespace WindShiftWarnings.ChunkDecoders
         private const int InformationIndex = 3;
         private const int WindDestinationFirstPossibleIndex = 10;
 
-        public InformationChunkDecoder() : base(new FinishChunkDecoder(), false, ErrorCode.Group7HeaderError)
+        public InformationChunkDecoder() : base(new FinishChunkDecoder(), false, ErrorCode.InvalidOrNotFoundInformationWindShift)
         {
             Rules.Add(() =>
             {

@@ -31,7 +31,7 @@ namespace WindShiftWarnings.ChunkDecoders
 
         private const int PhenomenonIndex = 3;
 
-        public PhenomenonChunkDecoder() : base(new WatchingPhenomenonChunkDecoder(), true, ErrorCode.Group5HeaderError)
+        public PhenomenonChunkDecoder() : base(new WatchingPhenomenonChunkDecoder(), true, ErrorCode.WindShiftPhenomenonInvalid)
         {
         }
 

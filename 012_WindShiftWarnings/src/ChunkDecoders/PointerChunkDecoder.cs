@@ -15,7 +15,7 @@ namespace WindShiftWarnings.ChunkDecoders
         private const int AerodromeLocationIndex = 3;
         private const int IsCorrectionIndex = 4;
 
-        public PointerChunkDecoder() : base(new IdChunkDecoder(), true, ErrorCode.Group2HeaderError)
+        public PointerChunkDecoder() : base(new IdChunkDecoder(), true, ErrorCode.WindShiftIcaoInvalid)
         {
             Rules.Add(() => PointerRules.AllRules(Result, GroupMessage));
         }

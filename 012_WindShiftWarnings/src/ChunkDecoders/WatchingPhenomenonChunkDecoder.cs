@@ -22,7 +22,7 @@ namespace WindShiftWarnings.ChunkDecoders
         /// This piece is required, so a missing phenomenon stops parsing with NoWatchingOrForecast.
         /// Parsing then continues with InformationChunkDecoder.
         /// </summary>
-        public WatchingPhenomenonChunkDecoder() : base(new InformationChunkDecoder(), true, ErrorCode.NoWatchingOrForecast)
+        public WatchingPhenomenonChunkDecoder() : base(new InformationChunkDecoder(), true, ErrorCode.WindShiftForecastTypeInvalid)
         {
             Rules.Add(TimeCheckRule);
         }

@@ -8,18 +8,19 @@ namespace WindShiftWarnings.Rules
     {
         /// <summary>
         /// Checks each end of a period as a date, then checks that the period is no longer than
-        /// CorrectRange hours and not negative.
+        /// CorrectRange hours and not negative. Each end is read relative to relativeDateStr (the
+        /// creation date) when given, else to the other end, for a month roll-over.
         /// </summary>
         public static void ForecastRule(WindShiftWarningParserResult result, string groupString,
             Range<string> forecast, string errorText = null, string relativeDateStr = null, bool isFromWithPrevDay = false)
         {
-            var from = AbstractParser.Rules.DateRules.Rule(result, groupString, forecast.From, false, forecast.To);
+            var from = AbstractParser.Rules.DateRules.Rule(result, groupString, forecast.From, false, relativeDateStr ?? forecast.To);
             if (from != null)
             {
                 AbstractParser.Rules.DateRules.DateTimeIsToday(result, groupString, (DateTime)from, true, false, "", isFromWithPrevDay);
             }
 
-            var to = AbstractParser.Rules.DateRules.Rule(result, groupString, forecast.To, false, forecast.From);
+            var to = AbstractParser.Rules.DateRules.Rule(result, groupString, forecast.To, false, relativeDateStr ?? forecast.From);
             if (to != null)
             {
                 AbstractParser.Rules.DateRules.DateTimeIsToday(result, groupString, (DateTime)to, true, false, "", false);
@@ -47,7 +48,7 @@ namespace WindShiftWarnings.Rules
                 return;
             }
             int index = result.RawMessage.CalculateIndex(groupString, errorText);
-            result.Errors.Add(new ErrorInfo(errorText, index, ErrorCode.PeriodTolerance));
+            result.Errors.Add(new ErrorInfo(errorText, index, ErrorCode.WindShiftInvalidDateTimeRange));
         }
     }
 }

@@ -66,7 +66,7 @@ namespace WindShiftWarnings.Rules
             }
 
             var index = result.RawMessage.CalculateIndex(groupString, extraText);
-            result.Errors.Add(new ErrorInfo(extraText, index, ErrorCode.Group0HeaderError));
+            result.Errors.Add(new ErrorInfo(extraText, index, ErrorCode.ExtraSymbolsInStartOfMessage));
         }
 
         private static void TypeRule(WindShiftWarningParserResult result, string groupString)
@@ -77,7 +77,7 @@ namespace WindShiftWarnings.Rules
                 return;
             }
             var index = result.RawMessage.CalculateIndex(groupString, type);
-            result.Errors.Add(new ErrorInfo(type, index, ErrorCode.IncorrectCountryPointer));
+            result.Errors.Add(new ErrorInfo(type, index, ErrorCode.InvalidTypeHeaderWindShift));
         }
 
         private static void NumberRule(WindShiftWarningParserResult result, string groupString)
@@ -99,7 +99,7 @@ namespace WindShiftWarnings.Rules
             }
 
             var index = result.RawMessage.CalculateIndex(groupString, number);
-            result.Errors.Add(new ErrorInfo(number, index, ErrorCode.IncorrectHeaderNumberCenterPair));
+            result.Errors.Add(new ErrorInfo(number, index, ErrorCode.InvalidNumberHeaderAerodrome));
         }
 
         private static void IdCorrection(WindShiftWarningParserResult result, string groupString)
@@ -116,7 +116,7 @@ namespace WindShiftWarnings.Rules
                 return;
             }
             var index = result.RawMessage.CalculateIndex(groupString, idCorrection);
-            result.Errors.Add(new ErrorInfo(idCorrection, index, ErrorCode.IncorrectCorrectionID));
+            result.Errors.Add(new ErrorInfo(idCorrection, index, ErrorCode.InvalidAerodromeIdCorrection));
         }
     }
 }

@@ -28,7 +28,7 @@ namespace WindShiftWarnings.Rules
                 return;
             }
 
-            aerodromeWarningsParserResult.Errors.Add(new ErrorInfo(number, index, ErrorCode.IncorrectMessageNumber));
+            aerodromeWarningsParserResult.Errors.Add(new ErrorInfo(number, index, ErrorCode.InvalidAerodromeNumber));
         }
     }
 }

@@ -17,26 +17,27 @@ namespace WindShiftWarnings.Rules
                 return;
             }
 
+            // Read before From is filled, so that in the "VALID TL" form it is the text of the message.
+            var errorText = result.ForecastText;
+
             // In the "VALID TL" form the period starts at the creation time.
             if (result.Validity.From.Length == 0)
             {
                 result.Validity.From = result.DateCreationForecast;
             }
 
-            RangeRule(result);
+            RangeRule(result, errorText);
             CommonRules.CancelCombinationRule(result, result.IsCorrection, result.HeaderModel?.CorrectionMark);
             DateCreationWithRangeCombinationRule(result);
             PeriodWithWatchingPhenomenon(result);
         }
 
-        private static void RangeRule(WindShiftWarningParserResult result)
+        private static void RangeRule(WindShiftWarningParserResult result, string errorText)
         {
             // All range checks are skipped once an IdCollapse error exists.
             if (result.Errors.All(u => u.Code != ErrorCode.IdCollapse))
             {
-                var errorText = result.ForecastText;
-
-                DateRules.ForecastRule(result, result.RawMessage, result.Validity, errorText);
+                DateRules.ForecastRule(result, result.RawMessage, result.Validity, errorText, result.DateCreationForecast);
             }
         }
 
@@ -47,20 +48,27 @@ namespace WindShiftWarnings.Rules
                 return;
             }
 
-            // ParseExact throws if the creation or From text is not exactly six digits in "ddHHmm"
-            // form; both parse into the same month.
-            var creation = DateTime.ParseExact(result.DateCreationForecast, "ddHHmm", CultureInfo.InvariantCulture, DateTimeStyles.None);
-            var from = DateTime.ParseExact(result.Validity.From, "ddHHmm", CultureInfo.InvariantCulture, DateTimeStyles.None);
-
-            // Creation at or before From passes; creation one hour after From is reported.
-            if ((creation - from).TotalHours <= 0)
+            // Dates that are not "ddHHmm" are already reported by the period rules.
+            if (result.Errors.Any(u => u.Code == ErrorCode.InvalidDate))
             {
                 return;
             }
 
-            var index = result.RawMessage.CalculateIndex(result.RawMessage, result.DateCreationForecast);
+            // From is read relative to the creation day, so a period starting on the 1st after a
+            // creation on the last day of a month falls in the next month.
+            var creation = AbstractParser.Rules.DateRules.Rule(result, result.RawMessage, result.DateCreationForecast);
+            var from = AbstractParser.Rules.DateRules.Rule(result, result.RawMessage, result.Validity.From, false, result.DateCreationForecast);
+
+            // Creation at or before From passes; creation one hour after From is reported.
+            if (creation == null || from == null || (creation - from).Value.TotalHours <= 0)
+            {
+                return;
+            }
+
+            // Located in the creation group, not in the header, which often has the same date.
+            var index = result.RawMessage.CalculateIndex(result.DateCreationForecast + " VALID", result.DateCreationForecast);
             result.Errors.Add(new ErrorInfo(result.DateCreationForecast, index,
-                ErrorCode.CreationDateShouldBeMoreThenFromDate));
+                ErrorCode.DateCreationMoreThanForecastAerodrome));
         }
 
         private static void PeriodWithWatchingPhenomenon(WindShiftWarningParserResult result)
@@ -94,12 +102,12 @@ namespace WindShiftWarnings.Rules
             var errorString = result.WatchingOrForecastPhenomenon;
             if (result.WatchingOrForecastPhenomenon != null && result.WatchingOrForecastPhenomenon.Contains("FCST"))
             {
-                errorCode = ErrorCode.ValidMustHaveFCSTLabel;
+                errorCode = ErrorCode.IncorrectCombinationOfFcstWithoutPeriod;
             }
 
             if (!result.RawMessage.Contains("VALID TL"))
             {
-                errorCode = ErrorCode.FcstMustHaveValidLabel;
+                errorCode = ErrorCode.IncorrectCombinationOfPeriodWithoutFcst;
                 errorString = result.Validity.From + "/" + result.Validity.To;
             }
 

@@ -17,12 +17,12 @@ namespace WindShiftWarnings.Utils
         public static readonly Dictionary<ErrorCode, ErrorCode> GroupsErrorsPossibleReplacement =
             new Dictionary<ErrorCode, ErrorCode>
             {
-                { ErrorCode.Group1HeaderError, ErrorCode.Group1HeaderEmpty },
-                { ErrorCode.Group2HeaderError, ErrorCode.Group2HeaderEmpty },
-                { ErrorCode.Group3HeaderError, ErrorCode.Group3HeaderEmpty },
-                { ErrorCode.Group4HeaderError, ErrorCode.Group4HeaderEmpty },
-                { ErrorCode.Group5HeaderError, ErrorCode.Group5HeaderEmpty },
-                { ErrorCode.Group6HeaderError, ErrorCode.Group6HeaderEmpty },
+                { ErrorCode.WindShiftWarningInvalidHeader, ErrorCode.WindShiftWarningMissingHeader },
+                { ErrorCode.WindShiftIcaoInvalid, ErrorCode.WindShiftIcaoNotFound },
+                { ErrorCode.WindShiftMsgTypeAndOrderInvalid, ErrorCode.WindShiftMsgTypeAndOrderNotFound },
+                { ErrorCode.WindShiftDateTimeAndPeriodInvalid, ErrorCode.WindShiftDateTimeAndPeriodNotFound },
+                { ErrorCode.WindShiftPhenomenonInvalid, ErrorCode.WindShiftPhenomenonNotFound },
+                { ErrorCode.WindShiftForecastTypeInvalid, ErrorCode.WindShiftForecastTypeNotFound },
             };
     }
 }
