@@ -19,6 +19,8 @@ namespace SigmetAirmet.ParserResult
                 "WA"
             };
             DecodedInfo = new DecodedInfo(rawMessage);
+            // Decoders that differ by message type read it as text.
+            DecodedInfo.MsgType = "Airmet";
             StringToFindMessageNumber = "AIRMET";
             HeaderCorrectionMark = string.Empty;
             StringToFindCorrectionMark = string.Empty;

@@ -42,6 +42,8 @@ namespace SigmetAirmet.ParserResult
                 "WV"
             };
             DecodedInfo = new DecodedInfo(rawMessage);
+            // Decoders that differ by message type read it as text.
+            DecodedInfo.MsgType = "Sigmet";
             // Read immediately after DecodedInfo is created, so this is the property's default of
             // 0, not a parsed number.
             MessageNumber = DecodedInfo.DailySequenceNumber.ToString();

@@ -41,12 +41,12 @@ namespace SigmetAirmet.Rules
             var msgSequenceNumber = Convert.ToInt32(_parserResult.MessageNumber);
             if (cnlMsgSequenceNumber < 1)
             {
-                AddError(_parserResult.CancelMessageNumber, ErrorCode.IncorrectSigmetAirmetNumber);
+                AddError(_parserResult.CancelMessageNumber, ErrorCode.SigmetAirmetCancelMsgInvalidSequenceValue);
             }
 
             if (cnlMsgSequenceNumber >= msgSequenceNumber)
             {
-                AddError(_parserResult.CancelMessageNumber, ErrorCode.IncorrectSigmetAirmetNumber);
+                AddError(_parserResult.CancelMessageNumber, ErrorCode.SigmetAirmetCancelMsgInvalidSequenceValue);
             }
         }
 
@@ -66,7 +66,7 @@ namespace SigmetAirmet.Rules
 
             if (fromCnlDateTime > toCnlDateTime)
             {
-                AddError(_parserResult.CancelValidity.To, ErrorCode.CancelDateIsIncorrect);
+                AddError(_parserResult.CancelValidity.To, ErrorCode.InvalidCancelMessagePeriod);
             }
         }
 
@@ -97,7 +97,7 @@ namespace SigmetAirmet.Rules
             {
                 var index = _parserResult.RawMessage.CalculateIndex(_groupString, value);
 
-                throw new ParserStopException(new ErrorInfo(value, index, ErrorCode.LevelAtIsNotCorrect));
+                throw new ParserStopException(new ErrorInfo(value, index, ErrorCode.SigmetAirmetInvalidDatetime));
             }
         }
     }

@@ -72,10 +72,10 @@ namespace SigmetAirmet.Rules
                     case "OBSC":
                         break;
                     case "":
-                        AddError(phenomenon, ErrorCode.SigmetAirmetTsDescriptorIsNotSet);
+                        AddError(phenomenon, ErrorCode.SigmetAirmetPhenomenonDescriptorNotFound);
                         break;
                     default:
-                        AddError(phenomenon, ErrorCode.SigmetAirmetTsDescriptorIsNotCorrect);
+                        AddError(phenomenon, ErrorCode.SigmetAirmetInvalidCombinationDescriptionWithTs);
                         break;
                 }
             }
@@ -100,10 +100,10 @@ namespace SigmetAirmet.Rules
                     case "MTW":
                         break;
                     case "":
-                        AddError(error, ErrorCode.SigmetAirmetDescriptorIsNotSet);
+                        AddError(error, ErrorCode.SigmetAirmetPhenomenonDescriptorNotFound);
                         break;
                     default:
-                        AddError(error, ErrorCode.SigmetAirmetPhenomenonIncorrect);
+                        AddError(error, ErrorCode.SigmetAirmetDescriptionPhenomenonIncorrectDescriptor);
                         break;
                 }
             }
@@ -126,10 +126,10 @@ namespace SigmetAirmet.Rules
                     case "SS":
                         break;
                     case "":
-                        AddError(error, ErrorCode.SigmetAirmetDescriptorIsNotSet);
+                        AddError(error, ErrorCode.SigmetAirmetPhenomenonDescriptorNotFound);
                         break;
                     default:
-                        AddError(error, ErrorCode.SigmetAirmetPhenomenonIncorrect);
+                        AddError(error, ErrorCode.SigmetAirmetDescriptionPhenomenonIncorrectDescriptor);
                         break;
                 }
             }
@@ -157,7 +157,7 @@ namespace SigmetAirmet.Rules
 
             if (descriptionPhenomenon.DescriptorOfPhenomenon.Count == 0)
             {
-                AddError(phenomenon, ErrorCode.SigmetAirmetTsDescriptorIsNotSet);
+                AddError(phenomenon, ErrorCode.SigmetAirmetPhenomenonDescriptorNotFound);
             }
         }
 
@@ -205,7 +205,7 @@ namespace SigmetAirmet.Rules
                 return;
             }
 
-            AddError(phenomenon, ErrorCode.SigmetAirmetPhenomenonIncorrect);
+            AddError(phenomenon, ErrorCode.SigmetAirmetDescriptionPhenomenonIncorrectDescriptor);
         }
 
         /// <summary>
@@ -221,12 +221,12 @@ namespace SigmetAirmet.Rules
 
             if (cellTopHeight < baseHeight && !clouds.IsSFCDown)
             {
-                AddError(cellTopHeight.ToString(), ErrorCode.ValueOfCloudsHeightUpIsLessThanCloudsHeightDown);
+                AddError(cellTopHeight.ToString(), ErrorCode.GametCloudinessLowerBoundaryMoreTop);
             }
 
             if (299 < baseHeight && !clouds.IsSFCDown)
             {
-                AddError(cellTopHeight.ToString(), ErrorCode.UnderLowerBoundaryOfHeight);
+                AddError(baseHeight.ToString(), ErrorCode.GametCloudinessLowerMoreThan300);
             }
         }
 
@@ -248,12 +248,12 @@ namespace SigmetAirmet.Rules
 
             if (visibilityValue.Length > 0 && visibilityValue.Length != 4)
             {
-                AddError(visibilityValue + "M", ErrorCode.VisibilityLessThanFourDigit);
+                AddError(visibilityValue + "M", ErrorCode.SigmetAirmetSfcVisIncorrectFormat);
             }
 
             if (4999 < visibilityIntValue)
             {
-                AddError(visibilityValue + "M", ErrorCode.VisibilityMoreThanUpperBoundary);
+                AddError(visibilityValue + "M", ErrorCode.SigmetAirmetSfcVisIncorrectVisibility);
             }
         }
 
@@ -272,7 +272,7 @@ namespace SigmetAirmet.Rules
 
             if (wind.Direction.Length != 3 || wind.Speed.Length != 2)
             {
-                AddError(wind.FullGroup ?? "", ErrorCode.WrondFormatWind);
+                AddError(wind.FullGroup ?? "", ErrorCode.SigmetAirmetSfcWindIncorrectFormat);
             }
 
             var directionInt = ToInt32(wind.Direction);
@@ -280,12 +280,12 @@ namespace SigmetAirmet.Rules
 
             if (359 < directionInt)
             {
-                AddError(wind.Direction ?? "", ErrorCode.WindMoreThanUpperBoundary);
+                AddError(wind.Direction ?? "", ErrorCode.InvalidDestinationWind);
             }
 
             if (15 > speedInt)
             {
-                AddError(wind.Speed + "MPS", ErrorCode.WindSpeedLessLowerBoundary);
+                AddError(wind.Speed + "MPS", ErrorCode.InvalidWindSpeed);
             }
         }
 

@@ -66,7 +66,7 @@ namespace SigmetAirmet.Rules
         {
             if (Constants.IcaoRunwaysDictionary.FirstOrDefault(u => u.Key == icao).Value == null)
             {
-                AddError(icao, ErrorCode.IcaoIsNotCorrect);
+                AddError(icao, ErrorCode.IcaoIndexInvalidValue);
             }
         }
 

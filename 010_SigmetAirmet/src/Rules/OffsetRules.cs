@@ -30,7 +30,7 @@ namespace SigmetAirmet.Rules
                 return;
             }
 
-            AddError(sigmetSpeedToDigit.Speed.ToString(), ErrorCode.MoveSpeedEqualsZero);
+            AddError(sigmetSpeedToDigit.Speed.ToString(), ErrorCode.SigmetAirmetOffsetIncorrectSpeedValue);
         }
 
         private static void AddError(string text, ErrorCode code)

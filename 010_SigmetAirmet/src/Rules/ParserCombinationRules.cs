@@ -64,7 +64,7 @@ namespace SigmetAirmet.Rules
             // A null difference (either bound failed to parse) compares as false, so the error is
             // added on top of the parse error.
             if (difference?.TotalMinutes <= maxValidityPeriodInMinutes) return;
-            AddError(_parserResult.Validity.From + "/" + _parserResult.Validity.To, ErrorCode.MaxValidityPeriodPassed);
+            AddError(_parserResult.Validity.From + "/" + _parserResult.Validity.To, ErrorCode.SigmetAirmetInvalidValidityPeriodForCurrentMsgType);
         }
 
         private static void CheckTypeAndEruptionDescription()
@@ -83,7 +83,7 @@ namespace SigmetAirmet.Rules
                 _ => true
             };
             if (!isSigmetNotContainEruptionOrVa) return;
-            AddError(description.FullGroup, ErrorCode.EruptionInSigmetNotPutIntoVaSigmet);
+            AddError(description.FullGroup, ErrorCode.SigmetAirmetInvalidTypeAndPhenomenon);
         }
 
         private static void CheckObservedPredicatedAndValidityPeriod()
@@ -106,7 +106,7 @@ namespace SigmetAirmet.Rules
             // Compares times of day only, so a validity period crossing midnight (e.g. 2200 to
             // 0200) rejects every observation time.
             if (timeObserved >= timeFrom && timeObserved <= timeTo) return;
-            AddError(observationTime, ErrorCode.ObservedPredictionWithinValidityPeriod);
+            AddError(observationTime, ErrorCode.SigmetAirmetIncorrectFcstObsTime);
         }
 
         private static void CheckTimeOfMsgRelease()
@@ -128,10 +128,10 @@ namespace SigmetAirmet.Rules
             // Issued 0800 with validity starting 1300 gives 300 minutes, which exceeds the 240
             // allowed for WA/WS.
             if (difference?.TotalMinutes > maxValidityPeriodInMinutes)
-                AddError(_parserResult.Validity.From + "/" + _parserResult.Validity.To, ErrorCode.ValidityMaxTimeLimit);
+                AddError(_parserResult.Validity.From + "/" + _parserResult.Validity.To, ErrorCode.SigmetAirmetIncorrectMsgTime);
             // A negative lead means validity starts before the message was issued.
             if (difference?.TotalMinutes < 0) AddError(_parserResult.Validity.From + "/" + _parserResult.Validity.To,
-                ErrorCode.ValidityMinTimeLimit);
+                ErrorCode.SigmetAirmetPeriodBeginBeforeMsgDateTime);
         }
 
         private static void CheckPhenomenonTcWithVerticalLength()
@@ -140,7 +140,7 @@ namespace SigmetAirmet.Rules
             // being set.
             if (_parserResult.DecodedInfo.DescriptionPhenomenon.Phenomenon != "TS") return;
             if (!_parserResult.DecodedInfo.VerticalLength.IsNullLength) return;
-            AddError("TS", ErrorCode.TsInNullVerticalLength);
+            AddError("TS", ErrorCode.SigmetAirmetPhenomenonTsWithVerticalLength);
         }
 
         private static void AddError(string text, ErrorCode code)
@@ -152,7 +152,7 @@ namespace SigmetAirmet.Rules
         }
 
         /// <summary>
-        /// Returns null when parsing fails and records a NotValidDateTimeValue error; a null value
+        /// Returns null when parsing fails and records a SigmetAirmetInvalidDatetime error; a null value
         /// throws rather than being caught.
         /// </summary>
         private static DateTime? ParseDateTime(string value, string dateFormat)
@@ -165,7 +165,7 @@ namespace SigmetAirmet.Rules
             catch (FormatException)
             {
                 var index = _parserResult.RawMessage.CalculateIndex(_groupString, value);
-                _parserResult.Errors.Add(new ErrorInfo(value, index, ErrorCode.NotValidDateTimeValue));
+                _parserResult.Errors.Add(new ErrorInfo(value, index, ErrorCode.SigmetAirmetInvalidDatetime));
             }
 
             return null;

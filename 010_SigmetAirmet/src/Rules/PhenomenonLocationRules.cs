@@ -37,7 +37,7 @@ namespace SigmetAirmet.Rules
         {
             // A single-point coordinate location must not list more than one coordinate.
             if (_parserResult.DecodedInfo.Location.Type == PhenomenonLocation.LocationType.Coordinate &&
-                _parserResult.DecodedInfo.Location.Coordinates.Count > 1) AddError(_groupString, ErrorCode.NotCorrectWiAprxFormat);
+                _parserResult.DecodedInfo.Location.Coordinates.Count > 1) AddError(_groupString, ErrorCode.SigmetAirmetPhenomenonLocationWiNotFound);
         }
 
         private static void CheckFormatOfCoordinates()
@@ -52,7 +52,7 @@ namespace SigmetAirmet.Rules
             // Several direction groups must be joined by AND; the check only looks for the
             // substring anywhere in the group.
             if (_parserResult.DecodedInfo.Location.Directions.Count > 1 &&
-                !_groupString.Contains("AND")) AddError(_groupString, ErrorCode.MissingAndSeparatorBetweenGroups);
+                !_groupString.Contains("AND")) AddError(_groupString, ErrorCode.SigmetAirmetPhenomenonLocationAndNotFound);
         }
 
         private static void CheckValueOfCoordinates()
@@ -70,7 +70,7 @@ namespace SigmetAirmet.Rules
             // fail.
             if (coordinates.Count >= 4 ||
                 !_parserResult.DecodedInfo.Location.IsWI) return;
-            AddError(coordinates.LastOrDefault()?.FullGroup, ErrorCode.LessThanMinimumDefinePointsCountForWi);
+            AddError(coordinates.LastOrDefault()?.FullGroup, ErrorCode.SigmetAirmetPhenomenonLocationSmallAmountOfPoints);
         }
 
         private static void CheckCountOfLinePoints()
@@ -83,7 +83,7 @@ namespace SigmetAirmet.Rules
             if (_parserResult.DecodedInfo.Location.Directions.Any(direction =>
                 direction.Coordinates.Count > 4 ||
                 direction.Coordinates.Count < 2))
-                AddError(_parserResult.DecodedInfo.Location.FullGroup, ErrorCode.NotCorrectCountOfPointsForStraightLine);
+                AddError(_parserResult.DecodedInfo.Location.FullGroup, ErrorCode.SigmetAirmetPhenomenonLocationWithLineIncorrectAmountOfPoints);
         }
 
         private static void CheckCountOfAprxPoints()
@@ -93,7 +93,7 @@ namespace SigmetAirmet.Rules
             // An APRX location with five or more points fails.
             if (coordinates.Count < 5 ||
                 !_parserResult.DecodedInfo.Location.IsAPRX) return;
-            AddError(coordinates.LastOrDefault()?.FullGroup, ErrorCode.NotExecuteProtoCount);
+            AddError(coordinates.LastOrDefault()?.FullGroup, ErrorCode.SigmetAirmetPhenomenonLocationBigAmountOfPoints);
         }
 
         private static void CheckPointOfDirection()
@@ -121,7 +121,7 @@ namespace SigmetAirmet.Rules
         {
             foreach (var coordinate in direction.Coordinates.Where(coordinate =>
                 (coordinate.EValue.Length > 0 || coordinate.WValue.Length > 0) &&
-                coordinate.NValue.Length == 0)) AddError(coordinate.FullGroup, ErrorCode.CoordinatesOrientationsNotMatchTextDrivection);
+                coordinate.NValue.Length == 0)) AddError(coordinate.FullGroup, ErrorCode.SigmetAirmetPhenomenonLocationIncorrectDirectionWithCoordinate);
         }
 
         /// <summary>
@@ -131,21 +131,20 @@ namespace SigmetAirmet.Rules
         {
             foreach (var coordinate in direction.Coordinates.Where(coordinate =>
                 coordinate.NValue.Length > 0 && coordinate.EValue.Length == 0 &&
-                coordinate.WValue.Length == 0)) AddError(coordinate.FullGroup, ErrorCode.CoordinatesOrientationsNotMatchTextDrivection);
+                coordinate.WValue.Length == 0)) AddError(coordinate.FullGroup, ErrorCode.SigmetAirmetPhenomenonLocationIncorrectDirectionWithCoordinate);
         }
 
         private static void CheckIdentityFirstAndLastPoint()
         {
-            if (!_parserResult.DecodedInfo.Location.IsWI) return;
             var coordinates = _parserResult.DecodedInfo.Location.Coordinates;
-            // First() throws on an empty list, so a WI location must carry at least one coordinate
-            // here.
+            // The AIRMET pattern also takes "WI N E", which gives no coordinate to compare.
+            if (!_parserResult.DecodedInfo.Location.IsWI || coordinates.Count == 0) return;
             var first = coordinates.First();
             var last = coordinates.Last();
             // Equality ignores spaces and line breaks in FullGroup, so a closing point split
             // across lines still matches the first.
             if (first.Equals(last)) return;
-            AddError(last.FullGroup, ErrorCode.PointsMismatch);
+            AddError(last.FullGroup, ErrorCode.SigmetAirmetPhenomenonLocationFirstAndLastPointIsNotEqual);
         }
 
         private static void CheckCoordinateFormat(IEnumerable<Coordinate> list)
@@ -156,7 +155,7 @@ namespace SigmetAirmet.Rules
                 var eValueLength = item.EValue.Length;
 
                 // Any W value is reported as a spelling error; only N and E are expected.
-                if (item.WValue != string.Empty) AddError("W" + item.WValue, ErrorCode.ErrorSpelling);
+                if (item.WValue != string.Empty) AddError("W" + item.WValue, ErrorCode.SigmetAirmetPhenomenonLocationIncorrectRegionLongitude);
                 // Latitude has 2 digits for degrees or 4 for degrees and minutes; 0 means absent.
                 switch (nValueLength)
                 {
@@ -165,7 +164,7 @@ namespace SigmetAirmet.Rules
                     case 4:
                         break;
                     default:
-                        AddError("N" + item.NValue, ErrorCode.NotValidCoordinate);
+                        AddError("N" + item.NValue, ErrorCode.SigmetAirmetPhenomenonLocationIncorrectLatitudeValueFormat);
                         break;
                 }
 
@@ -177,7 +176,7 @@ namespace SigmetAirmet.Rules
                     case 5:
                         break;
                     default:
-                        AddError("E" + item.EValue, ErrorCode.NotValidEastCoordinate);
+                        AddError("E" + item.EValue, ErrorCode.SigmetAirmetPhenomenonLocationIncorrectLongitudeValueFormat);
                         break;
                 }
             }
@@ -198,8 +197,8 @@ namespace SigmetAirmet.Rules
 
                 // The value is read as degree-minute digits, so 9000 is 90°00'; a 2-digit latitude
                 // such as 85 never exceeds this limit.
-                if (nValue > 9000) AddError("N" + item.NValue, ErrorCode.NotCorrectCoordinateFormat);
-                if (eValue > 18000) AddError("E" + item.EValue, ErrorCode.NotCorrectEastCoordinateFormat);
+                if (nValue > 9000) AddError("N" + item.NValue, ErrorCode.SigmetAirmetPhenomenonLocationIncorrectLatitudeValue);
+                if (eValue > 18000) AddError("E" + item.EValue, ErrorCode.SigmetAirmetPhenomenonLocationIncorrectLongitudeValue);
             }
         }
 

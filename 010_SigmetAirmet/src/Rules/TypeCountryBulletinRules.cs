@@ -60,7 +60,7 @@ namespace SigmetAirmet.Rules
         {
             var bulletinIndex = _parserResult.DecodedInfo.HeaderBulletinNumber;
             if (bulletinIndex < startValue || bulletinIndex > endValue)
-                AddError(bulletinIndex.ToString(), ErrorCode.BulletinNumberNotInInterval);
+                AddError(bulletinIndex.ToString(), ErrorCode.SigmetAirmetBulletinInvalidValue);
         }
 
         private static void CheckLocation()
@@ -68,7 +68,7 @@ namespace SigmetAirmet.Rules
             var location = _parserResult.DecodedInfo.HeaderLocationOfMsg;
             // The header location must be exactly RA.
             if (location != "RA")
-                AddError(location, ErrorCode.BulletinLocationNotUkraine);
+                AddError(location, ErrorCode.SigmetAirmetIncorrectMsgLocation);
         }
 
         private static void AddError(string text, ErrorCode code)

@@ -27,7 +27,7 @@ namespace SigmetAirmet.Rules
             var validTo = ParseDateTime(_parserResult.Validity.To);
             // Only the order of the bounds is checked; like the combination rules, a period
             // crossing a month end compares as reversed.
-            if (validTo < validFrom) AddError(_groupString, ErrorCode.ValidityNotCorrectFormat);
+            if (validTo < validFrom) AddError(_groupString, ErrorCode.SigmetAirmetLateStartPeriodThanEndPeriod);
         }
 
         private static void AddError(string text, ErrorCode code)
@@ -48,7 +48,7 @@ namespace SigmetAirmet.Rules
                 var index = _parserResult.RawMessage.CalculateIndex(_groupString, value);
                 // An unparsable bound stops parsing as a period-format error instead of returning
                 // null.
-                throw new ParserStopException(new ErrorInfo(value, index, ErrorCode.VaPeriodFormatNotCorrect));
+                throw new ParserStopException(new ErrorInfo(value, index, ErrorCode.SigmetAirmetValidityPeriodIncorrectFormat));
             }
         }
     }

@@ -31,7 +31,7 @@ namespace SigmetAirmet.Rules
         {
             // Heights must be multiples of 10; a height of 0 passes.
             if (value % 10 == 0) return;
-            AddError(value.ToString(), ErrorCode.NotCorrectVerticalLength);
+            AddError(value.ToString(), ErrorCode.SigmetAirmetVerticalLengthIncorrectMultiplicity);
         }
 
         private static void AddError(string text, ErrorCode code)

@@ -11,44 +11,45 @@ namespace SigmetAirmet.Utils
         /// </summary>
         public static readonly Dictionary<ErrorCode, ErrorCode> SigmetAirmetErrorsAccordance = new Dictionary<ErrorCode, ErrorCode>
         {
-            {ErrorCode.CapitalMessageIsNotCorrect, ErrorCode.CapIcaoIsNotCorrect},
-            {ErrorCode.PeriodValidityIsNotCorrect, ErrorCode.PeriodValidityIsNotSet},
-            {ErrorCode.LevelAtIsNotCorrect, ErrorCode.LevelAtIsNotSet},
-            {ErrorCode.IndexOVDValueHasExtraGroups, ErrorCode.LevelWithinIsNotSet},
-            {ErrorCode.NameOwnerIsNotCorrect, ErrorCode.NameOwnerIsNotSet},
-            {ErrorCode.DescriptionPhenomenonIsNotCorrect, ErrorCode.DescriptionPhenomenonIsNotSet},
-            {ErrorCode.ObservedPredictedIsNotCorrect, ErrorCode.ObservedPredictedIsNotSet},
-            {ErrorCode.MthIsNotCorrect, ErrorCode.MthIsNotSet},
-            {ErrorCode.TcLocationIsNotCorrect, ErrorCode.TcLocationIsNotSet},
-            {ErrorCode.TcLevelIsNotCorrect, ErrorCode.TcLevelIsNotSet},
-            {ErrorCode.UnitGroupCntIsNotCorrect, ErrorCode.UnitGroupCntIsNotSet},
-            {ErrorCode.NextAdvisoryIsNotCorrect, ErrorCode.NextAdvisoryIsNotSet},
-            {ErrorCode.RequiredFieldRemarkIsEmpty, ErrorCode.RemarkIsNotCorrect},
-            {ErrorCode.AerodromeForecastIsNotForFullMonth, ErrorCode.AerodromeForecastValueIsNotCorrect},
-            {ErrorCode.AutoIndicatorIsNotS, ErrorCode.AutoIndicatorIsNotCorrect}
+            {ErrorCode.SigmetAirmetTypeCountryBulletinInvalidFormat, ErrorCode.SigmetAirmetTypeCountryBulletinNotFound},
+            {ErrorCode.SigmetAirmetLocationOfMsgInvalidFormat, ErrorCode.SigmetAirmetLocationOfMsgNotFound},
+            {ErrorCode.SigmetAirmetInvalidDatetimeFormat, ErrorCode.SigmetAirmetDatetimeNotFound},
+            {ErrorCode.SigmetAirmetIndexOvdInvalidFormat, ErrorCode.SigmetAirmetIndexOvdNotFound},
+            {ErrorCode.SigmetAirmetDailySequenceNumberInvalidFormat, ErrorCode.SigmetAirmetDailySequenceNumberNotFound},
+            {ErrorCode.SigmetAirmetValidityPeriodIncorrectFormat, ErrorCode.SigmetAirmetValidityPeriodNotFound},
+            {ErrorCode.SigmetAirmetIndexOmsInvalidFormat, ErrorCode.SigmetAirmetIndexOmsNotFound},
+            {ErrorCode.SigmetAirmetIndexAndNameFirInvalidFormat, ErrorCode.SigmetAirmetIndexAndNameFirNotFound},
+            {ErrorCode.SigmetAirmetDescriptionPhenomenonInvalidFormat, ErrorCode.SigmetAirmetDescriptionPhenomenonNotFound},
+            {ErrorCode.SigmetAirmetObservedPredictedInvalidFormat, ErrorCode.SigmetAirmetObservedPredictedNotFound},
+            {ErrorCode.SigmetAirmetPhenomenonLocationInvalidFormat, ErrorCode.SigmetAirmetPhenomenonLocationNotFound},
+            {ErrorCode.SigmetAirmetVerticalLengthIncorrectFormat, ErrorCode.SigmetAirmetVerticalLengthNotFound},
+            {ErrorCode.SigmetAirmetOffsetIncorrectFormat, ErrorCode.SigmetAirmetOffsetNotFound},
+            {ErrorCode.SigmetAirmetChangePhenomenonIntensityInvalidFormat, ErrorCode.SigmetAirmetChangePhenomenonIntensityNotFound},
+            {ErrorCode.ForecastLocationInvalidFormat, ErrorCode.ForecastLocationNotFound},
+            // A cancellation that does not match its format is pending under its own code.
+            {ErrorCode.SigmetAirmetCancelMsgInvalidFormat, ErrorCode.SigmetAirmetCancelMsgInvalidFormat}
         };
 
         /// <summary>
         /// Links each group's "not set" code to the code of the group before it, giving the
-        /// expected group order from CAP/ICAO through the auto indicator.
+        /// expected group order from the header through the intensity change.
         /// </summary>
         public static readonly Dictionary<ErrorCode, ErrorCode> SigmetAirmetErrorsOfPreviousGroup = new Dictionary<ErrorCode, ErrorCode>
         {
-            {ErrorCode.PeriodValidityIsNotSet, ErrorCode.CapIcaoIsNotCorrect},
-            {ErrorCode.LevelAtIsNotSet, ErrorCode.PeriodValidityIsNotSet},
-            {ErrorCode.LevelWithinIsNotSet, ErrorCode.LevelAtIsNotSet},
-            {ErrorCode.NameOwnerIsNotSet, ErrorCode.LevelWithinIsNotSet},
-            {ErrorCode.DescriptionPhenomenonIsNotSet, ErrorCode.NameOwnerIsNotSet},
-            {ErrorCode.ObservedPredictedIsNotSet, ErrorCode.DescriptionPhenomenonIsNotSet},
-            {ErrorCode.MthIsNotSet, ErrorCode.ObservedPredictedIsNotSet},
-            {ErrorCode.TcLocationIsNotSet, ErrorCode.MthIsNotSet},
-            {ErrorCode.TcLevelIsNotSet, ErrorCode.TcLocationIsNotSet},
-            {ErrorCode.UnitGroupCntIsNotSet, ErrorCode.TcLevelIsNotSet},
-            {ErrorCode.NextAdvisoryIsNotSet, ErrorCode.UnitGroupCntIsNotSet},
-            {ErrorCode.RemarkIsNotCorrect, ErrorCode.NextAdvisoryIsNotSet},
-            {ErrorCode.AerodromeForecastValueIsNotCorrect, ErrorCode.RemarkIsNotCorrect},
-            {ErrorCode.AutoIndicatorIsNotCorrect, ErrorCode.AerodromeForecastValueIsNotCorrect},
-            {ErrorCode.AutoIndicatorIsNotS, ErrorCode.AutoIndicatorIsNotCorrect}
+            {ErrorCode.SigmetAirmetLocationOfMsgNotFound, ErrorCode.SigmetAirmetTypeCountryBulletinNotFound},
+            {ErrorCode.SigmetAirmetDatetimeNotFound, ErrorCode.SigmetAirmetLocationOfMsgNotFound},
+            {ErrorCode.SigmetAirmetIndexOvdNotFound, ErrorCode.SigmetAirmetDatetimeNotFound},
+            {ErrorCode.SigmetAirmetDailySequenceNumberNotFound, ErrorCode.SigmetAirmetIndexOvdNotFound},
+            {ErrorCode.SigmetAirmetValidityPeriodNotFound, ErrorCode.SigmetAirmetDailySequenceNumberNotFound},
+            {ErrorCode.SigmetAirmetIndexOmsNotFound, ErrorCode.SigmetAirmetValidityPeriodNotFound},
+            {ErrorCode.SigmetAirmetIndexAndNameFirNotFound, ErrorCode.SigmetAirmetIndexOmsNotFound},
+            {ErrorCode.SigmetAirmetDescriptionPhenomenonNotFound, ErrorCode.SigmetAirmetIndexAndNameFirNotFound},
+            {ErrorCode.SigmetAirmetObservedPredictedNotFound, ErrorCode.SigmetAirmetDescriptionPhenomenonNotFound},
+            {ErrorCode.SigmetAirmetPhenomenonLocationNotFound, ErrorCode.SigmetAirmetObservedPredictedNotFound},
+            {ErrorCode.SigmetAirmetVerticalLengthNotFound, ErrorCode.SigmetAirmetPhenomenonLocationNotFound},
+            {ErrorCode.SigmetAirmetOffsetNotFound, ErrorCode.SigmetAirmetVerticalLengthNotFound},
+            {ErrorCode.SigmetAirmetChangePhenomenonIntensityNotFound, ErrorCode.SigmetAirmetOffsetNotFound},
+            {ErrorCode.ForecastLocationNotFound, ErrorCode.SigmetAirmetChangePhenomenonIntensityNotFound}
         };
 
         /// <summary>

@@ -68,12 +68,12 @@ namespace SigmetAirmet.Utils
             CheckIncorrectReadingOfIndexOvd(groups, result, decoderType);
 
             // Two lookups: current code to the previous group's "not set" code, then to its "not
-            // correct" code. A code absent from both maps yields NoError and no error is added.
+            // correct" code. A code absent from both maps yields UnexpectedError and no error is added.
             var errorsOfPreviousGroup = Constants.SigmetAirmetErrorsOfPreviousGroup.FirstOrDefault(e => e.Key == code);
             var foundError = Constants.SigmetAirmetErrorsAccordance.FirstOrDefault(e => e.Value == errorsOfPreviousGroup.Value);
             var error = foundError.Key;
 
-            if (error == ErrorCode.NoError)
+            if (error == ErrorCode.UnexpectedError)
             {
                 return;
             }
@@ -81,7 +81,7 @@ namespace SigmetAirmet.Utils
             // Optional groups report a generic code instead of the specific one.
             if (!isRequired)
             {
-                error = ErrorCode.NotRequiredGroupIsNotCorrect;
+                error = ErrorCode.SigmetAirmetOptionalGroupInvalidFormat;
             }
 
             var index = result.RawMessage.CalculateIndex(groups[0].Value, groups[1].Value);
@@ -107,7 +107,7 @@ namespace SigmetAirmet.Utils
 
             var index = result.RawMessage.CalculateIndex(groups[0].Value, groups[1].Value);
 
-            result.Errors.Add(new ErrorInfo(groups[1].Value, index, ErrorCode.IndexOVDValueHasExtraGroups));
+            result.Errors.Add(new ErrorInfo(groups[1].Value, index, ErrorCode.SigmetAirmetIndexOvdInvalidFormat));
         }
 
         /// <summary>

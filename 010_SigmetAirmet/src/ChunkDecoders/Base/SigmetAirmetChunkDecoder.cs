@@ -16,6 +16,12 @@ namespace SigmetAirmet.ChunkDecoders.Base
     public abstract class SigmetAirmetChunkDecoder : IChunkDecoder<SigmetAirmetResultParser>
     {
         /// <summary>
+        /// Separator between groups: a space, a line break, or spaces before a line break. It has
+        /// exactly one capture group, which the group indexes of the decoders count.
+        /// </summary>
+        protected const string Delimiter = "( |\\n|\\r|\\r\\n| +\\n| +\\r\\n)";
+
+        /// <summary>
         /// Error code when group has not found.
         /// </summary>
         private readonly ErrorCode _notFoundGroupErrorCode;
@@ -103,6 +109,10 @@ namespace SigmetAirmet.ChunkDecoders.Base
             // Result is static, so it is shared by every decoder instance and each Parse
             // overwrites it; decoders in the chain all write to the last result passed in.
             Result = parserResult;
+
+            // A parser keeps its first decoders, so rules left by a stop in an earlier message
+            // must not run again on this one.
+            Rules.Clear();
 
             // When this decoder does not apply to the message type, the chain is redirected and
             // the message is passed on unchanged.
@@ -268,7 +278,7 @@ namespace SigmetAirmet.ChunkDecoders.Base
             if (DecoderHelper.HasCancelDescriptors(remainMsg))
             {
                 // This overwrites any earlier error.
-                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TestAndCancelMessage, true);
+                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.SigmetAirmetCancelMsgInvalidFormat, true);
             }
         }
     }

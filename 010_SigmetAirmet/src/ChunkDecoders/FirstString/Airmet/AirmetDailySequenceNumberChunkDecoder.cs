@@ -26,7 +26,7 @@ namespace SigmetAirmet.ChunkDecoders.FirstString.Airmet
         /// </summary>
         public AirmetDailySequenceNumberChunkDecoder() : base(
             true,
-            ErrorCode.SigmetFirstChunk,
+            ErrorCode.SigmetAirmetDailySequenceNumberNotFound,
             new ValidityPeriodChunkDecoder())
         {
         }

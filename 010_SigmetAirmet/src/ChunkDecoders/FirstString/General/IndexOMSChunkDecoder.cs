@@ -23,7 +23,7 @@ namespace SigmetAirmet.ChunkDecoders.FirstString.General
         /// </summary>
         public IndexOMSChunkDecoder() : base(
             true,
-            ErrorCode.SigmetAreaIsNotInTheList,
+            ErrorCode.SigmetAirmetIndexOmsNotFound,
             new IndexAndNameFIRChunkDecoder())
         {
         }

@@ -21,7 +21,7 @@ namespace SigmetAirmet.ChunkDecoders.FirstString.General
         /// <summary>
         /// Constructor.
         /// </summary>
-        public IndexOVDChunkDecoder() : base(true, ErrorCode.SigmetOvdIsNotInTheList, new SigmetDailySequenceNumberChunkDecoder())
+        public IndexOVDChunkDecoder() : base(true, ErrorCode.SigmetAirmetIndexOvdNotFound, new SigmetDailySequenceNumberChunkDecoder())
         {
         }
 

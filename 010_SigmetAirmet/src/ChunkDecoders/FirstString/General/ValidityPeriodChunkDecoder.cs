@@ -23,7 +23,7 @@ namespace SigmetAirmet.ChunkDecoders.FirstString.General
         /// <summary>
         /// Constructor.
         /// </summary>
-        public ValidityPeriodChunkDecoder() : base(true, ErrorCode.SigmetValidDate, new IndexOMSChunkDecoder())
+        public ValidityPeriodChunkDecoder() : base(true, ErrorCode.SigmetAirmetValidityPeriodNotFound, new IndexOMSChunkDecoder())
         {
         }
 

@@ -31,7 +31,7 @@ namespace SigmetAirmet.ChunkDecoders.FirstString.Sigmet
         /// </summary>
         public SigmetDailySequenceNumberChunkDecoder() : base(
             true,
-            ErrorCode.SigmetFirstChunk,
+            ErrorCode.SigmetAirmetDailySequenceNumberNotFound,
             new AirmetDailySequenceNumberChunkDecoder())
         {
         }

@@ -15,7 +15,7 @@ namespace SigmetAirmet.ChunkDecoders.Header.GeneralDecoders
 
         private const int IndexOfDatetime = 2;
 
-        public DateTimeChunkDecoder() : base(IsEnabledForNext: true, errorCode: NCA_414, nextChunk: new FirstString.General.IndexOVDChunkDecoder()) { }
+        public DateTimeChunkDecoder() : base(true, SigmetAirmetDatetimeNotFound, new FirstString.General.IndexOVDChunkDecoder()) { }
 
         protected override string GetBodyRegexString()
         {
@@ -47,7 +47,7 @@ namespace SigmetAirmet.ChunkDecoders.Header.GeneralDecoders
             // The ddHHmm format needs exactly six digits, e.g. "101200" is day 10, 12:00.
             if (Groups[IndexOfDatetime].Value.Length != 6)
             {
-                AddError(Groups[IndexOfDatetime].Value, NCA_415);
+                AddError(Groups[IndexOfDatetime].Value, SigmetAirmetInvalidDatetimeFormat);
                 return false;
             }
 
@@ -64,7 +64,7 @@ namespace SigmetAirmet.ChunkDecoders.Header.GeneralDecoders
             }
             catch (FormatException)
             {
-                AddError(Groups[IndexOfDatetime].Value, NCA_417);
+                AddError(Groups[IndexOfDatetime].Value, SigmetAirmetInvalidDatetime);
             }
 
             return null;

@@ -11,12 +11,12 @@ namespace SigmetAirmet.ChunkDecoders.Header.GeneralDecoders
     public class LocationOfMsgSourceChunkDecoder : SigmetAirmetChunkDecoder
     {
         private const int IndexOfLocationOfMsgSourceValue = 4;
-        public LocationOfMsgSourceChunkDecoder() : base(IsEnabledForNext: true, errorCode: NCA_410, nextChunk: new DateTimeChunkDecoder()) { }
+        public LocationOfMsgSourceChunkDecoder() : base(true, SigmetAirmetLocationOfMsgNotFound, new DateTimeChunkDecoder()) { }
 
         protected override string GetBodyRegexString()
         {
             // The issuing office must be exactly RUKR; any other code gives no match and error
-            // NCA_410.
+            // SigmetAirmetLocationOfMsgNotFound.
             return $@"^((.|\n)*?)( |\n|\r)(RUKR)";
         }
 

@@ -18,7 +18,7 @@ namespace SigmetAirmet.ChunkDecoders.Header.GeneralDecoders
         private const int IndexOfCountry = 4;
         private const int IndexOfBulletin = 5;
 
-        public TypeCountryBulletinBaseChunkDecoder() : base(IsEnabledForNext: true, errorCode: NCA_406, nextChunk: new LocationOfMsgSourceChunkDecoder()) { }
+        public TypeCountryBulletinBaseChunkDecoder() : base(true, SigmetAirmetTypeCountryBulletinNotFound, new LocationOfMsgSourceChunkDecoder()) { }
 
         protected override string GetBodyRegexString()
         {

@@ -48,9 +48,9 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
 
         public AirmetDescriptionPhenomenonChunkDecoder()
                 : base(
-                        IsEnabledForNext: true,
-                        errorCode: DESCRIPTION_PHENOMENON_NULL_ERROR_430,
-                        nextChunk: new ObservedPredictedChunkDecoder()) { }
+                        true,
+                        SigmetAirmetDescriptionPhenomenonNotFound,
+                        new ObservedPredictedChunkDecoder()) { }
 
         protected override string GetBodyRegexString()
         {

@@ -38,6 +38,10 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
 
         protected override SigmetAirmetChunkDecoder SetValues()
         {
+            // AIRMET extents have their own grammar (no TOP BLW).
+            NextChunk = new AirmetVerticalLengthChunkDecoder();
+            // The type found in an earlier message must not carry over to this one.
+            TypeOfRegexGroup = LocationType.Null;
             // Parsing works on everything not yet consumed, so the group text starts as the whole
             // remainder.
             GroupMessage = RemainMessage;
@@ -108,11 +112,11 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
                     break;
                 case LocationType.DirectionWithLine:
                     var tokensFirstGroupDirectionWithLine = new[] { 12, 14, 17, 18 };
-                    SetCoordinatesOfDirectionFirstGroup(groupTokens, nDirectionIndex: 8, firstTokens: tokensFirstGroupDirectionWithLine);
+                    SetCoordinatesOfDirectionFirstGroup(groupTokens, 8, tokensFirstGroupDirectionWithLine);
                     break;
                 case LocationType.DirectionWithoutLine:
                     var tokensFirstGroupDirectionWithoutLine = new[] { 10, 12, 14, 15 };
-                    SetCoordinatesOfDirectionFirstGroup(groupTokens, nDirectionIndex: 7, firstTokens: tokensFirstGroupDirectionWithoutLine);
+                    SetCoordinatesOfDirectionFirstGroup(groupTokens, 7, tokensFirstGroupDirectionWithoutLine);
                     break;
                 case LocationType.Aprx:
                     area.IsAPRX = true;

@@ -85,6 +85,9 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
             SetValueUpLayer(Groups[IndexOfFlValueOnUpLayer2].Value, IndexOfFlValueOnUpLayer2, decodedInfo);
             SetValueUpLayer(Groups[IndexOfFlValueOnUpLayer3].Value, IndexOfFlValueOnUpLayer3, decodedInfo);
 
+            // The same multiplicity check as for SIGMET extents.
+            Rules.Add(() => VerticalLengthRules.AllVerticalLengthRules(Result, GroupMessage));
+
             return this;
         }
     }

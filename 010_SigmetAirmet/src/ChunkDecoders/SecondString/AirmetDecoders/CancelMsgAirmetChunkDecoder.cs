@@ -30,7 +30,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
         private const int IndexOfSecondDatetime = 14;
 
         public CancelMsgAirmetChunkDecoder()
-                : base(IsEnabledForNext: false, nextChunk: new SigmetDescriptionPhenomenonChunkDecoder()) { }
+                : base(false, new SigmetDescriptionPhenomenonChunkDecoder()) { }
 
         protected override string GetBodyRegexString()
         {
@@ -64,20 +64,20 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
             // Checks stop at the first failure, so at most one error is recorded.
             if (Groups[IndexOfCancelWord].Value != "CNL")
             {
-                AddError(GroupMessage, NCA_CNL_SIGMET_I_471);
+                AddError(GroupMessage, SigmetAirmetCancelMsgInvalidFormat);
                 return;
             }
 
             if (Groups[IndexOfAirmetWord].Value != "AIRMET")
             {
-                AddError(GroupMessage, NCA_CNL_SIGMET_I_471);
+                AddError(GroupMessage, SigmetAirmetCancelMsgInvalidFormat);
                 return;
             }
 
             // The sequence number must have one or two digits, e.g. "2" or "12"; "123" fails.
             if (Groups[IndexOfSequenceNumber].Value.Length < 1 || Groups[IndexOfSequenceNumber].Value.Length > 2)
             {
-                AddError(GroupMessage, NCA_CNL_SIGMET_I_471);
+                AddError(GroupMessage, SigmetAirmetCancelMsgInvalidFormat);
                 return;
             }
         }

@@ -17,7 +17,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
         public ChangePhenomenonIntensityChunkDecoder()
             : base(
                 false,
-                ErrorCode.ChangingPhenomenonIntensityIsMissingOrFailed,
+                ErrorCode.SigmetAirmetChangePhenomenonIntensityNotFound,
                 new ForecastLocationChunkDecoder())
         {
         }

@@ -21,7 +21,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
         public IndexAndNameFIRChunkDecoder()
             : base(
                 true, 
-                ErrorCode.InformationAboutIndexAndNameOfFirIsMissing,
+                ErrorCode.SigmetAirmetIndexAndNameFirNotFound,
                 new CancelMsgSigmetChunkDecoder())
         {
         }

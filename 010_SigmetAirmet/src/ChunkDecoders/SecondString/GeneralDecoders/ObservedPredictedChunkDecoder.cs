@@ -35,7 +35,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
         public ObservedPredictedChunkDecoder()
             : base(
                 true,
-                ErrorCode.ObservedPredictedAreAbsent,
+                ErrorCode.SigmetAirmetObservedPredictedNotFound,
                 new SigmetPhenomenonLocationChunkDecoder())
         {
         }
@@ -76,7 +76,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
             // Exactly four digits are required, as HHmm; "123" and "12345" are both errors.
             if (Groups[IndexOfTime].Value.Length is not 4)
             {
-                AddError(Groups[IndexOfTime].Value, ErrorCode.IncorrectInformationAboutTimeInObservedPredicted);
+                AddError(Groups[IndexOfTime].Value, ErrorCode.SigmetAirmetFcstObsInvalidDatetimeFormat);
 
                 return false;
             }
@@ -85,7 +85,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
             // group.
             if (Groups[IndexOfTimeDescriptor].Value != "Z")
             {
-                AddError(Groups[IndexOfDateTimeGroup].Value, ErrorCode.IncorrectInformationAboutTimeInObservedPredicted);
+                AddError(Groups[IndexOfDateTimeGroup].Value, ErrorCode.SigmetAirmetFcstObsInvalidDatetimeFormat);
 
                 return false;
             }
@@ -111,7 +111,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
             }
             catch (FormatException)
             {
-                AddError(Groups[IndexOfTime].Value, ErrorCode.IncorrectInformationAboutTimeInObservedPredicted);
+                AddError(Groups[IndexOfTime].Value, ErrorCode.SigmetAirmetFcstObsInvalidDatetimeFormat);
                 return false;
             }
         }

@@ -25,7 +25,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
         public OffsetChunkDecoder()
             : base(
                 false,
-                ErrorCode.OffsetInformationIsMissing,
+                ErrorCode.SigmetAirmetOffsetNotFound,
                 new ChangePhenomenonIntensityChunkDecoder())
         {
         }

@@ -23,7 +23,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
         public PhenomenonLocationBaseChunkDecoder()
             : base(
                 false,
-                ErrorCode.AreaAndCoordinateInformationIsAbsent,
+                ErrorCode.SigmetAirmetPhenomenonLocationNotFound,
                 new SigmetVerticalLengthChunkDecoder())
         {
         }
@@ -179,7 +179,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
                 Result.Errors.Add(new ErrorInfo(
                     groupToken[1].Value,
                     index,
-                    ErrorCode.IncorrectInformationAboutAreaOrCoordinateInSigmetAirmet));
+                    ErrorCode.SigmetAirmetPhenomenonLocationInvalidFormat));
             }
         }
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using SigmetAirmet.ChunkDecoders.Base;
+using SigmetAirmet.ChunkDecoders.SecondString.SigmetDecoders;
 using SigmetAirmet.Entity;
 using SigmetAirmet.Extensions;
 using SigmetAirmet.Rules;
@@ -61,6 +62,8 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
         protected override SigmetAirmetChunkDecoder SetValues()
         {
             NextChunk = new SigmetVerticalLengthChunkDecoder();
+            // The type found in an earlier message must not carry over to this one.
+            TypeOfRegexGroup = PhenomenonLocation.LocationType.Null;
             // The whole remaining text is the starting candidate. It is trimmed to the consumed
             // part below.
             GroupMessage = RemainMessage;

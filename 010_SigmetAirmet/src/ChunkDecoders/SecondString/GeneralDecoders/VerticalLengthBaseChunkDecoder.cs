@@ -1,3 +1,4 @@
+using AbstractParser;
 using SigmetAirmet.ChunkDecoders.Base;
 using SigmetAirmet.Entity;
 using SigmetAirmet.Extensions;
@@ -28,7 +29,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
         public VerticalLengthBaseChunkDecoder()
             : base(
                 false,
-                ErrorCode.NoInformationAboutVerticalLength,
+                ErrorCode.SigmetAirmetVerticalLengthNotFound,
                 new OffsetChunkDecoder())
         {
         }

@@ -82,27 +82,27 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.SigmetDecoders
         }
 
         /// <summary>
-        /// Stops at the first mismatch, so at most one WrongMsgValue8 error is added per message.
+        /// Stops at the first mismatch, so at most one SigmetAirmetCancelMsgInvalidFormat error is added per message.
         /// Example: "CL SIGMET 123" reports only the word, not the number.
         /// </summary>
         private void CheckInputValues()
         {
             if (Groups[IndexOfCancelWord].Value != "CNL")
             {
-                AddError(GroupMessage, ErrorCode.WrongMsgValue8);
+                AddError(GroupMessage, ErrorCode.SigmetAirmetCancelMsgInvalidFormat);
                 return;
             }
 
             if (Groups[IndexOfSigmetWord].Value != "SIGMET")
             {
-                AddError(GroupMessage, ErrorCode.WrongMsgValue8);
+                AddError(GroupMessage, ErrorCode.SigmetAirmetCancelMsgInvalidFormat);
                 return;
             }
 
             if (Groups[IndexOfSequenceNumber].Value.Length < 1 ||
                 Groups[IndexOfSequenceNumber].Value.Length > 2)
             {
-                AddError(GroupMessage, ErrorCode.WrongMsgValue8);
+                AddError(GroupMessage, ErrorCode.SigmetAirmetCancelMsgInvalidFormat);
                 return;
             }
         }

@@ -13,7 +13,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.SigmetDecoders
     /// <summary>
     /// Decodes the phenomenon: a descriptor with a weather word, a volcanic eruption with position,
     /// a tropical cyclone, or a standalone VA or RDOACT cloud. On failure it records
-    /// WrongPhenomenonDescription and hands over to the AIRMET variant.
+    /// SigmetAirmetDescriptionPhenomenonNotFound and hands over to the AIRMET variant.
     /// </summary>
     public class SigmetDescriptionPhenomenonChunkDecoder : SigmetAirmetChunkDecoder
     {
@@ -81,7 +81,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.SigmetDecoders
         private const int IndexOfRdoActOnly = 43;
 
         public SigmetDescriptionPhenomenonChunkDecoder() : base(true,
-            ErrorCode.WrongPhenomenonDescription,
+            ErrorCode.SigmetAirmetDescriptionPhenomenonNotFound,
             new AirmetDescriptionPhenomenonChunkDecoder())
         {
         }
