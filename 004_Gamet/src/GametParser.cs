@@ -19,8 +19,6 @@ namespace Gamet
     /// </summary>
     public class GametParser : IParse
     {
-        private readonly GametChunkDecoder _firstDecoder = new FirstStringChunkDecoder();
-
         private string _remainMessage = String.Empty;
 
         private GametParserResult _result;
@@ -36,7 +34,9 @@ namespace Gamet
             {
                 // A ParserStopException thrown by any decoder ends the chain; its error is kept,
                 // but the cloud check after it is then skipped.
-                IterateChunkChain(_firstDecoder, _remainMessage);
+                // A new decoder chain for every call: decoders gather group text and rules while
+                // they parse, so a reused chain would repeat them.
+                IterateChunkChain(new FirstStringChunkDecoder(), _remainMessage);
                 // Runs only after the whole chain, because it needs both visibility and cloud
                 // models filled.
                 CheckVisibilityShAndCloudinessCb();
@@ -96,7 +96,7 @@ namespace Gamet
                         _result.Errors.Add(new ErrorInfo(
                             phenomenonWithDescriptor,
                             index,
-                            ErrorCode.BL_IF22_ERROR_TYPE_1));
+                            ErrorCode.GametIncorrectCombinationCloudWithWeatherSh));
 
                         return;
                     }
@@ -108,7 +108,7 @@ namespace Gamet
                     _result.Errors.Add(new ErrorInfo(
                         visibilities.RawMessage,
                         index,
-                        ErrorCode.BL_IF22_ERROR_TYPE_1));
+                        ErrorCode.GametIncorrectCombinationCloudWithWeatherSh));
                 }
             }
         }
@@ -143,7 +143,7 @@ namespace Gamet
         {
             // Only unknown-sign errors at position 0 are removed; the same code at any other
             // position is kept.
-            _result.Errors.RemoveAll(u => u.Code == ErrorCode.ERROR_UNKNOWN_SIGN && u.StartIndex == 0);
+            _result.Errors.RemoveAll(u => u.Code == ErrorCode.IncorrectPartOfMessage && u.StartIndex == 0);
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace Gamet
                 if (group.Length > 0 && GametParserUtils.RequiredGroupsErrorsPossibleReplacement.Contains(error.Code))
                 {
                     error.ModifyText(String.Empty);
-                    requiredGroupErrorsToAdd.Add(new ErrorInfo(group, error.StartIndex, ErrorCode.ERROR_NOT_FOUND_REQUIRED_GROUP));
+                    requiredGroupErrorsToAdd.Add(new ErrorInfo(group, error.StartIndex, ErrorCode.GametRequiredGroupNotFound));
                 }
             }
 

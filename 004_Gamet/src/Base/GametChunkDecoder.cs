@@ -135,7 +135,7 @@ namespace Gamet.Base
                 int index = Result.RawMessage.LastIndexOf(errorString, StringComparison.Ordinal);
                 // A pending required error from an earlier decoder is reused as the code for the
                 // stray text, then cleared.
-                ErrorCode code = Result.LastErrorInfoIsRequired ? Result.LastErrorInfo.Code : ErrorCode.GroupMessageWithOutId;
+                ErrorCode code = Result.LastErrorInfoIsRequired ? Result.LastErrorInfo.Code : ErrorCode.IncorrectPartOfMessage;
                 Result.Errors.Add(new ErrorInfo(errorString, index, code));
                 RemainMessage = message.Substring(result.Length);
                 Result.LastErrorInfo = null;
@@ -242,7 +242,7 @@ namespace Gamet.Base
                 if (notRecognized.Length > 0)
                 {
                     int index = Result.RawMessage.IndexOf(notRecognized, StringComparison.Ordinal);
-                    ErrorCode code = Result.LastErrorInfoIsRequired ? Result.LastErrorInfo.Code : ErrorCode.GroupMessageWithOutId;
+                    ErrorCode code = Result.LastErrorInfoIsRequired ? Result.LastErrorInfo.Code : ErrorCode.IncorrectPartOfMessage;
                     Result.Errors.Add(new ErrorInfo(notRecognized, index, code));
                     RemainMessage = RemainMessage.ReplaceFirst(notRecognized, string.Empty);
                     Result.LastErrorInfo = null;

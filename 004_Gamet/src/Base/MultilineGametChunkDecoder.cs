@@ -79,7 +79,7 @@ namespace Gamet.Base
                 }
                 var startIndex = Result.RawMessage.LastIndexOf(remainIdPart, StringComparison.Ordinal);
                 Result.Errors.Add(new ErrorInfo(remainIdPart, startIndex,
-                    Result.LastErrorInfo?.IsRequired == true ? Result.LastErrorInfo.Code : ErrorCode.ParsingFailure));
+                    Result.LastErrorInfo?.IsRequired == true ? Result.LastErrorInfo.Code : ErrorCode.IncorrectPartOfMessage));
                 RemainMessage = message.Substring(matchRemainIdPart.Length);
                 Result.LastErrorInfo = null;
             }
@@ -130,7 +130,7 @@ namespace Gamet.Base
             // A remainder without a line break yields no line, so the body counts as absent.
             if (line.Length == 0)
             {
-                Result.Errors.Add(new ErrorInfo(ErrorCode.GroupBodyNotFound));
+                Result.Errors.Add(new ErrorInfo(ErrorCode.GametGroupBodyNotFound));
                 return lines;
             }
 

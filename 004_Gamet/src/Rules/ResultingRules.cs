@@ -3,13 +3,11 @@ using AbstractParser;
 using EnumsNET;
 using Gamet.Base;
 using Gamet.Entities;
-using Gamet.Extensions;
 using Gamet.Utils;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System;
-using Gamet.Helpers;
 
 namespace Gamet.Rules
 {
@@ -80,7 +78,7 @@ namespace Gamet.Rules
             if (error && anotherValidWind == null)
             {
                 var index = parserResult.RawMessage.CalculateIndex(firstSpecialWindModel.WindFullGroup, firstSpecialWindModel.RawMessage);
-                parserResult.Errors.Add(new ErrorInfo(firstSpecialWindModel.RawMessage, index, ErrorCode.NdLine));
+                parserResult.Errors.Add(new ErrorInfo(firstSpecialWindModel.RawMessage, index, ErrorCode.GametWindTInvalidPartOfBody));
             }
         }
 
@@ -273,11 +271,11 @@ namespace Gamet.Rules
                 var areaGroup = areaGroups.FirstOrDefault();
 
                 string error =
-                    $"{ErrorCode.MisLoc.AsString(EnumFormat.Description)}: {string.Join(", ", difference.Select(x => x.ToString()))}";
+                    $"{ErrorCode.GametMissedLocation.AsString(EnumFormat.Description)}: {string.Join(", ", difference.Select(x => x.ToString()))}";
                 var index = parserResult.RawMessage.CalculateIndex(areaGroup.FullGroupString,
                     areaGroup.RawLocation);
                 parserResult.Errors.Add(new ErrorInfo(areaGroup.RawLocation,
-                    index, ErrorCode.MisLoc, error));
+                    index, ErrorCode.GametMissedLocation, error));
             }
         }
 
@@ -311,11 +309,11 @@ namespace Gamet.Rules
                     if (tempDifference.Any())
                     {
                         string error =
-                            $"{ErrorCode.InvRegNumb.AsString(EnumFormat.Description)}: {string.Join(", ", tempDifference.Select(x => x.ToString()))}";
+                            $"{ErrorCode.GametExcessLocation.AsString(EnumFormat.Description)}: {string.Join(", ", tempDifference.Select(x => x.ToString()))}";
                         var index = parserResult.RawMessage.CalculateIndex(parserResult.RawMessage,
                             area.RawLocation);
                         parserResult.Errors.Add(new ErrorInfo(area.RawLocation,
-                            index, ErrorCode.InvRegNumb, error));
+                            index, ErrorCode.GametExcessLocation, error));
                     }
                 }
             }
@@ -359,13 +357,13 @@ namespace Gamet.Rules
                     var index = parserResult.RawMessage.CalculateIndex(areaGroup.FullGroupString,
                         location.Number);
 
-                    if (parserResult.Errors.Exists(x => x.Code == ErrorCode.RepLoc && x.StartIndex == index))
+                    if (parserResult.Errors.Exists(x => x.Code == ErrorCode.GametSameLocationInOtherGroup && x.StartIndex == index))
                     {
                         continue;
                     }
 
                     parserResult.Errors.Add(new ErrorInfo(location.Number,
-                        index, ErrorCode.RepLoc));
+                        index, ErrorCode.GametSameLocationInOtherGroup));
                     continue;
                 }
 
@@ -377,7 +375,7 @@ namespace Gamet.Rules
 
                     if (subCount != distinctCount)
                     {
-                        if (parserResult.Errors.Exists(x => x.Code == ErrorCode.RepReg))
+                        if (parserResult.Errors.Exists(x => x.Code == ErrorCode.GametSameLocation))
                         {
                             continue;
                         }
@@ -387,7 +385,7 @@ namespace Gamet.Rules
                         var index = parserResult.RawMessage.CalculateIndex(area.FullGroupString,
                             area.RawLocation);
                         parserResult.Errors.Add(new ErrorInfo(area.RawLocation,
-                            index, ErrorCode.RepReg));
+                            index, ErrorCode.GametSameLocation));
                     }
                 }
             }
@@ -421,10 +419,10 @@ namespace Gamet.Rules
                         var index = parserResult.RawMessage.CalculateLastIndex(area.FullGroupString,
                             reg);
 
-                        if (!parserResult.Errors.Exists(x => x.Code == ErrorCode.RepReg && x.StartIndex == index))
+                        if (!parserResult.Errors.Exists(x => x.Code == ErrorCode.GametSameLocation && x.StartIndex == index))
                         {
                             parserResult.Errors.Add(new ErrorInfo(reg,
-                                index, ErrorCode.RepReg));
+                                index, ErrorCode.GametSameLocation));
                         }
                     }
                 }

@@ -10,7 +10,7 @@ namespace Gamet.Utils
     /// Static fields make this class hold one parse's state at a time, so concurrent calls would
     /// share error context.
     /// </summary>
-    public class PeriodHelper
+    public static class PeriodHelper
     {
         private static ParserResult _parserResult;
         private static string _groupString = String.Empty;
@@ -24,10 +24,10 @@ namespace Gamet.Utils
         /// <param name="groupString"> Группа </param>
         /// <param name="periodFromStr"> Значение поля от </param>
         /// <param name="periodToStr"> Значение поля до </param>
-        /// <param name="dateFormat"> Формат даты </param>
+        /// <param name="dateFormat"> Формат даты; по умолчанию часы группы, "HH" </param>
         /// <returns> Спарсенный период от и до </returns>
-        public static Range<DateTime> SetPeriodValues(ParserResult result,
-            string groupString, string periodFromStr, string periodToStr, string dateFormat)
+        public static Range<DateTime> SetPeriodValues(this ParserResult result,
+            string groupString, string periodFromStr, string periodToStr, string dateFormat = "HH")
         {
             _parserResult = result;
             _groupString = groupString;
@@ -43,7 +43,7 @@ namespace Gamet.Utils
             // per part.
             if (fromLen != dateFormat.Length || toLen != dateFormat.Length)
             {
-                AddError($"{periodFromStr}/{periodToStr}", ErrorCode.INVALID_PERIOD);
+                AddError($"{periodFromStr}/{periodToStr}", ErrorCode.GametHeaderSecondStringPeriodInvalid);
 
                 return null;
             }
@@ -156,7 +156,7 @@ namespace Gamet.Utils
             {
                 var errorIndex = _parserResult.RawMessage.CalculateIndex(_groupString, datetime);
 
-                _parserResult.Errors.Add(new ErrorInfo(datetime, errorIndex, ErrorCode.INVALID_DATE));
+                _parserResult.Errors.Add(new ErrorInfo(datetime, errorIndex, ErrorCode.InvalidDate));
             }
 
             return null;

@@ -15,8 +15,8 @@ namespace Gamet.ChunkDecoders.Header
     public class FirstStringChunkDecoder : GametChunkDecoder
     {
         public FirstStringChunkDecoder() : base(
-            ErrorCode.FirstStringHeaderGroupIdNotFound,
-            ErrorCode.FirstStringHeaderGroupIdNotFound, true,
+            ErrorCode.GametFirstStringNotFoundBody,
+            ErrorCode.GametFirstStringNotFoundBody, true,
             new SecondStringChunkDecoder())
         {
             // Wrapped in a lambda so the rules run in Validate after SetValues has filled the

@@ -17,8 +17,8 @@ namespace Gamet.ChunkDecoders.Header
     public class SecondStringChunkDecoder : GametChunkDecoder
     {
         public SecondStringChunkDecoder() : base(
-            ErrorCode.SecondStringHeaderGroupIdNotFound,
-            ErrorCode.SecondStringHeaderGroupIdNotFound,
+            ErrorCode.GametSecondStringNotFoundBody,
+            ErrorCode.GametSecondStringNotFoundBody,
             true, 
             new ThirdStringChunkDecoder())
         {

@@ -15,8 +15,8 @@ namespace Gamet.ChunkDecoders.Header
     public class ThirdStringChunkDecoder : GametChunkDecoder
     {
         public ThirdStringChunkDecoder() : base(
-            ErrorCode.ThirdStringHeaderGroupIdNotFound,
-            ErrorCode.ThirdStringHeaderGroupIdNotFound,
+            ErrorCode.GametThirdStringNotFoundBody,
+            ErrorCode.GametThirdStringNotFoundBody,
             true,
             new SecondChunkDecoder()
             )

@@ -13,7 +13,7 @@ namespace Gamet.ChunkDecoders.Secn1
         protected override string GetIdRegexString() => "SIG CLD:";
 
         public CloudinessChunkDecoder()
-            : base(ErrorCode.SECN_I_SIG_CLD_Message, false, new IcingChunkDecoder(), false)
+            : base(ErrorCode.GametCloudinessNotFoundBody, false, new IcingChunkDecoder(), false)
         {
         }
 
@@ -33,7 +33,7 @@ namespace Gamet.ChunkDecoders.Secn1
             if (bodyTime.Equals(bodyWithLocation))
             {
                 var index = Result.RawMessage.CalculateIndex(line, bodyTime);
-                Result.Errors.Add(new ErrorInfo(bodyTime, index, ErrorCode.SECN_I_SIG_CLD_No_Value));
+                Result.Errors.Add(new ErrorInfo(bodyTime, index, ErrorCode.GametCloudinessIncorrectPartBadBody));
                 return;
             }
 
@@ -59,7 +59,7 @@ namespace Gamet.ChunkDecoders.Secn1
             if (groups.Count == 1)
             {
                 var index = Result.RawMessage.CalculateIndex(line, bodyTime);
-                Result.Errors.Add(new ErrorInfo(bodyTime, index, ErrorCode.SECN_I_SIG_CLD_No_Value));
+                Result.Errors.Add(new ErrorInfo(bodyTime, index, ErrorCode.GametCloudinessIncorrectPartBadBody));
                 return;
             }
 

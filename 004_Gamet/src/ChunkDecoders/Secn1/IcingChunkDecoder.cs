@@ -12,7 +12,7 @@ namespace Gamet.ChunkDecoders.Secn1
     public class IcingChunkDecoder : MultilineGametChunkDecoder
     {
         public IcingChunkDecoder()
-            : base(ErrorCode.SECN_I_ICE_Message, false, new TurbulenceChunkDecoder(), false)
+            : base(ErrorCode.GametIcingBadBody, false, new TurbulenceChunkDecoder(), false)
         {
         }
 
@@ -26,7 +26,7 @@ namespace Gamet.ChunkDecoders.Secn1
             if (!string.IsNullOrEmpty(bodyWithLocation) || bodyTime.Equals(bodyWithLocation))
             {
                 var index = Result.RawMessage.CalculateIndex(line, bodyTime);
-                Result.Errors.Add(new ErrorInfo(bodyTime, index, ErrorCode.SECN_I_ICE_Message));
+                Result.Errors.Add(new ErrorInfo(bodyTime, index, ErrorCode.GametIcingBadBody));
                 return;
             }
 

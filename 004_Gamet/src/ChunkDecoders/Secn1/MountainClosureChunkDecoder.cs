@@ -13,8 +13,8 @@ namespace Gamet.ChunkDecoders.Secn1
     public class MountainClosureChunkDecoder : GametChunkDecoder
     {
         public MountainClosureChunkDecoder() : base(
-            ErrorCode.MountainClosureGroupIdNotFound, 
-            ErrorCode.MountainClosureGroupIdNotFound,
+            ErrorCode.GametMountainClosureNotFoundBody, 
+            ErrorCode.GametMountainClosureNotFoundBody,
             false,
             new CloudinessChunkDecoder())
         {

@@ -15,8 +15,8 @@ namespace Gamet.ChunkDecoders.Secn1
     public class MountainWavesChunkDecoder : GametChunkDecoder
     {
         public MountainWavesChunkDecoder() : base(
-            ErrorCode.MountainWavesGroupIdNotFound,
-            ErrorCode.MountainWavesGroupIdNotFound,
+            ErrorCode.GametMountainWavesNotFoundBody,
+            ErrorCode.GametMountainWavesNotFoundBody,
             false,
             new SigmetChunkDecoder())
         {

@@ -14,7 +14,7 @@ namespace Gamet.ChunkDecoders.Secn1
     /// </summary>
     public class SecondChunkDecoder : GametChunkDecoder
     {
-        public SecondChunkDecoder() : base(ErrorCode.Secn1GroupIdNotFound, ErrorCode.Secn1GroupIdNotFound, true, new HazardousChunkDecoder())
+        public SecondChunkDecoder() : base(ErrorCode.GametSecn1Missed, ErrorCode.GametSecn1Missed, true, new HazardousChunkDecoder())
         {
         }
 

@@ -14,8 +14,8 @@ namespace Gamet.ChunkDecoders.Secn1
     public class SigmetChunkDecoder : GametChunkDecoder
     {
         public SigmetChunkDecoder() : base(
-            ErrorCode.SigmetGroupIdNotFound,
-            ErrorCode.SigmetGroupIdNotFound,
+            ErrorCode.GametSigmetNotFoundBody,
+            ErrorCode.GametSigmetNotFoundBody,
             false,
             new Secn2ChunkDecoder())
         {

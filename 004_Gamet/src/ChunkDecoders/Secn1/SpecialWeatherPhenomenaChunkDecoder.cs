@@ -1,6 +1,7 @@
 using System.Text.RegularExpressions;
 using AbstractParser;
 using AbstractParser.ChunkDecoder;
+using AbstractParser.Extensions;
 using Gamet.Base;
 using Gamet.Entities;
 using Gamet.Rules.Secn_1;
@@ -14,13 +15,13 @@ namespace Gamet.ChunkDecoders.Secn1
     public class SpecialWeatherPhenomenaChunkDecoder : MultilineGametChunkDecoder
     {
         public SpecialWeatherPhenomenaChunkDecoder()
-            : base(ErrorCode.SpecialWeatherPhenomenaGroupIdNotFound, false, new MountainClosureChunkDecoder())
+            : base(ErrorCode.GametSpecialWeatherPhenomenalNotFoundBody, false, new MountainClosureChunkDecoder())
         {
         }
 
         /// <summary>
-        /// The first line adds its model inside ParseFirstLine; later lines add whatever ParseLine
-        /// returns, which is null when no phenomenon matched.
+        /// The first line adds its model inside ParseFirstLine; a later line adds the model
+        /// ParseLine returns, or is reported as bad content when no phenomenon matched (null).
         /// </summary>
         protected override void ParseLine(string line, int itemIndex)
         {
@@ -32,11 +33,16 @@ namespace Gamet.ChunkDecoders.Secn1
             {
                 SpecialWeatherPhenomenaModel model;
                 string remainLine = ParseLine(line, out model);
+                if (model == null)
+                {
+                    Result.Errors.Add(new ErrorInfo(line, Result.RawMessage.CalculateIndex(line, line), ErrorCode.GametSpecialWeatherPhenomenalBadBody));
+                    return;
+                }
                 Result.SpecialWeatherPhenomenaModel.Add(model);
                 new LocationChunkDecoder(model,line, GetIdRegexString()).Parse(Result, remainLine);
             }
 
-            // The format rule runs for every line, whether or not a phenomenon was recognised.
+            // The format rule runs for every line but an unrecognised later one, reported above.
             SpecialWeatherPhenomenaRules.CorrectFormatRule(Result, line);
         }
 

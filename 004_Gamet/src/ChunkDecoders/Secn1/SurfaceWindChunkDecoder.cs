@@ -14,7 +14,7 @@ namespace Gamet.ChunkDecoders.Secn1
         private const string ContentRegexPattern = @"(\d+|VRB)/(\d+)(G(\d+))?MPS\b( SQ\b)?";
 
         public SurfaceWindChunkDecoder() :
-            base(ErrorCode.SurfaceWindGroupIdNotFound, ErrorCode.SurfaceWindGroupIdNotFound, false, new VisibilitySurfaceEarthChunkDecoder())
+            base(ErrorCode.GametWindBadBodyNotFoundBody, ErrorCode.GametWindBadBodyNotFoundBody, false, new VisibilitySurfaceEarthChunkDecoder())
         {
             Rules.Add(() => SurfaceWindChunkRules.AllRules(Result, GroupMessage));
         }

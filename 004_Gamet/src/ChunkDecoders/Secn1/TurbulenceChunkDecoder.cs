@@ -14,8 +14,8 @@ namespace Gamet.ChunkDecoders.Secn1
     public class TurbulenceChunkDecoder : GametChunkDecoder
     {
         public TurbulenceChunkDecoder() : base(
-            ErrorCode.TurbulenceGroupIdNotFound,
-            ErrorCode.TurbulenceGroupIdNotFound,
+            ErrorCode.GametTurbulenceNotFoundBody,
+            ErrorCode.GametTurbulenceNotFoundBody,
             false,
             new MountainWavesChunkDecoder())
         {

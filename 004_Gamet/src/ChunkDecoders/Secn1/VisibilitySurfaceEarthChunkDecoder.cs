@@ -20,11 +20,11 @@ namespace Gamet.ChunkDecoders.Secn1
         /// Lets another chain reuse this decoder with a different successor.
         /// </summary>
         public VisibilitySurfaceEarthChunkDecoder(IChunkDecoder<GametParserResult> nextChunk) :
-            base(ErrorCode.VisibilitySurfaceEarthGroupIdNotFound, false, nextChunk)
+            base(ErrorCode.GametVisibilitySurfaceEarthNotFoundBody, false, nextChunk)
         {
         }
 
-        public VisibilitySurfaceEarthChunkDecoder() : base(ErrorCode.VisibilitySurfaceEarthGroupIdNotFound, false,
+        public VisibilitySurfaceEarthChunkDecoder() : base(ErrorCode.GametVisibilitySurfaceEarthNotFoundBody, false,
             new SpecialWeatherPhenomenaChunkDecoder(), true)
         { }
 
@@ -43,7 +43,7 @@ namespace Gamet.ChunkDecoders.Secn1
             if (messageWithoutTime.Equals(messageWithoutBody))
             {
                 int index = Result.RawMessage.CalculateIndex(line, messageWithoutTime);
-                Result.Errors.Add(new ErrorInfo(messageWithoutTime, index, ErrorCode.VisibilitySurfaceEarthGroupBodyNotRecognized));
+                Result.Errors.Add(new ErrorInfo(messageWithoutTime, index, ErrorCode.GametVisibilitySurfaceEarthBadBody));
                 return;
             }
 
@@ -103,7 +103,7 @@ namespace Gamet.ChunkDecoders.Secn1
                 }
                 var errorString = match.Groups[1].Value;
                 int index = Result.RawMessage.CalculateIndex(remainLineString, errorString);
-                Result.Errors.Add(new ErrorInfo(errorString, index, ErrorCode.SurfaceVisibilityPhenomenonNotRecognized));
+                Result.Errors.Add(new ErrorInfo(errorString, index, ErrorCode.GametVisibilitySurfaceEarthPartOfBadBody));
                 offset = 1;
             }
             // Arguments are intensity, descriptor, phenomenon and any trailing word characters.

@@ -16,7 +16,7 @@ namespace Gamet.ChunkDecoders.Secn2
         private const int BodyIndex = 1;
 
         public BaricCentersEntitiesAndFrontsChunkDecoder() : 
-            base(ErrorCode.SECN_II_PSYS, ErrorCode.SECN_II_PSYS_No_Placeholder, true, new WindAndTemperatureOnHeightsChunkDecoder())
+            base(ErrorCode.GametPsysNotFoundError, ErrorCode.GametPsysBadNotFoundBody, true, new WindAndTemperatureOnHeightsChunkDecoder())
         {
             Rules.Add(() => BaricCentersEntitiesAndFrontsRules.BodyRule(Result));
             Rules.Add(() => BaricCentersEntitiesAndFrontsRules.FormatRule(Result));

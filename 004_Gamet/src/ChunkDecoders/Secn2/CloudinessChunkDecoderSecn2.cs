@@ -11,7 +11,7 @@ namespace Gamet.ChunkDecoders.Secn2
 {
     public class CloudinessChunkDecoderSecn2 : MultilineGametChunkDecoder
     {
-        public CloudinessChunkDecoderSecn2() : base(ErrorCode.SECN_II_CLD_Chunk, true, new FreezingLevelChunkDecoder(), false)
+        public CloudinessChunkDecoderSecn2() : base(ErrorCode.GametCloudSecn2NotFoundError, true, new FreezingLevelChunkDecoder(), false)
         {
 
         }
@@ -28,7 +28,7 @@ namespace Gamet.ChunkDecoders.Secn2
             if (bodyTime.Equals(bodyWithLocation))
             {
                 var index = Result.RawMessage.CalculateIndex(line, bodyTime);
-                Result.Errors.Add(new ErrorInfo(bodyTime, index, ErrorCode.SECN_II_CLD_No_Placeholder));
+                Result.Errors.Add(new ErrorInfo(bodyTime, index, ErrorCode.GametCloudSecn2InvalidPartOfBadBody));
                 return;
             }
 

@@ -20,7 +20,7 @@ namespace Gamet.ChunkDecoders.Secn2
         private const string FirstOption2 = "( ?M)";
 
         public FreezingLevelChunkDecoder()
-            : base(ErrorCode.SECN_II_FZLVL_No_Valid_Value, ErrorCode.SECN_II_FZLVL_No_Placeholder, true, 
+            : base(ErrorCode.GametFzlvlNotFoundError, ErrorCode.GametFzlvlBadBody, true, 
                 new MinimumForecastPressureChunkDecoder())
         {
             Rules.Add(() => FreezingLevelRules.HeightLengthRule(Result, GroupMessage));

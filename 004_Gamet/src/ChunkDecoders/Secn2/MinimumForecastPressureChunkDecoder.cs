@@ -12,7 +12,7 @@ namespace Gamet.ChunkDecoders.Secn2
     public class MinimumForecastPressureChunkDecoder : MultilineGametChunkDecoder
     {
         public MinimumForecastPressureChunkDecoder () : 
-            base(ErrorCode.SECN_II_MNM_QNH_Chunk, true, new TemperatureAndStateSeaSurfaceChunkDecoder(), false)
+            base(ErrorCode.GametMnmqnhNotFoundError, true, new TemperatureAndStateSeaSurfaceChunkDecoder(), false)
         {
         }
 
@@ -24,7 +24,7 @@ namespace Gamet.ChunkDecoders.Secn2
                 // The whole line is passed as the search text, so the error position points at the
                 // start of the line.
                 var index = Result.RawMessage.CalculateIndex(line, line);
-                Result.Errors.Add(new ErrorInfo(line, index, ErrorCode.SECN_II_MNM_QNH_No_Placeholder));
+                Result.Errors.Add(new ErrorInfo(line, index, ErrorCode.GametMnmqnhInvalidPartOfBadBody));
                 return;
             }
 

@@ -12,7 +12,7 @@ namespace Gamet.ChunkDecoders.Secn2
     /// </summary>
     public class Secn2ChunkDecoder : GametChunkDecoder
     {
-        public Secn2ChunkDecoder() : base(ErrorCode.SECN_II_ID, ErrorCode.SECN_II_ID, true, new BaricCentersEntitiesAndFrontsChunkDecoder())
+        public Secn2ChunkDecoder() : base(ErrorCode.GametSecn2Missed, ErrorCode.GametSecn2Missed, true, new BaricCentersEntitiesAndFrontsChunkDecoder())
         {
 
         }

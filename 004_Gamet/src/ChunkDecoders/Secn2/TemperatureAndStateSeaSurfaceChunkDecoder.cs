@@ -16,7 +16,7 @@ namespace Gamet.ChunkDecoders.Secn2
         /// Конструктор. Инициализируем ошибки, правила, и ID
         /// </summary>
         public TemperatureAndStateSeaSurfaceChunkDecoder() : 
-            base(ErrorCode.SECN_II_SEA_Chunk, ErrorCode.SECN_II_SEA_Chunk, false, new VolcanicEruptionsChunkDecoder())
+            base(ErrorCode.GametSeaNotFoundBody, ErrorCode.GametSeaNotFoundBody, false, new VolcanicEruptionsChunkDecoder())
         {
             // The rules read GroupMessage, not the stored model.
             Rules.Add(() => SeaRules.TemperatureRule(Result, GroupMessage));

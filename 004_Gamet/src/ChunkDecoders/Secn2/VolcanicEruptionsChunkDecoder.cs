@@ -15,7 +15,7 @@ namespace Gamet.ChunkDecoders.Secn2
         /// <summary>
         /// This is the last content chunk of the second section. ResultingChunkDecoder follows it.
         /// </summary>
-        public VolcanicEruptionsChunkDecoder() : base(ErrorCode.SECN_II_VA_Chunk, ErrorCode.SECN_II_VA_No_Placeholder,
+        public VolcanicEruptionsChunkDecoder() : base(ErrorCode.GametVaNotFoundError, ErrorCode.GametVaBadBody,
             true, new ResultingChunkDecoder())
         {
             Rules.Add(() => VolcanicEruptionsRules.BodyRule(Result, GroupMessage));

@@ -16,7 +16,7 @@ namespace Gamet.ChunkDecoders.Secn2
         protected const string MPS = "(\\D{1,3})";
         private const string PartOfPeriod = "(\\d{1,2})";
 
-        public WindAndTemperatureOnHeightsChunkDecoder() : base(ErrorCode.SECN_II_WIND_T_Chunk, true, 
+        public WindAndTemperatureOnHeightsChunkDecoder() : base(ErrorCode.GametWindTNotFoundError, true, 
             new VisibilitySurfaceEarthChunkDecoder(new CloudinessChunkDecoderSecn2()), false)
         {
         }
@@ -49,7 +49,7 @@ namespace Gamet.ChunkDecoders.Secn2
                 // The position is the first ordinal match of the line in the message. If the same
                 // line appears twice, the position is that of the first one.
                 var index = Result.RawMessage.IndexOf(line, System.StringComparison.Ordinal);
-                Result.Errors.Add(new ErrorInfo(line, index, ErrorCode.SECN_II_WIND_T_No_Value));
+                Result.Errors.Add(new ErrorInfo(line, index, ErrorCode.GametWindTInvalidPartOfBody));
                 return;
             }
 
@@ -70,7 +70,7 @@ namespace Gamet.ChunkDecoders.Secn2
             if (groups.Count == 1)
             {
                 var index = Result.RawMessage.IndexOf(line, System.StringComparison.Ordinal);
-                Result.Errors.Add(new ErrorInfo(line, index, ErrorCode.SECN_II_WIND_T_No_Value));
+                Result.Errors.Add(new ErrorInfo(line, index, ErrorCode.GametWindTInvalidPartOfBody));
                 return;
             }
 
@@ -127,7 +127,7 @@ namespace Gamet.ChunkDecoders.Secn2
             if (line.Contains("SFC"))
             {
                 var index = Result.RawMessage.CalculateIndex(line, "SFC");
-                Result.Errors.Add(new ErrorInfo(line, index, ErrorCode.SECN_II_WIND_T_No_Value));
+                Result.Errors.Add(new ErrorInfo(line, index, ErrorCode.GametWindTInvalidPartOfBody));
                 return true;
             }
 

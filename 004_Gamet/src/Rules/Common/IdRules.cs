@@ -24,7 +24,7 @@ namespace Gamet.Rules.Common
             // The last occurrence is used as the error position; the result is -1 when the id is
             // absent.
             var index = result.RawMessage.LastIndexOf(id, System.StringComparison.Ordinal);
-            result.Errors.Add(new ErrorInfo(id, index, ErrorCode.IdNotFound));
+            result.Errors.Add(new ErrorInfo(id, index, ErrorCode.GametIdWithoutSpace));
         }
     }
 }

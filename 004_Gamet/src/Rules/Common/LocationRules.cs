@@ -57,7 +57,7 @@ namespace Gamet.Rules.Common
             }
 
             gametParserResult.Errors.Add(new ErrorInfo(errorCode, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode),
-                ErrorCode.LocationFirstSymbolNotExisting));
+                ErrorCode.GametIncorrectFirstSymbol));
         }
 
         private static void CheckSecondSymbolRule(ParserResult gametParserResult, string groupString, LocationModel location)
@@ -69,7 +69,7 @@ namespace Gamet.Rules.Common
             }
 
             gametParserResult.Errors.Add(new ErrorInfo(errorCode, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode),
-                ErrorCode.LocationSecondSymbolNotExisting));
+                ErrorCode.GametIncorrectSecondSymbol));
         }
 
         private static void CheckRepeatLocationWords(GametParserResult gametParserResult, string groupString)
@@ -97,7 +97,7 @@ namespace Gamet.Rules.Common
                     }
 
                     gametParserResult.Errors.Add(new ErrorInfo(word, gametParserResult.RawMessage.CalculateLastIndex(groupString, word),
-                        ErrorCode.InvalidLocationWord));
+                        ErrorCode.GametRepeatingWord));
                 }
             }
         }
@@ -114,7 +114,7 @@ namespace Gamet.Rules.Common
             }
 
             gametParserResult.Errors.Add(new ErrorInfo(errorCode, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode),
-                ErrorCode.WrongLocationCombination));
+                ErrorCode.GametIncorrectСombination));
         }
 
         private static void ValueRule(ParserResult gametParserResult, string groupString, LocationModel location)
@@ -125,7 +125,7 @@ namespace Gamet.Rules.Common
             var errorCode = value ?? string.Empty;
             if (value == null)
             {
-                gametParserResult.Errors.Add(new ErrorInfo(errorCode, -1, ErrorCode.LocationValueNotFilled));
+                gametParserResult.Errors.Add(new ErrorInfo(errorCode, -1, ErrorCode.MissingLongitudeOrLatitudeValue));
                 return;
             }
 
@@ -139,7 +139,7 @@ namespace Gamet.Rules.Common
                 }
 
                 gametParserResult.Errors.Add(new ErrorInfo(errorCode, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode),
-                    ErrorCode.LocationLineNotFilled));
+                    ErrorCode.GametIncorrectN));
                 return;
             }
 
@@ -150,7 +150,7 @@ namespace Gamet.Rules.Common
             }
 
             var index = gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode);
-            gametParserResult.Errors.Add(new ErrorInfo(errorCode, index, ErrorCode.LocationValueNotFilledCorrectly));
+            gametParserResult.Errors.Add(new ErrorInfo(errorCode, index, ErrorCode.GametIncorrectW));
         }
 
         private static void FreeFormatRule(ParserResult gametParserResult, string groupString, LocationModel location)
@@ -177,7 +177,7 @@ namespace Gamet.Rules.Common
             }
 
             var wrongFormatIndex = gametParserResult.RawMessage.CalculateLastIndex(groupString, rawValue);
-            gametParserResult.Errors.Add(new ErrorInfo(rawValue, wrongFormatIndex, ErrorCode.LocationZeroFormat));
+            gametParserResult.Errors.Add(new ErrorInfo(rawValue, wrongFormatIndex, ErrorCode.GametIncorrectFirstSymbol));
         }
 
         private static void AreaNumberRule(GametParserResult gametParserResult, string groupString, LocationModel location)
@@ -265,7 +265,7 @@ namespace Gamet.Rules.Common
                 }
 
                 var wrongFormatIndex = gametParserResult.RawMessage.CalculateLastIndex(groupString, item);
-                gametParserResult.Errors.Add(new ErrorInfo(item, wrongFormatIndex, ErrorCode.LocationWordAreaIsNotValid));
+                gametParserResult.Errors.Add(new ErrorInfo(item, wrongFormatIndex, ErrorCode.GametHeaderThirdStringAreaNumbersIncorrect));
             }
         }
     }

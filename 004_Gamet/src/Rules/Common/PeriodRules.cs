@@ -15,7 +15,7 @@ namespace Gamet.Rules.Common
         public static void SfcValuePeriodInMainPeriod(GametParserResult result, string groupMessage,
             Range<System.DateTime> itemPeriod, string fullTime)
         {
-            if (result.HeaderSecondStringModel == null)
+            if (result.HeaderSecondStringModel?.RangeDatetime == null)
             {
                 return;
             }
@@ -38,7 +38,7 @@ namespace Gamet.Rules.Common
 
             if (mainFullPeriodFrom > from || mainFullPeriodTo < to)
             {
-                AddError(result, groupMessage, fullTime, ErrorCode.InvalidSfcAreaPeriod);
+                AddError(result, groupMessage, fullTime, ErrorCode.GametGroupPeriodInvalid);
             }
         }
 
@@ -51,7 +51,7 @@ namespace Gamet.Rules.Common
                 // duplicate found.
                 if (periods.Count(x => x.FullRangeWithSlash == period.FullRangeWithSlash) > 1)
                 {
-                    AddError(result, groupMessage, fullTime, ErrorCode.InvalidSfcAreaApplyPeriod);
+                    AddError(result, groupMessage, fullTime, ErrorCode.GametIntersectionOfPeriods);
                 }
                 else if (period.FullRangeWithSlash != fullTime)
                 {
@@ -67,11 +67,11 @@ namespace Gamet.Rules.Common
                     // starts is not reported.
                     if (itemPeriod.From >= range.From && itemPeriod.From < range.To)
                     {
-                        AddError(result, groupMessage, fullTime, ErrorCode.InvalidSfcAreaApplyPeriod);
+                        AddError(result, groupMessage, fullTime, ErrorCode.GametIntersectionOfPeriods);
                     }
                     else if (itemPeriod.To > range.From && itemPeriod.To <= range.To)
                     {
-                        AddError(result, groupMessage, fullTime, ErrorCode.InvalidSfcAreaApplyPeriod);
+                        AddError(result, groupMessage, fullTime, ErrorCode.GametIntersectionOfPeriods);
                     }
                 }
             }

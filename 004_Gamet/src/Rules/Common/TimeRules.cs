@@ -33,14 +33,14 @@ namespace Gamet.Rules.Common
             if (parsedValueFrom >= parsedValueTo && parsedValueTo.Value.Hour + 24 - parsedValueFrom.Value.Hour > 6)
             {
                 result.Errors.Add(new ErrorInfo(errorCode, result.RawMessage.CalculateIndex(groupString, errorCode),
-                    ErrorCode.InvalidTimeComparing));
+                    ErrorCode.GametIncorrectRangeHours));
                 return;
             }
 
             // Header comparison is skipped after an interval-equality error or when the header has
             // no range.
-            if (result.Errors.Any(u => u.Code == ErrorCode.WrongIntervalEquals) ||
-                result.HeaderSecondStringModel?.Range.From == null)
+            if (result.Errors.Any(u => u.Code == ErrorCode.GametIncorrectRangeHours) ||
+                result.HeaderSecondStringModel?.Range?.From == null)
             {
                 return;
             }
@@ -55,7 +55,7 @@ namespace Gamet.Rules.Common
             }
 
             result.Errors.Add(new ErrorInfo(errorCode, result.RawMessage.CalculateIndex(groupString, errorCode),
-                ErrorCode.InvalidSfcAreaPeriod));
+                ErrorCode.GametGroupPeriodInvalid));
         }
     }
 }

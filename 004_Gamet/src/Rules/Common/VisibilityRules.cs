@@ -25,7 +25,7 @@ namespace Gamet.Rules.Common
         {
             if (visibility.Length == CorrectLengthVisibility && visibilityToInt < MinPossibleValueVisibilityForSecn2) return;
             int index = gametParserResult.RawMessage.CalculateIndex(groupString, visibility);
-            gametParserResult.Errors.Add(new ErrorInfo(visibility, index, ErrorCode.VisibilityOfGamet));
+            gametParserResult.Errors.Add(new ErrorInfo(visibility, index, ErrorCode.GametIncorrectVisibility));
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace Gamet.Rules.Common
             if (visibility.Length == CorrectLengthVisibility && visibilityToInt >= MinPossibleValueVisibilityForSecn2)
                 return;
             int index = gametParserResult.RawMessage.CalculateIndex(groupString, visibility);
-            gametParserResult.Errors.Add(new ErrorInfo(visibility, index, ErrorCode.VisibilityOfGamet2));
+            gametParserResult.Errors.Add(new ErrorInfo(visibility, index, ErrorCode.GametIncorrectVisibilitySecn2));
         }
 
         public static void SpecialRuleVisibilityAndPhenomenonSecn2Rule(ParserResult gametParserResult, string line,
@@ -59,7 +59,7 @@ namespace Gamet.Rules.Common
             if (otherPhenomenons.Any(u=>u.Equals(item)))
             {
                 int index = gametParserResult.RawMessage.CalculateIndex(line, item);
-                gametParserResult.Errors.Add(new ErrorInfo(item, index, ErrorCode.PhenomenonVisibility));
+                gametParserResult.Errors.Add(new ErrorInfo(item, index, ErrorCode.GametIncorrectPhenomenonWithVisibilityCombinationForSecn2));
             }
                 
         }
@@ -81,7 +81,7 @@ namespace Gamet.Rules.Common
             if (phenomenonWithDescriptor.Contains("BR"))
             {
                 VisibilityCombinationRule(gametParserResult, line, "BR", visibilityInt, 1000,
-                    MinPossibleValueVisibilityForSecn2, ErrorCode.BrVisibility);
+                    MinPossibleValueVisibilityForSecn2, ErrorCode.CombinationIncorrectBrWithVisibility);
                 return;
             }
 
@@ -91,7 +91,7 @@ namespace Gamet.Rules.Common
                 || phenomenonWithDescriptor.Contains("MIFG"))
             {
                 VisibilityCombinationRule(gametParserResult, line, phenomenonWithDescriptor, visibilityInt, 1000, 9999,
-                    ErrorCode.BcfgMifgVisibility);
+                    ErrorCode.CombinationIncorrectFgWithVisibility);
                 return;
             }
 
@@ -102,13 +102,13 @@ namespace Gamet.Rules.Common
                 || phenomenonWithDescriptor.Contains("PRFG"))
             {
                 VisibilityCombinationRule(gametParserResult, line, phenomenonWithDescriptor, visibilityInt, 0, 999,
-                    ErrorCode.FgVisibility);
+                    ErrorCode.CombinationIncorrectVisibilityWithFg);
                 return;
             }
 
             if (phenomenonWithDescriptor.Contains("FU"))
                 VisibilityCombinationRule(gametParserResult, line, "FU", visibilityInt, 0,
-                    MinPossibleValueVisibilityForSecn2, ErrorCode.VaFu);
+                    MinPossibleValueVisibilityForSecn2, ErrorCode.CombinationIncorrectPhenomenaWithVisibility);
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace Gamet.Rules.Common
             foreach (var phenomenon in phenomenonPhenomenons.Where(u => forbidPhenomenons.Contains(u)))
             {
                 int index = gametParserResult.RawMessage.CalculateIndex(line, phenomenon);
-                gametParserResult.Errors.Add(new ErrorInfo(phenomenon, index, ErrorCode.VisibilityMoreThan5000));
+                gametParserResult.Errors.Add(new ErrorInfo(phenomenon, index, ErrorCode.GametIncorrectVisibilityCombination));
             }
                
         }
@@ -161,7 +161,7 @@ namespace Gamet.Rules.Common
             {
                 // An error is suppressed when no intensity was given and the phenomenon contains a
                 // code that takes no intensity.
-                return code == ErrorCode.NullError || code != ErrorCode.NullError &&
+                return code == ErrorCode.ValidMessage || code != ErrorCode.ValidMessage &&
                        string.IsNullOrEmpty(model.IntensityProximity) &&
                        Constants.PhenomenonsWithoutIntensity.Any(u => model.PhenomenonWithDescriptor.Contains(u));
             }
@@ -179,7 +179,7 @@ namespace Gamet.Rules.Common
             {
                 if (intensity.Equals("FBL") || string.IsNullOrEmpty(intensity))
                 {
-                    return ErrorCode.BlsNullIntensity;
+                    return ErrorCode.GametMissingHvyWithVisibilityLessThan1000;
                 }
             }
 
@@ -189,7 +189,7 @@ namespace Gamet.Rules.Common
                 // same group holds BR.
                 if (!intensity.Equals("FBL") || !allModels.Any(m => m.Phenomenons.Contains("BR")))
                 {
-                    return ErrorCode.VisibilityNoIntensity;
+                    return ErrorCode.GametInvalidVisibilityWithVisibilityFrom1000To2000;
                 }
             }
 
@@ -197,11 +197,11 @@ namespace Gamet.Rules.Common
             {
                 if (intensity.Equals("HVY") || string.IsNullOrEmpty(intensity))
                 {
-                    return ErrorCode.IncorrectIntensityHeavy;
+                    return ErrorCode.GametMissingFblWithVisibilityMoreThan2000;
                 }
             }
 
-            return ErrorCode.NullError;
+            return ErrorCode.ValidMessage;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Gamet.Rules.SECN2
             // The error is anchored at the PSYS: word itself, since an empty body has no text of
             // its own to point to.
             var index = gametParserResult.RawMessage.CalculateIndex(PsysWord, PsysWord);
-            gametParserResult.Errors.Add(new ErrorInfo(PsysWord, index, ErrorCode.AbsentBodyGroup));
+            gametParserResult.Errors.Add(new ErrorInfo(PsysWord, index, ErrorCode.GametPsysEmptyBody));
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace Gamet.Rules.SECN2
             if (!body.Trim().Contains(PsysWord))
                 return;
             var indexPsys = gametParserResult.RawMessage.CalculateIndex(PsysWord, PsysWord);
-            gametParserResult.Errors.Add(new ErrorInfo(PsysWord, indexPsys, ErrorCode.PsysShouldBeSeperatedInSepedGroup));
+            gametParserResult.Errors.Add(new ErrorInfo(PsysWord, indexPsys, ErrorCode.GametPsysBadBody));
         }
     }
 }

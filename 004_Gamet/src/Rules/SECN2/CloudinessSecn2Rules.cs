@@ -48,7 +48,7 @@ namespace Gamet.Rules.SECN2
             if (isExists)
                 return;
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, value);
-            gametParserResult.Errors.Add(new ErrorInfo(value, index, ErrorCode.FirstModificatorDoesntMatchSecn2));
+            gametParserResult.Errors.Add(new ErrorInfo(value, index, ErrorCode.GametIncorrectCloudinessFirstModificatorSecn2Value));
         }
 
         private static void SecondModificatorValueRule(ParserResult gametParserResult, string groupString, 
@@ -59,7 +59,7 @@ namespace Gamet.Rules.SECN2
             if (isExists)
                 return;
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, value);
-            gametParserResult.Errors.Add(new ErrorInfo(value, index, ErrorCode.SecondModificatorDoesntMatchSecn2));
+            gametParserResult.Errors.Add(new ErrorInfo(value, index, ErrorCode.GametIncorrectCloudinessSecondModificatorSecn2Value));
         }
 
         private static void TopBoundaryRule(ParserResult gametParserResult, string groupString, 
@@ -72,7 +72,7 @@ namespace Gamet.Rules.SECN2
                 return;
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, topBoundary);
             gametParserResult.Errors.Add(new ErrorInfo(topBoundary, index,
-                ErrorCode.TopBoundarySecn2LengthIsIncorrect));
+                ErrorCode.GametIncorrectCloudinessTopBoundary));
         }
 
         /// <summary>
@@ -103,14 +103,14 @@ namespace Gamet.Rules.SECN2
                     {
                         var index = gametParserResult.RawMessage.CalculateIndex(groupString, topBoundary);
                         gametParserResult.Errors.Add(new ErrorInfo(topBoundary, index,
-                            ErrorCode.TopBoundaryCloudinessSecn2IncorrectFl));
+                            ErrorCode.GametIncorrectCloudinessTopBoundaryFlOver100));
                     }
                 }
                 else if (flValueWord >= 150 && topBoundaryValue > 4500)
                 {
                     var index = gametParserResult.RawMessage.CalculateIndex(groupString, topBoundary);
                     gametParserResult.Errors.Add(new ErrorInfo(topBoundary, index,
-                        ErrorCode.TopBoundaryCloudinessSecn2IncorrectFlFrom150));
+                        ErrorCode.GametIncorrectCloudinessTopBoundaryFlOver150));
                 }
             }
         }
@@ -125,7 +125,7 @@ namespace Gamet.Rules.SECN2
             {
                 var index = gametParserResult.RawMessage.CalculateIndex(groupString, lowerBoundary);
                 gametParserResult.Errors.Add(new ErrorInfo(lowerBoundary, index, 
-                    ErrorCode.LowerBoundarySecn2LengthIsIncorrect));
+                    ErrorCode.GametIncorrectCloudinessLowerBoundary));
             }
             // The order check runs even when the length check above has already failed, so one
             // group can get both errors.
@@ -137,7 +137,7 @@ namespace Gamet.Rules.SECN2
                 var topWithSlash = $"{lowerBoundary}/{topBoundary}";
                 var index = gametParserResult.RawMessage.CalculateIndex(groupString, topWithSlash);
                 gametParserResult.Errors.Add(new ErrorInfo(topWithSlash, index, 
-                    ErrorCode.CloudinessSecn2LowerBoundaryMoreThanTopBoundary));
+                    ErrorCode.GametCloudinessLowerBoundaryMoreTop));
             }
         }
 
@@ -149,7 +149,7 @@ namespace Gamet.Rules.SECN2
             {
                 var indexQuantity = gametParserResult.RawMessage.CalculateIndex(groupString, groupString);
                 gametParserResult.Errors.Add(new ErrorInfo(groupString, indexQuantity, 
-                    ErrorCode.CloudinessSecn2QuantityIsEmpty));
+                    ErrorCode.GametCloudinessMissingM));
                 return;
             }
             // Only the unit "M" is accepted; any other non-empty value is reported as a wrong
@@ -158,7 +158,7 @@ namespace Gamet.Rules.SECN2
                 return;
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, quantity);
             gametParserResult.Errors.Add(new ErrorInfo(quantity, index, 
-                ErrorCode.CloudinessSecn2QuantityValueIsWrong));
+                ErrorCode.GametIncorrectM));
         }
         private static void AmslOrAglRule(ParserResult gametParserResult, string groupString, CloudinessSecn2Model model)
         {
@@ -167,7 +167,7 @@ namespace Gamet.Rules.SECN2
                 return;
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, amslOrAgl);
             gametParserResult.Errors.Add(new ErrorInfo(amslOrAgl, index, 
-                ErrorCode.CloudinessSecn2WordAmslOrAglIsEmpty));
+                ErrorCode.GametIncorrectAmslOrAgl));
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace Gamet.Rules.SECN2
                 var indexCloud =
                     gametParserResult.RawMessage.CalculateIndex(groupString, existsIntersectionModel.FullRangeWithSlash);
                 gametParserResult.Errors.Add(new ErrorInfo(existsIntersectionModel.FullRangeWithSlash, 
-                    indexCloud, ErrorCode.CloudinessSecn2TimeIntersectionPoint));
+                    indexCloud, ErrorCode.GametCloudinessPeriodIntersection));
             }
         }
     }

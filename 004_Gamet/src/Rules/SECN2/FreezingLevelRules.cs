@@ -24,7 +24,7 @@ namespace Gamet.Rules.SECN2
                 return;
             var indexHeight = gametParserResult.RawMessage.CalculateIndex(groupString, height);
             gametParserResult.Errors.Add(new ErrorInfo(height, indexHeight, 
-                ErrorCode.FreezingLevelSecn2HeightLengthIsNotCorrect));
+                ErrorCode.GametFreezingLevelIncorrectHeightLength));
         }
 
         public static void HeightFormatStringRule(GametParserResult gametParserResult, string groupString)
@@ -49,23 +49,23 @@ namespace Gamet.Rules.SECN2
             // a missing height hides any unit problem.
             if (height.Length == 0)
             {
-                AddError(groupString, ErrorCode.FreezingLevelSecn2HeightIsEmpty);
+                AddError(groupString, ErrorCode.GametFreezingLevelHeightNotFound);
                 return;
             }
             // A unit holding M but with the wrong spacing is reported apart from a missing M and
             // points at the unit text itself.
             if (!mUnit.Contains("M"))
             {
-                AddError(groupString, ErrorCode.FreezingLevelSecn2UnitIsNotCorrect);
+                AddError(groupString, ErrorCode.GametFreezingLevelMNotFound);
                 return;
             }
             if (mUnit != " M")
             {
-                AddError(mUnit, ErrorCode.FreezingLevelSecn2UnitSeparatedProblem);
+                AddError(mUnit, ErrorCode.GametFreezingLevelHeightAndMWithoutSpace);
                 return;
             }
             if (string.IsNullOrEmpty(amslOrAgl))
-                AddError(groupString, ErrorCode.FreezingLevelSecn2EmptyValueAmslOrAgl);
+                AddError(groupString, ErrorCode.GametFreezingLevelAmslNotFound);
         }
         
         private const string HeightRuleError = "HeightRuleError";
@@ -192,7 +192,7 @@ namespace Gamet.Rules.SECN2
                     // point at a real token of the group.
                     var index = gametParserResult.RawMessage.CalculateIndex(groupString, HeightRuleError);
                     gametParserResult.Errors.Add(new ErrorInfo(groupString, index,
-                        ErrorCode.FreezingLevelSecn2HeightNotInRangeBetweenMinMax));
+                        ErrorCode.GametFreezingLevelIncorrectRange));
                     return;
                 }
             }
@@ -209,7 +209,7 @@ namespace Gamet.Rules.SECN2
                     var index = gametParserResult.RawMessage.CalculateIndex(windTWithExactHeight.TemperatureFullGroup,
                         HeightRuleError);
                     gametParserResult.Errors.Add(new ErrorInfo(windTWithExactHeight.TemperatureFullGroup, index,
-                        ErrorCode.FreezingLevelSecn2LowerOrUpperBorderHeightIncorrect));
+                        ErrorCode.GametFreezingLevelIncorrectValue));
                 }
             }
 
@@ -227,7 +227,7 @@ namespace Gamet.Rules.SECN2
                 return;
             var indexInvalidHeight = gametParserResult.RawMessage.CalculateIndex(groupString, height);
             gametParserResult.Errors.Add(new ErrorInfo(height, indexInvalidHeight,
-                ErrorCode.FreezingLevelSecn2HeightNotInRangeBetweenMinMax));
+                ErrorCode.GametFreezingLevelIncorrectRange));
         }
 
         #endregion
@@ -259,7 +259,7 @@ namespace Gamet.Rules.SECN2
             {
                 var index = gametParserResult.RawMessage.CalculateIndex(groupString, nilStr);
                 gametParserResult.Errors.Add(new ErrorInfo(nilStr, index,
-                    ErrorCode.NilNotAllowedIfWindtModelIsPresent));
+                    ErrorCode.GametFreezingLevelIncorrectValueWithWindt));
             }
         }
 
@@ -273,7 +273,7 @@ namespace Gamet.Rules.SECN2
                 return;
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, value);
             gametParserResult.Errors.Add(new ErrorInfo(value, index, 
-                ErrorCode.FreezingLevelSecn2SfcOrNilValueIsNotCorrect));
+                ErrorCode.GametFreezingLevelIncorrectSfcOrNil));
         }
 
         public static void SfcValueRule(GametParserResult gametParserResult, string groupString)
@@ -291,7 +291,7 @@ namespace Gamet.Rules.SECN2
                 {
                     var index = gametParserResult.RawMessage.CalculateIndex(groupString, value);
                     gametParserResult.Errors.Add(new ErrorInfo(value, index, 
-                        ErrorCode.FreezingLevelSecn2HeightNotInRangeBetweenMinMax));
+                        ErrorCode.GametFreezingLevelIncorrectRange));
                 }
             }
         }
@@ -311,7 +311,7 @@ namespace Gamet.Rules.SECN2
         
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, "FZLVL:");
             gametParserResult.Errors.Add(new ErrorInfo("FZLVL:", index,
-                ErrorCode.FreezingLevelSecn2AbvWordSectionAbsentTempAreAllProlified));
+                ErrorCode.GametFreezingLevelAbvNotFound));
         }
 
         public static void CheckSurfaceFzfgPhenomenon(GametParserResult gametParserResult, string groupString)
@@ -339,7 +339,7 @@ namespace Gamet.Rules.SECN2
                     var indexFg = gametParserResult.RawMessage.CalculateIndex(visibilitySurface.RawMessage, 
                         "FG");
                     gametParserResult.Errors.Add(new ErrorInfo("FG",
-                        indexFg, ErrorCode.SfcPointIncorrectValueToFog));
+                        indexFg, ErrorCode.GametIncorrectFgPhenomenon));
                 }
             }
             if (phenomenonModels.Any(p => p.PhenomenonWithDescriptor == "FZFG"))
@@ -354,7 +354,7 @@ namespace Gamet.Rules.SECN2
                     var indexFzfg = gametParserResult.RawMessage.CalculateIndex(windtSpecial.TemperatureFullGroup,
                         windtSpecial.TemperatureStrValue);
                     gametParserResult.Errors.Add(new ErrorInfo(windtSpecial.TemperatureStrValue,
-                        indexFzfg, ErrorCode.SurfacePointIncorrectTemperature));
+                        indexFzfg, ErrorCode.GametIncorrectFzFgTemperature));
                 }
             }
         }

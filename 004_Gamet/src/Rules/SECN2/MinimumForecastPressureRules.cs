@@ -45,7 +45,7 @@ namespace Gamet.Rules.SECN2
             var intHpa = int.Parse(hpa);
             if (intHpa >= MinimumHpa && intHpa <= MaximumHpa) return;
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, hpa);
-            gametParserResult.Errors.Add(new ErrorInfo(hpa, index, ErrorCode.HPA_not_in_correct_range));
+            gametParserResult.Errors.Add(new ErrorInfo(hpa, index, ErrorCode.GametIncorrectHpa));
         }
 
         private static void MmHgRule(ParserResult gametParserResult,
@@ -56,7 +56,7 @@ namespace Gamet.Rules.SECN2
             var intMmHg = int.Parse(mmhg);
             if (intMmHg >= MinimumMmHg && intMmHg <= MaximumMmHg) return;
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, mmhg);
-            gametParserResult.Errors.Add(new ErrorInfo(mmhg, index, ErrorCode.MMHG_not_in_correct_range));
+            gametParserResult.Errors.Add(new ErrorInfo(mmhg, index, ErrorCode.GametIncorrectMmhg));
         }
 
         private static void HpaIsEqualMmHgRule(ParserResult gametParserResult,
@@ -68,8 +68,8 @@ namespace Gamet.Rules.SECN2
 
             var intHpa = int.Parse(hpa);
             var intMmHg = int.Parse(mmhg);
-            // 1013 hPa / 1.333 = 759.9, truncated to 759. The written mm Hg value must match
-            // exactly, with no rounding tolerance.
+            // 1013 hPa / 1.333 = 759.9, rounded to 760. The written mm Hg value must match it
+            // exactly.
             var convertedMmHg = HpaToMmgh(intHpa);
             if (convertedMmHg == intMmHg) return;
 
@@ -78,8 +78,8 @@ namespace Gamet.Rules.SECN2
             var equation = hpa + " HPA/" + mmhg;
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, equation);
 
-            gametParserResult.Errors.Add(new ErrorInfo(equation, index, ErrorCode.HPA_and_MMHG_not_equal,
-                $"{ErrorCode.HPA_and_MMHG_not_equal.AsString(EnumFormat.Description)}. Должно быть значение {convertedMmHg}"));
+            gametParserResult.Errors.Add(new ErrorInfo(equation, index, ErrorCode.GametHpaIsNotEqualMmhg,
+                $"{ErrorCode.GametHpaIsNotEqualMmhg.AsString(EnumFormat.Description)}. Должно быть значение {convertedMmHg}"));
         }
 
         private static void MmWordRule(GametParserResult result,
@@ -92,7 +92,7 @@ namespace Gamet.Rules.SECN2
             var txt = mmWord;
             var index = result.RawMessage.CalculateIndex(groupString, txt);
 
-            result.Errors.Add(new ErrorInfo(txt, index, ErrorCode.MM_is_not_correct));
+            result.Errors.Add(new ErrorInfo(txt, index, ErrorCode.GametMmWordInvalid));
         }
 
         private static void HgWordRule(GametParserResult result,
@@ -104,16 +104,16 @@ namespace Gamet.Rules.SECN2
             var txt = hgWord;
             var index = result.RawMessage.CalculateIndex(groupString, txt);
 
-            result.Errors.Add(new ErrorInfo(txt, index, ErrorCode.HG_is_not_correct));
+            result.Errors.Add(new ErrorInfo(txt, index, ErrorCode.GametHgWordInvalid));
         }
 
         /// <summary>
-        /// Truncates toward zero rather than rounding. Changing the divisor or the rounding changes
-        /// which written values pass.
+        /// Rounds to the nearest whole mm Hg. Changing the divisor or the rounding changes which
+        /// written values pass.
         /// </summary>
         private static int HpaToMmgh(int hpa)
         {
-            return (int) (hpa / 1.333);
+            return (int) Math.Round(hpa / 1.333);
         }
     }
 }

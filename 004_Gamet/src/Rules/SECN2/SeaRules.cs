@@ -24,7 +24,7 @@ namespace Gamet.Rules.SECN2
 
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, temperature);
             gametParserResult.Errors
-                .Add(new ErrorInfo(temperature, index, ErrorCode.Sea_temperature_not_correct));
+                .Add(new ErrorInfo(temperature, index, ErrorCode.GametIncorrectSeaTemperature));
         }
 
         public static void HeightOfWavesRule(GametParserResult gametParserResult,
@@ -37,7 +37,7 @@ namespace Gamet.Rules.SECN2
 
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, height);
             gametParserResult.Errors
-                .Add(new ErrorInfo(height, index, ErrorCode.Sea_height_of_wave_not_correct));
+                .Add(new ErrorInfo(height, index, ErrorCode.GametIncorrectSeaHeightSeaOfWaves));
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Gamet.Rules.SECN2
             // The index is computed for the stripped text, which differs from the raw text
             // whenever whitespace was removed.
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, body);
-            gametParserResult.Errors.Add(new ErrorInfo(body, index, ErrorCode.Volcano_is_not_nil));
+            gametParserResult.Errors.Add(new ErrorInfo(body, index, ErrorCode.GametIncorrectVolcanic));
         }
     }
 }

@@ -30,25 +30,25 @@ namespace Gamet.Rules.SECN2
         /// </summary>
         private static readonly IDictionary<int, ErrorCode> AllRequiredHeights = new Dictionary<int, ErrorCode>
         {
-            {100, ErrorCode.WIND_T_Value_for_height_100m_is_absent},
-            {300, ErrorCode.WIND_T_Value_for_height_300m_is_absent},
-            {500, ErrorCode.WIND_T_Value_for_height_500m_is_absent},
-            {600, ErrorCode.WIND_T_Value_for_height_600m_is_absent},
-            {900, ErrorCode.WIND_T_Value_for_height_900m_is_absent},
-            {1000, ErrorCode.WIND_T_Value_for_height_1000m_is_absent},
-            {1200, ErrorCode.WIND_T_Value_for_height_1200m_is_absent},
-            {1500, ErrorCode.WIND_T_Value_for_height_1500m_is_absent},
-            {1800, ErrorCode.WIND_T_Value_for_height_1800m_is_absent},
-            {2000, ErrorCode.WIND_T_Value_for_height_2000m_is_absent},
-            {2100, ErrorCode.WIND_T_Value_for_height_2100m_is_absent},
-            {2500, ErrorCode.WIND_T_Value_for_height_2500m_is_absent},
-            {2800, ErrorCode.WIND_T_Value_for_height_2800m_is_absent},
-            {3000, ErrorCode.WIND_T_Value_for_height_3000m_is_absent},
-            {3500, ErrorCode.WIND_T_Value_for_height_3500m_is_absent},
-            {4000, ErrorCode.WIND_T_Value_for_height_4000m_is_absent},
-            {4200, ErrorCode.WIND_T_Value_for_height_4200m_is_absent},
-            {4500, ErrorCode.WIND_T_Value_for_height_4500m_is_absent},
-            {5000, ErrorCode.WIND_T_Value_for_height_5000m_is_absent}
+            {100, ErrorCode.GametWindTMissing100Height},
+            {300, ErrorCode.GametWindTMissing300Height},
+            {500, ErrorCode.GametWindTMissing500Height},
+            {600, ErrorCode.GametWindTMissing600Height},
+            {900, ErrorCode.GametWindTMissing900Height},
+            {1000, ErrorCode.GametWindTMissing1000Height},
+            {1200, ErrorCode.GametWindTMissing1200Height},
+            {1500, ErrorCode.GametWindTMissing1500Height},
+            {1800, ErrorCode.GametWindTMissing1800Height},
+            {2000, ErrorCode.GametWindTMissing2000Height},
+            {2100, ErrorCode.GametWindTMissing2100Height},
+            {2500, ErrorCode.GametWindTMissing2500Height},
+            {2800, ErrorCode.GametWindTMissing2800Height},
+            {3000, ErrorCode.GametWindTMissing3000Height},
+            {3500, ErrorCode.GametWindTMissing3500Height},
+            {4000, ErrorCode.GametWindTMissing4000Height},
+            {4200, ErrorCode.GametWindTMissing4200Height},
+            {4500, ErrorCode.GametWindTMissing4500Height},
+            {5000, ErrorCode.GametWindTMissing5000Height}
         };
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace Gamet.Rules.SECN2
                 foreach (var innerIndex in groupMessage.AllIndexesOf(value).Skip(1))
                 {
                     gametParserResult.Errors.Add(new ErrorInfo(value, index + innerIndex,
-                        ErrorCode.Sfc_WIND_T_values_is_more_than_one));
+                        ErrorCode.GametDoubleHeight));
                 }
             }
         }
@@ -110,7 +110,7 @@ namespace Gamet.Rules.SECN2
             {
                 var index = gametParserResult.RawMessage.IndexOf("WIND/T:", StringComparison.Ordinal);
                 gametParserResult.Errors
-                    .Add(new ErrorInfo("WIND/T", index, ErrorCode.Sfc_252_No_WIND_T_fields_at_all));
+                    .Add(new ErrorInfo("WIND/T", index, ErrorCode.GametSfcWindValueNotExist));
                 return;
             }
 
@@ -120,7 +120,7 @@ namespace Gamet.Rules.SECN2
             {
                 var index = gametParserResult.RawMessage.IndexOf("WIND/T:", StringComparison.Ordinal);
                 gametParserResult.Errors
-                    .Add(new ErrorInfo("WIND/T", index, ErrorCode.Sfc_252_No_WIND_T_fields_at_all));
+                    .Add(new ErrorInfo("WIND/T", index, ErrorCode.GametSfcWindValueNotExist));
             }
         }
 
@@ -146,14 +146,14 @@ namespace Gamet.Rules.SECN2
             if (firstSpecialModel.WindDirection.Length > 0 && firstSpecialModel.Time.Range.From.Length == 0
                                                            && firstSpecialModel.WindFullGroup.Length > 0)
             {
-                AddError(firstSpecialModel.WindFullGroup, ErrorCode.Sfc_176_WIND_T_group_without_time_field);
+                AddError(firstSpecialModel.WindFullGroup, ErrorCode.GametWindTWithoutPeriod);
             }
 
             // A time field without any wind is reported the other way round.
             if (firstSpecialModel.WindDirection.Length == 0 && firstSpecialModel.Time.Range.From.Length > 0)
             {
                 AddError(firstSpecialModel.Time.FullRangeWithSlash,
-                    ErrorCode.Sfc_177_C_WIND_T_group_with_time_field);
+                    ErrorCode.GametWindTPeriodWithoutWind);
             }
         }
 
@@ -162,10 +162,10 @@ namespace Gamet.Rules.SECN2
             WindTEntity item)
         {
             // The height must be 3 or 4 characters long.
-            LengthRangeRule(result, groupString, item.Height, 3, 4, ErrorCode.Sfc_WIND_T_height_is_not_correct);
+            LengthRangeRule(result, groupString, item.Height, 3, 4, ErrorCode.GametInvalidWindTHeight);
 
             if (!string.IsNullOrEmpty(item.Height) && !string.IsNullOrEmpty(item.M))
-                WordEqualRule(result, groupString, item.M, "M", ErrorCode.Sfc_WIND_T_M_not_written_correctly);
+                WordEqualRule(result, groupString, item.M, "M", ErrorCode.GametInvalidUnitOfMeasurement);
 
             // The "00 M ..." prefix is context text for locating the direction, not message
             // content.
@@ -174,16 +174,16 @@ namespace Gamet.Rules.SECN2
             // The speed is located via a reconstructed "/speedMPS prefixtemp" string, so it
             // matches the slash form used in the message.
             LengthRule(result, "/" + item.WindSpeed + "MPS " + item.TemperaturePrefix + item.TemperatureStrValue,
-                item.WindSpeed, 2, item.WindSpeed, ErrorCode.Sfc_WIND_T_speed_is_not_correct);
+                item.WindSpeed, 2, item.WindSpeed, ErrorCode.GametInvalidWindTSpeedLength);
 
-            WordEqualRule(result, groupString, item.Mps, MpsWord, ErrorCode.Sfc_WIND_T_Mps_is_not_correct);
+            WordEqualRule(result, groupString, item.Mps, MpsWord, ErrorCode.GametInvalidWindTmps);
 
             PossibleValuesRule(result, groupString, item.TemperaturePrefix,
-                PossibleTemperaturePrefix, ErrorCode.Sfc_WIND_T_values_for_height_is_not_correct);
+                PossibleTemperaturePrefix, ErrorCode.GametInvalidWindTTemperaturePrefix);
 
             LengthRule(result, groupString, item.TemperatureStrValue, TemperatureCorrectLength,
                 item.TemperatureFullGroup,
-                ErrorCode.Sfc_WIND_T_value_for_height_is_not_correct);
+                ErrorCode.GametInvalidWindTTemperatureLength);
         }
 
         public static void WindTSpecialRule(ParserResult result,
@@ -191,7 +191,7 @@ namespace Gamet.Rules.SECN2
             WindTEntity.WindTEntitySpecialModel item)
         {
             WordEqualRule(result, groupString, item.SfcWord, "SFC",
-                ErrorCode.Sfc_WIND_T_SFC_not_written_correctly, "WIND/T");
+                ErrorCode.GametInvalidWindSfc, "WIND/T");
 
             // Wind checks for the special entry run only if some special entry carries an MPS
             // word, which marks a wind as actually present.
@@ -200,12 +200,12 @@ namespace Gamet.Rules.SECN2
             {
                 WindDirectionRule(result, item.WindFullGroup, item.WindDirection);
                 LengthRule(result, groupString, item.WindSpeed, WindSpeedCorrectLength, item.WindFullGroup,
-                    ErrorCode.Sfc_WIND_T_speed_is_not_correct);
+                    ErrorCode.GametInvalidWindTSpeedLength);
 
                 RushAndSpeedRule(result, groupString, item.WindSpeed, item.WindRush);
 
                 WordEqualRule(result, groupString, item.Mps, MpsWord,
-                    ErrorCode.Sfc_WIND_T_Mps_is_not_correct);
+                    ErrorCode.GametInvalidWindTmps);
             }
 
             // Temperature checks are skipped when no temperature group was parsed.
@@ -213,11 +213,11 @@ namespace Gamet.Rules.SECN2
             {
                 var question = item.TemperaturePrefix + item.TemperatureStrValue;
                 PossibleValuesRule(result, groupString, item.TemperaturePrefix, PossibleTemperaturePrefix,
-                    ErrorCode.Sfc_WIND_T_values_for_height_is_not_correct, false, question);
+                    ErrorCode.GametInvalidWindTTemperaturePrefix, false, question);
 
                 LengthRule(result, groupString, item.TemperatureStrValue, TemperatureCorrectLength,
                     item.TemperatureFullGroup,
-                    ErrorCode.Sfc_WIND_T_value_for_height_is_not_correct);
+                    ErrorCode.GametInvalidWindTTemperatureLength);
             }
         }
 
@@ -232,21 +232,21 @@ namespace Gamet.Rules.SECN2
                 // wind group, gust included only when present.
                 LengthRule(result, "/" + item.WindSpeed + (item.WindRush.Length > 0 ? "G" + item.WindRush : "") +
                                    MpsWord, item.WindSpeed, WindSpeedCorrectLength, item.WindSpeed,
-                    ErrorCode.Sfc_WIND_T_speed_is_not_correct);
+                    ErrorCode.GametInvalidWindTSpeedLength);
                 RushAndSpeedRule(result, groupString, item.WindSpeed, item.WindRush);
                 WordEqualRule(result, groupString, item.Mps, MpsWord,
-                    ErrorCode.Sfc_WIND_T_Mps_is_not_correct);
+                    ErrorCode.GametInvalidWindTmps);
             }
 
             if (result is GametParserResult gametParserResult1 && !string.IsNullOrEmpty(item.TemperaturePrefix))
             {
                 var question = item.TemperaturePrefix + item.TemperatureStrValue;
                 PossibleValuesRule(result, groupString, item.TemperaturePrefix, PossibleTemperaturePrefix,
-                    ErrorCode.Sfc_WIND_T_values_for_height_is_not_correct, false, question);
+                    ErrorCode.GametInvalidWindTTemperaturePrefix, false, question);
 
                 // The trailing true flag differs from the length check in WindTSpecialRule.
                 LengthRule(result, groupString, item.TemperatureStrValue, 2, item.TemperatureFullGroup,
-                    ErrorCode.Sfc_WIND_T_value_for_height_is_not_correct, true);
+                    ErrorCode.GametInvalidWindTTemperatureLength, true);
             }
         }
 

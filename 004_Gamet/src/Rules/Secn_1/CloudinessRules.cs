@@ -35,7 +35,7 @@ namespace Gamet.Rules.Secn_1
             };
 
             WordRules.PossibleValuesRule(gametParserResult, groupString, model.AmslOrAgl, possibleAmsl,
-                ErrorCode.Cloud_amslorAgl);
+                ErrorCode.GametIncorrectAmslOrAgl);
         }
 
         private static void TopBoundaryRule(ParserResult gametParserResult,
@@ -57,7 +57,7 @@ namespace Gamet.Rules.Secn_1
 
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, topBoundary);
 
-            gametParserResult.Errors.Add(new ErrorInfo(topBoundary, index, ErrorCode.Cloud_topBoundary));
+            gametParserResult.Errors.Add(new ErrorInfo(topBoundary, index, ErrorCode.GametIncorrectCloudinessTopBoundary));
         }
 
         private static void LowBoundaryRule(ParserResult gametParserResult,
@@ -72,7 +72,7 @@ namespace Gamet.Rules.Secn_1
             if (lowBoundary.Length is < MinLengthLowerBoundary or > MaxLengthLowerBoundary)
             {
                 gametParserResult.Errors.Add(new ErrorInfo(lowBoundary, index,
-                    ErrorCode.Cloud_LowerBoundary_IncorrectFormat));
+                    ErrorCode.GametIncorrectCloudinessLowerBoundary));
                 return;
             }
 
@@ -84,7 +84,7 @@ namespace Gamet.Rules.Secn_1
             }
 
             gametParserResult.Errors.Add(new ErrorInfo(lowBoundary, index,
-                ErrorCode.Cloud_LowerBoundary_IncorrectFormat));
+                ErrorCode.GametIncorrectCloudinessLowerBoundary));
         }
 
         private static void LowBoundarySpecialRule(ParserResult gametParserResult,
@@ -105,7 +105,7 @@ namespace Gamet.Rules.Secn_1
             {
                 var index = gametParserResult.RawMessage.CalculateIndex(groupString, lowBoundaryString);
                 gametParserResult.Errors.Add(new ErrorInfo(lowBoundaryString, index,
-                    ErrorCode.Cloud_lowerBoundaryLess500));
+                    ErrorCode.GametCloudinessLowerMoreThan300));
             }
 
             if (lowBoundaryValue > topBoundaryValue)
@@ -113,7 +113,7 @@ namespace Gamet.Rules.Secn_1
                 // The error points at the whole "base/top" pair.
                 var st = lowBoundaryString + "/" + topBoundaryString;
                 var index = gametParserResult.RawMessage.CalculateIndex(groupString, st);
-                gametParserResult.Errors.Add(new ErrorInfo(st, index, ErrorCode.Cloud_LowerGreaterTop));
+                gametParserResult.Errors.Add(new ErrorInfo(st, index, ErrorCode.GametCloudinessLowerBoundaryMoreTop));
             }
         }
 
@@ -134,7 +134,7 @@ namespace Gamet.Rules.Secn_1
                     {
                         var index = gametParserResult.RawMessage.CalculateIndex(groupString, topBoundaryString);
                         gametParserResult.Errors.Add(new ErrorInfo(topBoundaryString, index,
-                            ErrorCode.Cloud_topBoundary_at_FL));
+                            ErrorCode.GametIncorrectCloudinessTopBoundaryFlOver100));
                     }
                 }
                 else
@@ -143,7 +143,7 @@ namespace Gamet.Rules.Secn_1
                     {
                         var index = gametParserResult.RawMessage.CalculateIndex(groupString, topBoundaryString);
                         gametParserResult.Errors.Add(new ErrorInfo(topBoundaryString, index,
-                            ErrorCode.Cloud_topBoundary_at_FL150));
+                            ErrorCode.GametIncorrectCloudinessTopBoundaryFlOver150));
                     }
                 }
             }

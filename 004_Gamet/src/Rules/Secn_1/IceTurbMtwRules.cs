@@ -23,7 +23,7 @@ namespace Gamet.Rules.Secn_1
                 var text = codeFrom;
                 var index = result.RawMessage.CalculateIndex(groupString, text);
 
-                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.Bulletin_Echelon_4_invalid_code));
+                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.GametIncorrectEchelon));
             }
 
             // A lone lower level ends the checks here.
@@ -33,7 +33,7 @@ namespace Gamet.Rules.Secn_1
                 var text = codeTo;
                 var index = result.RawMessage.CalculateIndex(groupString, text);
 
-                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.Bulletin_Echelon_4_invalid_code));
+                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.GametIncorrectEchelon));
             }
 
             // The lower code is parsed unguarded, so a non-numeric lower code throws.
@@ -44,7 +44,7 @@ namespace Gamet.Rules.Secn_1
                 var text = codeTo;
                 var index = result.RawMessage.CalculateIndex(groupString, text);
 
-                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.Bulletin_Echelon_4_invalid_code));
+                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.GametIncorrectEchelon));
                 return;
             }
 
@@ -54,7 +54,7 @@ namespace Gamet.Rules.Secn_1
                 var text = codeFrom + "/" + codeTo;
                 var index = result.RawMessage.CalculateIndex(groupString, text);
 
-                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.Bulletin_Echelon_4_invalid_range));
+                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.GametIncorrectTopLessThanBottom));
             }
 
             // With ABV, an upper level is redundant, so its "/code" is reported.
@@ -63,7 +63,7 @@ namespace Gamet.Rules.Secn_1
                 var text = "/" + codeTo;
                 var index = result.RawMessage.CalculateIndex(groupString, text);
 
-                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.Bulletin_Echelon_4_redundant_field));
+                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.GametIncorrectTopEchelonWithAbv));
             }
         }
     }

@@ -49,7 +49,7 @@ namespace Gamet.Rules.Secn_1
             var txt = groupString.Trim().Length > 0 ? groupString : "SIGWX:";
             var index = result.RawMessage.CalculateIndex(result.RawMessage, txt);
 
-            result.Errors.Add(new ErrorInfo(txt, index, ErrorCode.SWx_not_have_any_value_between));
+            result.Errors.Add(new ErrorInfo(txt, index, ErrorCode.GametSpecialWeatherPhenomenalBadBody));
         }
     }
 }

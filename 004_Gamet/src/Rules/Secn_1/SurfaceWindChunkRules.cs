@@ -35,9 +35,9 @@ namespace Gamet.Rules.Secn_1
             var windSpeed = gametParserResult.SurfaceWindModel.WindSpeed;
             var windRush = gametParserResult.SurfaceWindModel.WindRush;
 
-            LengthRule(gametParserResult, groupString, windSpeed, 2, windSpeed, ErrorCode.S_Wind_speed_is_not_correct);
+            LengthRule(gametParserResult, groupString, windSpeed, 2, windSpeed, ErrorCode.InvalidLengthWindSpeed);
 
-            LengthRule(gametParserResult, groupString, windRush, 2, windRush, ErrorCode.S_Wind_Rush_is_not_correct);
+            LengthRule(gametParserResult, groupString, windRush, 2, windRush, ErrorCode.InvalidLengthWindRush);
 
             var intWaindSpeed = int.Parse(windSpeed);
             var intWindRush = int.Parse(windRush);
@@ -48,14 +48,14 @@ namespace Gamet.Rules.Secn_1
             // A gust group needs the speed or the gust to reach 15, so 10G14 is rejected.
             if (intWaindSpeed < 15 && intWindRush < 15)
             {
-                gametParserResult.Errors.Add(new ErrorInfo(txt, index, ErrorCode.S_Wind_Rush_is_less_15));
+                gametParserResult.Errors.Add(new ErrorInfo(txt, index, ErrorCode.SurfaceWindSpeedAndRushWindLessThan15));
             }
 
             // The gust must strictly exceed the speed, so 20G20 is rejected.
             if (intWaindSpeed >= intWindRush)
             {
                 gametParserResult.Errors.Add(
-                    new ErrorInfo(txt, index, ErrorCode.S_9_wind_speed_and_wind_rush_must_be_different));
+                    new ErrorInfo(txt, index, ErrorCode.GametSpeedWindMoreRush));
             }
         }
     }

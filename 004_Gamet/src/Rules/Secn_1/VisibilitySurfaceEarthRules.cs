@@ -68,7 +68,7 @@ namespace Gamet.Rules.Secn_1
             // The group message is passed as both the search scope and the text, so the error
             // points at the start of the group.
             var index = gametParserResult.RawMessage.CalculateIndex(groupMessage, groupMessage);
-            gametParserResult.Errors.Add(new ErrorInfo(groupMessage, index, ErrorCode.VisibilityQuantityDontFilled));
+            gametParserResult.Errors.Add(new ErrorInfo(groupMessage, index, ErrorCode.GametMissingQuantity));
         }
 
         private static void PhenomenonExistingRule(ParserResult gametParserResult, string groupString, string line, VisibilitySurfaceEarthModel model)
@@ -79,7 +79,7 @@ namespace Gamet.Rules.Secn_1
             }
 
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, line);
-            gametParserResult.Errors.Add(new ErrorInfo(line, index, ErrorCode.PhenomenonNotExisting));
+            gametParserResult.Errors.Add(new ErrorInfo(line, index, ErrorCode.GametMissingWeatherPhenomenon));
         }
 
         private static void IntensityRule(ParserResult gametParserResult, string line, PhenomenonModel model)
@@ -96,7 +96,7 @@ namespace Gamet.Rules.Secn_1
             var index = gametParserResult.RawMessage.CalculateIndex(line, model.IntensityProximity);
             // With a descriptor the error is blamed on the combination rather than on the
             // phenomenon alone.
-            var errorCode = model.Descriptor.Length == 0 ? ErrorCode.IntensityPhenomenon : ErrorCode.IntensityCombinationWithDescriptor;
+            var errorCode = model.Descriptor.Length == 0 ? ErrorCode.GametWeatherPhenomenonInvalidIntensity : ErrorCode.GametWeatherPhenomenonWithDescriptorInvalidIntensity;
 
             gametParserResult.Errors.Add(new ErrorInfo(model.IntensityProximity, index, errorCode));
         }
@@ -111,7 +111,7 @@ namespace Gamet.Rules.Secn_1
             // The last occurrence is used because trailing unrecognized text can also appear
             // earlier in the line.
             var index = gametParserResult.RawMessage.CalculateLastIndex(line, model.UnrecognizedTextAfterPhenomenon);
-            gametParserResult.Errors.Add(new ErrorInfo(model.UnrecognizedTextAfterPhenomenon, index, ErrorCode.UnrecognizedTextAfterPhenomenon));
+            gametParserResult.Errors.Add(new ErrorInfo(model.UnrecognizedTextAfterPhenomenon, index, ErrorCode.GametInvalidTextAfterWeatherPhenomenon));
         }
 
         private static void CheckCountPhenomenons(ParserResult gametParserResult, string groupString, string line, ICollection<PhenomenonModel> phenomenons)
@@ -122,7 +122,7 @@ namespace Gamet.Rules.Secn_1
             }
 
             var index = gametParserResult.RawMessage.CalculateIndex(groupString, line);
-            gametParserResult.Errors.Add(new ErrorInfo(line, index, ErrorCode.CountPhenomenonsMoreThan));
+            gametParserResult.Errors.Add(new ErrorInfo(line, index, ErrorCode.PresentWeatherExtraItems));
         }
 
         private static void CheckPhenomenonRepeat(ParserResult gametParserResult, string line, PhenomenonModel phenomenon)
@@ -137,7 +137,7 @@ namespace Gamet.Rules.Secn_1
                 // The position is computed inside the line and then shifted by the line's first
                 // occurrence in the raw message.
                 var index = gametParserResult.RawMessage.IndexOf(line, System.StringComparison.Ordinal) + subIndex;
-                gametParserResult.Errors.Add(new ErrorInfo(repeat, index, ErrorCode.PossibleError));
+                gametParserResult.Errors.Add(new ErrorInfo(repeat, index, ErrorCode.GametInvalidWeatherPhenomenon));
             }
         }
 
@@ -148,7 +148,7 @@ namespace Gamet.Rules.Secn_1
             foreach (var repeat in moreThanOne)
             {
                 var index = gametParserResult.RawMessage.CalculateLastIndex(line, repeat);
-                gametParserResult.Errors.Add(new ErrorInfo(repeat, index, ErrorCode.PossibleError));
+                gametParserResult.Errors.Add(new ErrorInfo(repeat, index, ErrorCode.GametInvalidWeatherPhenomenon));
             }
         }
 
@@ -165,21 +165,21 @@ namespace Gamet.Rules.Secn_1
             switch (phenomenon.Descriptor)
             {
                 case "TS":
-                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenons, ErrorCode.WrongPhenomenonWithTSDescriptor);
+                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenons, ErrorCode.GametIncorrectWeatherPhenomenon);
                     break;
                 case "SH":
-                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenons, ErrorCode.WrongPhenomenonWithSHDescriptor);
+                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenons, ErrorCode.GametIncorrectWeatherPhenomenon);
                     break;
                 case "FZ":
-                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenonsForFZ, ErrorCode.WrongPhenomenonWithFZDescriptor);
+                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenonsForFZ, ErrorCode.GametIncorrectWeatherPhenomenon);
                     break;
                 case "BL":
-                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenonsForBL, ErrorCode.WrongPhenomenonWithBLDescriptor);
+                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenonsForBL, ErrorCode.GametIncorrectWeatherPhenomenon);
                     break;
                 case "MI":
                 case "BC":
                 case "PR":
-                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenonsForMI, ErrorCode.WrongPhenomenonWithMIDescriptor);
+                    CheckDescriptorWithPossibleValues(gametParserResult, line, phenomenon, possiblePhenomenonsForMI, ErrorCode.GametIncorrectWeatherPhenomenon);
                     break;
             }
         }
@@ -218,7 +218,7 @@ namespace Gamet.Rules.Secn_1
                 }
 
                 var index = gametParserResult.RawMessage.CalculateIndex(line, phenomenons[i]);
-                gametParserResult.Errors.Add(new ErrorInfo(phenomenons[i], index, ErrorCode.PhenomenonNotSortedCorrectly));
+                gametParserResult.Errors.Add(new ErrorInfo(phenomenons[i], index, ErrorCode.PresentWeatherIncorrectSequenceInString));
             }
         }        
     }

@@ -3,6 +3,7 @@ using System.Text.RegularExpressions;
 using AbstractParser;
 using AbstractParser.Extensions;
 using AbstractParser.Rules;
+using Gamet.Properties;
 
 namespace Gamet.Rules.Common.Header
 {
@@ -30,7 +31,7 @@ namespace Gamet.Rules.Common.Header
                 return;
 
             int index = result.RawMessage.CalculateIndex(groupString, bulletinNumberText);
-            result.Errors.Add(new ErrorInfo(bulletinNumberText, index, ErrorCode.Header1StStringBulletinNumber));
+            result.Errors.Add(new ErrorInfo(bulletinNumberText, index, ErrorCode.GametHeaderFirstStringInvalidBulletin));
         }
 
         private static void IndexIcaoRule(ParserResult result, string groupString)
@@ -40,7 +41,7 @@ namespace Gamet.Rules.Common.Header
                 return;
 
             int index = result.RawMessage.CalculateIndex(groupString, indexIcao);
-            result.Errors.Add(new ErrorInfo(indexIcao, index, ErrorCode.Header1StStringIndexIcao));
+            result.Errors.Add(new ErrorInfo(indexIcao, index, ErrorCode.GametHeaderFirstStringInvalidIndexIcao));
         }
 
         private static void CountryPointerRule(GametParserResult result, string groupString)
@@ -52,7 +53,7 @@ namespace Gamet.Rules.Common.Header
                 Regex.IsMatch(ourPointerText, "(((AA|CC)\\D)|(_+))", RegexOptions.Compiled))
                 return;
             int index = result.RawMessage.CalculateIndex(groupString, ourPointerText);
-            result.Errors.Add(new ErrorInfo(ourPointerText, index, ErrorCode.Header1StStringCountryPointer));
+            result.Errors.Add(new ErrorInfo(ourPointerText, index, ErrorCode.GametHeaderFirstStringInvalidCountryPointer));
         }
     }
 }

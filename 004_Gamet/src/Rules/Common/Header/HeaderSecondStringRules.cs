@@ -27,15 +27,15 @@ namespace Gamet.Rules.Common.Header
             // Underscores are removed before the GAMET word is compared.
             var gamet = Regex.Replace(result.HeaderSecondStringModel.GametWord, "_", string.Empty, RegexOptions.Compiled);
             AmdOrCorCombinationRule(result, groupString);
-            WordRules.WordEqualRule(result, groupString, gamet, "GAMET", ErrorCode.Heasder2ndStringGamet);
+            WordRules.WordEqualRule(result, groupString, gamet, "GAMET", ErrorCode.GametHeaderSecondStringInvalidGametWord);
             WordRules.WordEqualRule(result, groupString, result.HeaderSecondStringModel.ValidWord, "VALID",
-                ErrorCode.Header2ndStringValid);
+                ErrorCode.GametHeaderSecondStringInvalidValidWord);
             EqualFirstAndThirdStringWordsRule(result);
         }
         
         private static bool HasCauseToStopValidateCombinationRule(GametParserResult result)
         {
-            return result.Errors.Any(u => u.Code == ErrorCode.Header2ndStringRangeFormat) ||
+            return result.Errors.Any(u => u.Code == ErrorCode.GametHeaderSecondStringPeriodInvalid) ||
                    string.IsNullOrEmpty(result.HeaderFirstStringModel?.Date);
         }
 
@@ -70,13 +70,13 @@ namespace Gamet.Rules.Common.Header
                 if ((fromDateTime.Value - dateCreationDateTime.Value).TotalHours < 1 ||
                     fromDateTime.Value.Day - dateCreationDateTime.Value.Day > 1)
                 {
-                    result.Errors.Add(new ErrorInfo(dateCreationString, index, ErrorCode.RangeValidTimeMiddleBorder));
+                    result.Errors.Add(new ErrorInfo(dateCreationString, index, ErrorCode.GametMsgDateTimeInvalid));
                 }
 
                 if ((fromDateTime.Value - dateCreationDateTime.Value).TotalHours >= 2 ||
                     fromDateTime.Value.Day - dateCreationDateTime.Value.Day > 1)
                 {
-                    result.Errors.Add(new ErrorInfo(dateCreationString, index, ErrorCode.RangeValidTimeUpperBorder));
+                    result.Errors.Add(new ErrorInfo(dateCreationString, index, ErrorCode.GametMsgDateTimeInvalidBeforeMoreThan2));
                 }
             }
 
@@ -127,7 +127,7 @@ namespace Gamet.Rules.Common.Header
             int wholeRangeIndex = result.RawMessage.CalculateIndex(groupString, wholeRangeText);
             // A bulletin marked exactly "AMD" never gets a range error.
             if (HasIncorrectRange() && result.HeaderSecondStringModel.AmdOrCor != "AMD")
-                result.Errors.Add(new ErrorInfo(wholeRangeText, wholeRangeIndex, ErrorCode.Header2ndStringRange));
+                result.Errors.Add(new ErrorInfo(wholeRangeText, wholeRangeIndex, ErrorCode.GametHeaderSecondStringInvalidRange));
         }
 
         private static void AmdOrCorCombinationRule(GametParserResult result, string groupString)
@@ -140,7 +140,7 @@ namespace Gamet.Rules.Common.Header
                 // The pairing is checked only when neither field holds an underscore and the
                 // first-line mark is present and passed its own check.
                 if (!amdOrCor.Contains("_") && !string.IsNullOrEmpty(countryPointer) && !countryPointer.Contains("_"))
-                    return result.Errors.Any(u => u.Code == ErrorCode.Header1StStringCountryPointer);
+                    return result.Errors.Any(u => u.Code == ErrorCode.GametHeaderFirstStringInvalidCountryPointer);
                 return true;
             }
             
@@ -159,7 +159,7 @@ namespace Gamet.Rules.Common.Header
             string error = amdOrCor.Length == 0 ? groupString : amdOrCor;
 
             int index = result.RawMessage.CalculateIndex(groupString, error);
-            result.Errors.Add(new ErrorInfo(error, index, ErrorCode.Header1st2ndStringAmdOrCor));
+            result.Errors.Add(new ErrorInfo(error, index, ErrorCode.GametHeaderFirstStringInvalidCountryPointerWithAmdOrCor));
         }
         
         private static void EqualFirstAndThirdStringWordsRule(GametParserResult result)
@@ -178,7 +178,7 @@ namespace Gamet.Rules.Common.Header
             // The last occurrence is used, so the same word appearing earlier in the line is not
             // marked.
             int index = result.RawMessage.CalculateLastIndex(result.HeaderSecondStringModel.RawString, thirdWord);
-            result.Errors.Add(new ErrorInfo(thirdWord, index, ErrorCode.Header1st3rdStringWords));
+            result.Errors.Add(new ErrorInfo(thirdWord, index, ErrorCode.GametHeaderSecondStringFirstAndLastWordNotEqual));
         }
     }
 }

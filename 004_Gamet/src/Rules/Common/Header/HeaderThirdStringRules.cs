@@ -3,6 +3,7 @@ using System.Linq;
 using AbstractParser;
 using AbstractParser.Extensions;
 using Gamet.Utils;
+using Gamet.Properties;
 
 namespace Gamet.Rules.Common.Header
 {
@@ -36,7 +37,7 @@ namespace Gamet.Rules.Common.Header
                 // ignored
             }
 
-            AddError(result, groupString, word, ErrorCode.Header3rdStringFlValue);
+            AddError(result, groupString, word, ErrorCode.GametHeaderThirdStringInvalidFlValue);
         }
 
         private static void OvdIndex(GametParserResult result, string groupString)
@@ -45,7 +46,7 @@ namespace Gamet.Rules.Common.Header
             if (Settings.Default.PossibleIndexesIcao.Contains(ovdText))
                 return;
 
-            AddError(result, groupString, ovdText, ErrorCode.header3rdStringOvdIndex);
+            AddError(result, groupString, ovdText, ErrorCode.GametHeaderThirdStringInvalidIndexOvd);
         }
 
         private static void FirCityWord(GametParserResult result, string groupString)
@@ -54,7 +55,7 @@ namespace Gamet.Rules.Common.Header
             if (Settings.Default.PossibleCities.Contains(firCity))
                 return;
 
-            AddError(result, groupString, firCity, ErrorCode.header3rdStringFirCity);
+            AddError(result, groupString, firCity, ErrorCode.GametHeaderThirdStringInvalidCity);
         }
 
         private static void AreaNumberCheck(GametParserResult result, string groupString)
@@ -70,7 +71,7 @@ namespace Gamet.Rules.Common.Header
 
             if (HasValidCityWithNumbers())
                 return;
-            AddError(result, groupString, fullCityGroup, ErrorCode.Header3rdStringAreaNumber);
+            AddError(result, groupString, fullCityGroup, ErrorCode.GametHeaderThirdStringAreaNumbersNotfoundOrIncorrect);
         }
 
         private static void FirCityExistsAndCorrect(GametParserResult result, string groupString)
@@ -88,7 +89,7 @@ namespace Gamet.Rules.Common.Header
             // The non-short-circuit & is harmless here because both operands are plain bools.
             if (city.Length > 0 & isPossibleCity)
                 return;
-            AddError(result,groupString, fullCityGroup, ErrorCode.Header3rdStringCity);
+            AddError(result,groupString, fullCityGroup, ErrorCode.GametHeaderThirdStringFirCityNotfoundOrIncorrect);
         }
 
         private static void AddError(ParserResult result, string groupString, string errorText, ErrorCode code)
