@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Meteo.Application.DTO;
 
 namespace Meteo.Domain.Model
 {
@@ -75,6 +76,11 @@ namespace Meteo.Domain.Model
         public List<Map> Maps { get; set; } = new List<Map>();
 
         public List<ReportForecast> ReportForecasts { get; set; } = new List<ReportForecast>();
+
+        /// <summary>
+        /// SIGMET and AIRMET forecasts for the report's route, as the web archive sends them.
+        /// </summary>
+        public List<MessageDto> SigmetAirmetForecasts { get; set; }
     }
 
     public class Map

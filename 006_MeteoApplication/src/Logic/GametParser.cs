@@ -81,7 +81,7 @@ namespace Meteo.Application.Logic
                 SendDate = messageDateTimeStamp,
                 Key = key
             };
-            var gametPart = Meteo.Domain.Logic.ProcessServices.MessageParser.ProcessGamet(messageWithHeader, messageWithoutHeader, msg);
+            var gametPart = MessageParser.ProcessGamet(messageWithHeader, messageWithoutHeader, msg);
             var splitted2 = messageWithoutHeader.Split(' ', '/', '\n').ToList().Select((x) => x.Trim('\r', '\n', ' ')).Where((x) => !string.IsNullOrEmpty(x)).ToList();
             GametType type = GametType.Default;
             int dsi = splitted2.IndexOf("GAMET");
@@ -101,7 +101,7 @@ namespace Meteo.Application.Logic
             {
                 throw new Exception("Не найдена строка \"FIR\". Невозможно определить район.");
             }
-            if (splitted2.Count < firIndex)
+            if (splitted2.Count <= firIndex + 1)
             {
                 throw new Exception("Не указан район.");
             }

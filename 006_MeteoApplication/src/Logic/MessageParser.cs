@@ -4,10 +4,10 @@ using System.Diagnostics;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Meteo.Application.Exceptions;
+using Meteo.Application.Properties;
 using Meteo.Common.UnimasClient.Utils;
 using Meteo.Domain;
 using Meteo.Domain.Model;
-using Meteorologist.Logic;
 using StringExtensions = Meteo.Application.Utils.StringExtensions;
 using UnimasClient = Meteo.Common.UnimasClient;
 
@@ -182,6 +182,7 @@ namespace Meteo.Application.Logic
                     case "WO":
                     case "ВО": // Rus type ВО.
                     case "WW":
+                    case "ВВ": // Rus type ВВ.
                     case "VV":
                     case "VO":
                         // This branch has no MsgParsingException handler. A parsing failure in
@@ -374,8 +375,8 @@ namespace Meteo.Application.Logic
             // all-blank header makes the [0] index throw.
             var messageKey = messageWithHeader.Split(new[] { '\n' }).ToList().Select(x => x.Trim(new[] { '\r', '\n', ' ' })).Where(x => !string.IsNullOrEmpty(x)).ToList()[0];
             // For the key "FAGC62ENMH010200", this yields "ENMH": four characters starting at
-            // index 6. Keys shorter than 10 characters make Substring throw.
-            var address = message.Key.Substring(6, Math.Min(4, message.Key.Length)); // Gets address from UniMAS Message.Key (it is similar to: FAGC62ENMH010200 BGGH: FA - type, GC62EN - source, MH01 - msg index, 02 - received part index, 0200 - ddhh).
+            // index 6. Keys shorter than 10 characters give a shorter address.
+            var address = message.Key.Substring(6, Math.Min(4, message.Key.Length - 6)); // Gets address from UniMAS Message.Key (it is similar to: FAGC62ENMH010200 BGGH: FA - type, GC62EN - source, MH01 - msg index, 02 - received part index, 0200 - ddhh).
 
             return new Msg
             {
@@ -929,6 +930,10 @@ namespace Meteo.Application.Logic
             {
                 type = "WO";
             }
+            else if (type == "ВВ")
+            {
+                type = "WW";
+            }
 
             // Get key of message from message text.
             var messageKey = messageWithHeader.Split('\n').ToList().Select(x => x.Trim(new[] { '\r', '\n', ' ' })).Where(x => !string.IsNullOrEmpty(x)).ToList()[0];
@@ -1023,7 +1028,7 @@ namespace Meteo.Application.Logic
 
                 case "CB":
                 case "СВ":
-                    type = "СВ";
+                    type = "CB";
                     break;
             }
 
@@ -1310,7 +1315,7 @@ namespace Meteo.Application.Logic
         {
             // The address comes from the UniMAS key, as in ProcessCustomMessage. For
             // "FAGC62ENMH010200" it gives "ENMH".
-            var address = message.Key.Substring(6, Math.Min(4, message.Key.Length)); // Gets address from UniMAS Message.Key (it is similar to: FAGC62ENMH010200 BGGH: FA - type, GC62EN - source, MH01 - msg index, 02 - received part index, 0200 - ddhh).
+            var address = message.Key.Substring(6, Math.Min(4, message.Key.Length - 6)); // Gets address from UniMAS Message.Key (it is similar to: FAGC62ENMH010200 BGGH: FA - type, GC62EN - source, MH01 - msg index, 02 - received part index, 0200 - ddhh).
 
             messageWithHeader = messageWithHeader.ToUpperInvariant();
             messageWithoutHeader = messageWithoutHeader.ToUpperInvariant();
@@ -1337,7 +1342,7 @@ namespace Meteo.Application.Logic
                 Text = messageWithoutHeader,
                 SendTimeStamp = message.SendDate,
                 ForecastTimeStamp = message.SendDate,
-                GametShortAddress = message.Key.Substring(0, Math.Min(6, message.Key.Length)) + " " + message.Key.Substring(6, Math.Min(4, message.Key.Length)),
+                GametShortAddress = message.Key.Substring(0, Math.Min(6, message.Key.Length)) + " " + message.Key.Substring(6, Math.Min(4, message.Key.Length - 6)),
                 MessageKey = messageKey
             }; 
 
@@ -1369,7 +1374,7 @@ namespace Meteo.Application.Logic
             }
             catch (Exception ex)
             {
-                throw new MsgParsingException("Невозможно определить даты действия сообщения. Некорректный формат.", ex);
+                throw new MsgParsingException("Невозможно определить даты действия сообщения. Некорректный формат.", ex, msg);
             }
 
             // The order check runs before ValidFrom and ValidTo are copied onto msg, so a partial
@@ -1422,7 +1427,7 @@ namespace Meteo.Application.Logic
                        ValidFrom = validFrom,
                        ValidTo = validTo,
                        ForecastTimeStamp = message.SendDate,
-                       GametShortAddress = message.Key.Substring(0, Math.Min(6, message.Key.Length)) + " " + message.Key.Substring(6, Math.Min(4, message.Key.Length)),
+                       GametShortAddress = message.Key.Substring(0, Math.Min(6, message.Key.Length)) + " " + message.Key.Substring(6, Math.Min(4, message.Key.Length - 6)),
                        MessageKey = messageKey
                    };
         }
@@ -1485,7 +1490,7 @@ namespace Meteo.Application.Logic
                 // 14) 60Z402 ENBI => 60Z402ENBI
                 // 15) 650423 ENBI => 650423ENBI
                 // 16) 03S3DT LFMN => 03S3DTLFMN
-                var type = DetectType(splitted[0] + splitted[1], messageWithHeader);
+                var type = DetectType(splitted[0] + splitted[1], s);
                 var unimasMessage = new UnimasClient.Model.Message
                 {
                     Date = DateTime.UtcNow,

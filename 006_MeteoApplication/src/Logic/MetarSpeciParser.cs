@@ -59,8 +59,9 @@ namespace Meteo.Application.Logic
 
 			// A corrected report carries an extra word after METAR or SPECI, so the station code
 			// moves to the third word.
-			if (start.StartsWith("METAR COR") || start.StartsWith("METAR ЦЦА") || start.StartsWith("METAR ЦЦБ") || start.StartsWith("METAR ЦЦЦ")
-				|| start.StartsWith("METAR ААА") || start.StartsWith("METAR ААБ") || start.StartsWith("METAR ААЦ") || start.StartsWith("SPECI COR"))
+			// start is in Latin letters here, so the Cyrillic marks ЦЦА, ААБ... read as CCA, AAB...
+			if (start.StartsWith("METAR COR") || start.StartsWith("METAR CCA") || start.StartsWith("METAR CCB") || start.StartsWith("METAR CCC")
+				|| start.StartsWith("METAR AAA") || start.StartsWith("METAR AAB") || start.StartsWith("METAR AAC") || start.StartsWith("SPECI COR"))
 			{
 				airportCode = messageWithoutHeaderSplitted[2];
 			}

@@ -127,7 +127,7 @@ namespace Meteo.Application.Logic
 					}
 					validFrom = dateValidFromCharacter.GetMessageDateTime(DateTime.UtcNow);
 
-					if (!Regex.IsMatch(dateValidFromCharacter, @"[0-9]"))
+					if (!Regex.IsMatch(tafDates.Substring(5, 4), @"[0-9]"))
 					{
 						throw new Exception("Дата действия \"До\" некорректна.");
 					}

@@ -128,8 +128,10 @@ namespace Meteo.Application.Logic
 				foreach (var group in grps)
 				{
 					// Groups get the phenomenon index because some group parsers depend on it;
-					// unknown prefixes add null entries.
-					answer.AdditionalGroups.Add(DetectAdditionalGroupType(@group, answer.PhenomenonIndex));
+					// groups with unknown prefixes are left out.
+					var additionalGroup = DetectAdditionalGroupType(@group, answer.PhenomenonIndex);
+					if (additionalGroup != null)
+						answer.AdditionalGroups.Add(additionalGroup);
 				}
 			}
 
@@ -160,7 +162,6 @@ namespace Meteo.Application.Logic
 
 
 			var addGr = new StringBuilder();
-			// A null group from an unknown prefix would throw here.
 			foreach (var group in message.AdditionalGroups)
 			{
 				addGr.AppendLine("Группа " + group.OriginalText + ": " + group.ConvertToText() + "\r\n");

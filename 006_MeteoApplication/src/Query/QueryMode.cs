@@ -1,12 +1,13 @@
 namespace Meteo.Application.Query
 {
     /// <summary>
-    /// None is the default, so an unset mode is not Operative.
+    /// None is the default, so an unset mode is not MainWorkMode, the operative mode (the web
+    /// archive reads the name).
     /// </summary>
     public enum QueryMode
     {
         None,
-        Operative,
+        MainWorkMode,
         Archive,
         FlightRulesReport
     }

@@ -15,7 +15,7 @@ namespace Meteo.Application.Utils
         /// Each delimiter is searched only once, so only its first occurrence, case-insensitive,
         /// starts a piece.
         /// </summary>
-        public static List<string> SplitString(string text, string[] delimiters)
+        public static List<string> SplitString(this string text, params string[] delimiters)
         {
             var dtos = new List<DelimiterDto>();
             var result = new List<string>();

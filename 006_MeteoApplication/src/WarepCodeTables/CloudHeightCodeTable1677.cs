@@ -15,8 +15,7 @@ namespace Meteo.Application.WarepCodeTables
         {
             try
             {
-                // Code 0 misses every branch, so its "Менее 30" table entry is never returned, and
-                // the result is empty text.
+                // Code 0 reads its "Менее 30" table entry below.
                 if (code > 0 && code <= 50)
                     return (code * 30).ToString();
                 // All of 51–55 share the single "Не используется" entry stored under key 51.
@@ -25,7 +24,7 @@ namespace Meteo.Application.WarepCodeTables
                 // Heights step by 300 here. For example, 56 gives 1800 and 80 gives 9000.
                 if (code >= 56 && code <= 80)
                     return ((code - 50) * 300).ToString();
-                if (code >= 81 && code <= 99)
+                if (code == 0 || code >= 81 && code <= 99)
                     return _cloudHeightDescription[code];
             }
             catch (Exception)

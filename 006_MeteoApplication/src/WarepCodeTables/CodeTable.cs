@@ -4,7 +4,7 @@ namespace Meteo.Application.WarepCodeTables
     /// The self-referencing constraint lets each table be built through CreateInstance as its own
     /// concrete type.
     /// </summary>
-    public abstract class CodeTable<T> where T : CodeTable<T>, ICodeTable, new()
+    public abstract class CodeTable<T> : ICodeTable where T : CodeTable<T>, ICodeTable, new()
     {
         public abstract string GetValueByInt(int code);
 

@@ -8,14 +8,14 @@ namespace Meteo.Application.WarepCodeTables
         public override string CodeTableName => "0877";
 
         /// <summary>
-        /// Each code covers a 10-degree sector. For example, 1 gives "5-14" and 36 gives "355-364".
+        /// Each code covers a 10-degree sector. For example, 1 gives "5-14" and 36 gives "355-4".
         /// </summary>
         public override string GetValueByInt(int code)
         {
             if (code >= 1 && code <= 36)
             {
                 var  up = ((code - 1) * 10) + 5;
-                var down = (code * 10) + 4;
+                var down = ((code * 10) + 4) % 360;
                 return string.Format("{0}-{1}", up, down);
             }
             else if (code == 0)

@@ -38,7 +38,7 @@ namespace Meteo.Application.WarepCodeTables
             if (intCode >= 81 && intCode <= 88)
                 return ((intCode - 80) * 5 + 30).ToString();
             if (intCode == 89)
-                return nameof(GetValueByString);
+                return "Более 70";
             // The lookup uses the original string, so a form like "090" passes the range check but
             // throws KeyNotFoundException.
             if (intCode >= 90 && intCode <= 99)

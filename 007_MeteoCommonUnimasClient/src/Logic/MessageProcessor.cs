@@ -23,11 +23,11 @@ namespace Meteo.Common.UnimasClient.Logic
             
             var text = Encoding.GetEncoding("KOI8-R").GetString(msgBytes).Replace('\x0E'.ToString(), "");
 
-            if (text.StartsWith("\x01"))
+            if (text.StartsWith("\x01", StringComparison.Ordinal))
             {
                 text = text.Replace("\x01", "");
             }
-            if (text.EndsWith("\x03"))
+            if (text.EndsWith("\x03", StringComparison.Ordinal))
             {
                 text = text.Replace("\x03", "");
             }
@@ -116,11 +116,11 @@ namespace Meteo.Common.UnimasClient.Logic
 
             text = text.Replace("\n", "\r\r\n");
 
-            if (text.EndsWith("\r\r\n"))
+            if (text.EndsWith("\r\r\n", StringComparison.Ordinal))
             {
                 // Cuts at the CR CR LF found within the last six characters, so only the final
                 // line break is removed.
-                text = text.Substring(0, text.IndexOf("\r\r\n", text.Length - 6));
+                text = text.Substring(0, text.IndexOf("\r\r\n", text.Length - 6, StringComparison.Ordinal));
             }
 
             text = text.TrimEnd(' ', '\n', '\r', '=');
@@ -140,18 +140,18 @@ namespace Meteo.Common.UnimasClient.Logic
         public static Tuple<IpMsg, string, string> ProcessOutcomingPreparedMsg(string text, UnimasConfigurationModel unimasConfiguration)
         {
             var tmpList = text.Split('\n').ToList();
-			var allTrimmed = tmpList.Select(x => x.Trim('\r', '\n', ' '));
+			var allTrimmed = tmpList.Select(x => x.Trim('\x01', '\r', '\n', ' '));
 			var untrimmedTextList = allTrimmed.Where(x => !string.IsNullOrEmpty(x)).ToList();
 
 			string ahdLine, messageNumber;
 
-            // With a leading line break, the second non-empty line is taken as the message number
-            // and the third as the heading; otherwise the heading is the second line and the
-            // number comes from the channel counter.
-            if (text.TrimStart('\x01').StartsWith("\r\n"))
+            // With a leading line break (CR LF or CR CR LF, after an optional SOH), the first
+            // non-empty line is taken as the message number and the second as the heading;
+            // otherwise the heading is the second line and the number comes from the channel counter.
+            if (text.TrimStart('\x01').TrimStart('\r').StartsWith("\n", StringComparison.Ordinal))
             {
-                messageNumber = untrimmedTextList[1].Trim('\r', '\n', ' ');
-                ahdLine = untrimmedTextList[2].Trim('\r', '\n', ' ');
+                messageNumber = untrimmedTextList[0].Trim('\r', '\n', ' ');
+                ahdLine = untrimmedTextList[1].Trim('\r', '\n', ' ');
                 return ProcessOutcomingMsgCommon(messageNumber, text, ahdLine, unimasConfiguration);
             }
 
@@ -166,7 +166,7 @@ namespace Meteo.Common.UnimasClient.Logic
             text = '\x01' + text; 
 
             int n1 = text.IndexOf('/');
-            int n2 = text.IndexOf("\r\r\n");
+            int n2 = text.IndexOf("\r\r\n", StringComparison.Ordinal);
             // The number block is inserted only when a '/' sits directly before the first line
             // break.
             if (n1 + 1 == n2)
@@ -176,18 +176,18 @@ namespace Meteo.Common.UnimasClient.Logic
                 text = text.Insert(n2, s);
             }
 
-            text = text.Insert(text.IndexOf("\r\r\n", StringComparison.InvariantCulture) + 3, '\x0E'.ToString());
+            text = text.Insert(text.IndexOf("\r\r\n", StringComparison.Ordinal) + 3, '\x0E'.ToString());
 
             string message2 = text;
 
-            if (message2.StartsWith("\x01"))
+            if (message2.StartsWith("\x01", StringComparison.Ordinal))
             {
                 message2 = message2.Replace("\x01", "");
             }
             // If no STX was inserted, IndexOf returns -1 and the substring starts at 0, so the
             // whole text is kept.
-            message2 = message2.Substring(message2.IndexOf("\x02") + 1);
-            if (message2.StartsWith("\r\r\n"))
+            message2 = message2.Substring(message2.IndexOf("\x02", StringComparison.Ordinal) + 1);
+            if (message2.StartsWith("\r\r\n", StringComparison.Ordinal))
             {
                 message2 = message2.Substring(3);
             }
@@ -199,18 +199,18 @@ namespace Meteo.Common.UnimasClient.Logic
         {
             text += GetEnding();
             string messageNumberStr = $"{messageNumber:D3}";
-            text = text.Substring(text.IndexOf("\r\r\n", StringComparison.InvariantCulture) + 3);
+            text = text.Substring(text.IndexOf("\r\r\n", StringComparison.Ordinal) + 3);
             text = "\x01" + "\r\r\n" + messageNumberStr + "\r\r\n" + text;
 
             string s = text;
-            if (s.StartsWith("\x01"))
+            if (s.StartsWith("\x01", StringComparison.Ordinal))
             {
                 s = s.Replace("\x01", "");
             }
             // Skips the leading break and the number line, then keeps only the heading line.
-            s = s.Substring(s.IndexOf("\r\r\n", StringComparison.InvariantCulture) + 3);
-            s = s.Substring(s.IndexOf("\r\r\n", StringComparison.InvariantCulture) + 3);
-            s = s.Substring(0, s.IndexOf("\r\r\n", StringComparison.InvariantCulture));
+            s = s.Substring(s.IndexOf("\r\r\n", StringComparison.Ordinal) + 3);
+            s = s.Substring(s.IndexOf("\r\r\n", StringComparison.Ordinal) + 3);
+            s = s.Substring(0, s.IndexOf("\r\r\n", StringComparison.Ordinal));
             return ProcessOutcomingMsgCommon(messageNumber.ToString(), text, s, unimasConfiguration);
         }
 

@@ -4,7 +4,8 @@ using System.Runtime.Serialization;
 namespace Meteo.Application.DTO
 {
     /// <summary>
-    /// Order values are not in declaration order: Type is 9, IsRemoved is 12 and UnimasKey is 13;
+    /// Compiled into Meteo.Domain.Model (FlightRulesReport holds a list of it) under its Application
+    /// namespace. Order values are not in declaration order: Type is 9, IsRemoved is 12 and UnimasKey is 13;
     /// the serialised order follows Order, not position.
     /// </summary>
     [Serializable]

@@ -1,0 +1,22 @@
+using System;
+
+namespace Meteo.Common.UnimasClient.Utils
+{
+    /// <summary>
+    /// Display text of an enum member, shown instead of its name.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public class EnDisplayNameAttribute : System.ComponentModel.DisplayNameAttribute
+    {
+        public string EnDisplayName { get; set; }
+        public override string DisplayName => EnDisplayName;
+        public EnDisplayNameAttribute(string name) => this.EnDisplayName = name;
+    }
+
+    /// <summary>
+    /// Marks an enum member that lists of displayed members leave out.
+    /// </summary>
+    public class NonDisplayedAttribute : System.Attribute
+    {
+    }
+}
