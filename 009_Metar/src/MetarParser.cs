@@ -53,15 +53,16 @@ namespace Metar
             // error.
             Result = new MetarParserResult(rawString) {RemainingMetar = rawString};
 
-            Decode(decoders);
+            Decode(decoders ?? _decoderChain);
 
             return Result.Errors.Count != 0 ? Result : CheckCombinationRules();
         }
 
         public ParserResult Parse(string rawString)
         {
-            // RemainingMetar is not set here, unlike in ParseWithCustomDecoders.
+            // RemainingMetar is set by the constructor and again by PrepareMsgToParse.
             Result = new MetarParserResult(rawString);
+            PrepareMsgToParse(rawString);
             
             Decode(_decoderChain);
             CheckEndOfTheMsg();
@@ -80,15 +81,18 @@ namespace Metar
                     chunkDecoder.Result = Result;
                     chunkDecoder.Parse(Result.RemainingMetar);
                     CheckDecoderRules(chunkDecoder);
-                    // Rules are cleared after each run so the same decoder does not repeat old
-                    // checks on the next parse.
-                    chunkDecoder.Rules.Clear();
                 }
 
                 catch (ParserStopException e)
                 {
                     // A decoder error is recorded and the chain goes on to the next decoder.
                     Result.Errors.Add(e.ErrorInfo);
+                }
+                finally
+                {
+                    // Rules are cleared after each run, also after a stop error, so the same
+                    // decoder does not repeat old checks on the next parse.
+                    chunkDecoder.Rules.Clear();
                 }
             });
         }
@@ -123,9 +127,10 @@ namespace Metar
             {
                 errorCode = Result.LastErrorInfo.Code;
                 // When text is left over, the last error is changed to its format-level code
-                // through MetarErrorsAccordance. If there is no match, the default ErrorCode is
-                // used.
-                if (Result.RemainingMetar.Trim().Length > 0)
+                // through MetarErrorsAccordance. If there is no match, the last error's code is
+                // kept.
+                if (Result.RemainingMetar.Trim().Length > 0 &&
+                    Constants.MetarErrorsAccordance.ContainsValue(Result.LastErrorInfo.Code))
                     errorCode = Constants.MetarErrorsAccordance.FirstOrDefault(e =>
                         e.Value == Result.LastErrorInfo.Code).Key;
 
@@ -135,18 +140,18 @@ namespace Metar
 
 
             if (Result.RemainingMetar.Trim().Length == 0) return;//все ок
-            errorCode = ErrorCode.DecoderNotFoundForChunk;
+            errorCode = ErrorCode.RemainMessageAfter;
 
             // A trend or remark marker still in the leftover text gives a more specific error than
             // "no decoder". Remarks are checked last, so they win.
-            if (Result.Trend.Type != TrendType.Empty || Constants.TrendValues.Any(str => Result.RemainingMetar.Contains(str)))
+            if (Result.Trend.Type != Trend.ChangesType.Empty || Constants.TrendValues.Any(str => Result.RemainingMetar.Contains(str)))
             {
-                errorCode = ErrorCode.TrendGroupIsPresent;
+                errorCode = ErrorCode.MetarTrendIncorrectFormat;
             }
 
             if (Result.Rmk != null || Constants.RmkValues.Any(str => Result.RemainingMetar.Contains(str)))
             {
-                errorCode = ErrorCode.RmkGroupIsPresent;
+                errorCode = ErrorCode.MetarRmkIncorrectFormat;
             }
             
             SetError(errorCode);
@@ -155,11 +160,10 @@ namespace Metar
         private void ReplaceControlSymbols()
         {
             if (Result.RemainingMetar.Trim().Length <= 0) return;
-            // Only one trailing "=" is removed. Any whitespace after it stays, because the
-            // substring is cut from the untrimmed text.
+            // Only one trailing "=" is removed, together with any whitespace after it.
             var lastSymbol = Result.RemainingMetar.Trim().Last().ToString();
             if (lastSymbol == "=")
-                Result.RemainingMetar = Result.RemainingMetar.Substring(0, Result.RemainingMetar.Length - 1);
+                Result.RemainingMetar = Result.RemainingMetar.Substring(0, Result.RemainingMetar.LastIndexOf('='));
         }
 
         private void SetError(ErrorCode errorCode)

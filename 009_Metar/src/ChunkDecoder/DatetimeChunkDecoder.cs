@@ -32,11 +32,11 @@ namespace Metar.ChunkDecoder
                 {
                     return;
                 }
-                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.DatetimeMissing, true);
+                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.MetarDateTimeNotFound, true);
                 return;
             }
             
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.RemaningMsgBeforeDatetime);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarDateTimeInvalid);
             Result.DateTime = ParseDateTime(groupTokens, remainingMetar);
         }
         /// <summary>
@@ -54,7 +54,7 @@ namespace Metar.ChunkDecoder
             {
                 int exceptionIndex = Result.RawMessage.CalculateIndex(groupString, found[IndexOfDatetime].Value);
                 throw new ParserStopException(new ErrorInfo(found[IndexOfDatetime].Value, exceptionIndex,
-                    ErrorCode.InvalidDatetime));
+                    ErrorCode.MetarDateTimeInvalid));
             }
         }
     }

@@ -26,12 +26,12 @@ namespace Metar.ChunkDecoder
             {
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.IcaoMissing, true);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.MetarIcaoNotFound, true);
                 }
                 return;
             }
             
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.RemaningMsgBeforeICAO);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarIcaoInvalidFormat);
             // The match swallows the space after the code. One is put back because every later
             // pattern expects a separator before its group.
             Result.RemainingMetar = " " + Result.RemainingMetar;

@@ -59,14 +59,14 @@ namespace Metar.ChunkDecoder
             // Later checks override earlier ones. Skipped text after visual range groups gets that
             // code even when visibility was also decoded.
             Rules.Clear();
-             ErrorCode errorCode = ErrorCode.UnexpectedCharInPresentWeather;
+             ErrorCode errorCode = ErrorCode.PresentWeatherInvalidFormat;
             if (Result.Visibility?.MinimumVisibility != null)
             {
-                errorCode = ErrorCode.UnexpectedCharAfterVisibility;
+                errorCode = ErrorCode.VisibilityInvalidFormat;
             }
             if (Result.RunwaysVisualRange.Count > 0)
             {
-                errorCode = ErrorCode.UnexpectedCharAfterVisualRange;
+                errorCode = ErrorCode.RunWayVisibilityIncorrectFormat;
             }
             CheckRemainMsgBeforeGroup(groupTokens, errorCode);
             
@@ -107,7 +107,7 @@ namespace Metar.ChunkDecoder
             }
             WeatherPhenomenon weather = new WeatherPhenomenon
             {
-                FullGroup = found[4].Value
+                FullGroup = found[3].Value
             };
             // NSW matches neither option, so it is stored with no intensity, descriptor or
             // phenomena.

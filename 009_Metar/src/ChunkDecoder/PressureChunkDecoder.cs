@@ -26,10 +26,10 @@ namespace Metar.ChunkDecoder
                 {
                     return;
                 }
-                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.PressureMissing, true);
+                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.PressureNotFound, true);
                 return;
             }
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.RemainingMsgBeforePressure);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.PressureInvalidFormat);
             Result.Pressure = groupTokens[4].Value;
 
             Rules.Add(() =>

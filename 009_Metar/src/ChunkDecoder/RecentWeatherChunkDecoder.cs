@@ -25,7 +25,7 @@ namespace Metar.ChunkDecoder
             {
                 return;
             }
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.RemainingMsgBeforeRecentWeather);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarAdditionalInfoIncorrectFormat);
             
             WeatherPhenomenon weatherPhenomenon = new WeatherPhenomenon
             {

@@ -19,7 +19,7 @@ namespace Metar.ChunkDecoder
             var status = string.Empty;
             if (groupTokens.Count > 1)
             {
-                CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.InvalidDatetime);
+                CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarDateTimeInvalid);
                 status = groupTokens[3].Value;
                 Result.Status = status;
                 return;

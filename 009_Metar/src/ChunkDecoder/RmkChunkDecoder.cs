@@ -37,16 +37,16 @@ namespace Metar.ChunkDecoder
                 return;
             }
 
-            ErrorCode rmkErrorCode = ErrorCode.RemainingMsgBeforeRmk;
+            ErrorCode rmkErrorCode = ErrorCode.MetarRmkIncorrectFormat;
             // A trend already decoded, or a trend keyword in the skipped text, means RMK came
             // after the trend. The pressure check below takes precedence over this.
             if (Result.Trend.Type != default || Constants.TrendValues.Any(str => groupTokens[1].Value.Contains(str)))
             {
-                rmkErrorCode = ErrorCode.TrendInWrongPosition;
+                rmkErrorCode = ErrorCode.MetarTrendIncorrectFormat;
             }
             if (Result.Pressure == string.Empty)
             {
-                rmkErrorCode = ErrorCode.RemainingMsgBeforeRecentWeather;
+                rmkErrorCode = ErrorCode.MetarAdditionalInfoIncorrectFormat;
             }
             CheckRemainMsgBeforeGroup(groupTokens, rmkErrorCode);
             

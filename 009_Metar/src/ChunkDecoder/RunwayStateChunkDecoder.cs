@@ -31,7 +31,7 @@ namespace Metar.ChunkDecoder
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.RemainingMsgBeforeRecentWeather);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarAdditionalInfoIncorrectFormat);
             RunwayStateChunkDecoderRules rules = new RunwayStateChunkDecoderRules(Result, groupTokens[0].Value);
 
             RunwayState runwayState = new RunwayState();

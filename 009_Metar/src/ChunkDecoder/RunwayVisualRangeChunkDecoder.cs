@@ -70,7 +70,7 @@ namespace Metar.ChunkDecoder
                 return groupTokens;
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.UnexpectedCharInPresentWeather);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.PresentWeatherInvalidFormat);
             // The first pattern also eats the separator after the group, so one is restored. Each
             // follow-up pattern then needs a leading separator.
             Result.RemainingMetar = " " + Result.RemainingMetar;

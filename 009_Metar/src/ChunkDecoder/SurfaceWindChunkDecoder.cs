@@ -48,7 +48,7 @@ namespace Metar.ChunkDecoder
                 {
                     return;
                 }
-                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.MissingWind, true);
+                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.SurfaceWindNotFound, true);
                 return;
             }
 
@@ -59,12 +59,12 @@ namespace Metar.ChunkDecoder
                 Result.RemainingMetar = remainingMetar;
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.MissingWind, true);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.SurfaceWindNotFound, true);
                 }
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.InvalidDatetime);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarDateTimeInvalid);
             SurfaceWind surfaceWind = new SurfaceWind();
             
             if (groupTokens[IndexOfMeanDirection].Value == "VRB")

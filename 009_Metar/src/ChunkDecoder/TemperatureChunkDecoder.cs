@@ -40,11 +40,11 @@ namespace Metar.ChunkDecoder
                     return;
                 }
 
-                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.MissingTemperature, true);
+                Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TemperatureNotFound, true);
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.TemperatureContainSpacesBeforeOrAfter);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.TemperatureInvalidFormat);
 
             int airTemp = 0;
             int dewTemp = 0;

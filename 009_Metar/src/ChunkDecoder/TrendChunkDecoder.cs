@@ -120,18 +120,19 @@ namespace Metar.ChunkDecoder
                 return;
             }
 
-            ErrorCode errorCode = ErrorCode.TrendContainSpacesBeforeOrAfter;
+            ErrorCode errorCode = ErrorCode.MetarTrendIncorrectFormat;
             // Any Pressure value other than the empty string changes the code used for text
             // skipped before the trend.
             if (Result.Pressure != string.Empty)
             {
-                errorCode = ErrorCode.TrendPeriodNotAllowedPressure;
+                errorCode = ErrorCode.MetarTrendIncorrectFormat;
             }
 
             CheckRemainMsgBeforeGroup(groupTokens, errorCode);
             var trend = new Trend();
 
-            switch (groupTokens[3].Value)
+            // Group 4 holds NOSIG and group 6 TEMPO or BECMG; only one of them is set.
+            switch (groupTokens[4].Value + groupTokens[6].Value)
             {
                 case "TEMPO":
                     trend.Type = Trend.ChangesType.Tempo;

@@ -34,13 +34,13 @@ namespace Metar.Rules
             // amount text.
             if (layer.Type != CloudLayer.CloudType.Empty && layer.Type != CloudLayer.CloudType.CB &&
                 layer.Type != CloudLayer.CloudType.TCU)
-                AddError(layer.Amount.ToString(), ErrorCode.NotCloudType);
+                AddError(layer.Amount.ToString(), ErrorCode.CloudIncorrectLayerType);
         }
 
         public void CheckCountCb(IEnumerable<CloudLayer> layers)
         {
             if (layers.Count(layer => layer.Type == CloudLayer.CloudType.CB) > 1)
-                AddError("CB", ErrorCode.MoreThanOneCb);
+                AddError("CB", ErrorCode.CloudIncorrectCbCount);
         }
 
         //Рекомендация 15-4/2, п.2:
@@ -74,11 +74,11 @@ namespace Metar.Rules
             // A no-cloud descriptor may not appear with any layer or twice, and VV may not appear
             // with okta layers. All three cases give the same error code.
             if (noSc > 0 && (realCloudCount > 0 || oktaCloudCount > 0))
-                AddError(_groupString, ErrorCode.NoScWithLayers);
+                AddError(_groupString, ErrorCode.CloudIncorrectSetValues);
             if (noSc > 1)
-                AddError(_groupString, ErrorCode.NoScWithLayers);
+                AddError(_groupString, ErrorCode.CloudIncorrectSetValues);
             if (realCloudCount > 0 && oktaCloudCount > 0)
-                AddError(_groupString, ErrorCode.NoScWithLayers);
+                AddError(_groupString, ErrorCode.CloudIncorrectSetValues);
         }
 
         //Рекомендация 15-4/2, п.3:
@@ -92,7 +92,7 @@ namespace Metar.Rules
                 if (layer.BaseHeight.ActualValue > lastHeight)
                     lastHeight = layer.BaseHeight.ActualValue;
                 else
-                    AddError(_groupString, ErrorCode.LayerHasNotHeightFromPrevious);
+                    AddError(_groupString, ErrorCode.CloudIncorrectBaseHeight);
         }
 
         //Рекомендация 15-4/2, п.4:
@@ -112,9 +112,9 @@ namespace Metar.Rules
                     // A FEW after a FEW is reported separately, since a repeated amount otherwise
                     // passes.
                     if (lastAmount > i)
-                        AddError(layer.FullLayer, ErrorCode.LayerOrder);
+                        AddError(layer.FullLayer, ErrorCode.CloudIncorrectLayerOrder);
                     else if (lastAmount == 0 && i == 0)
-                        AddError(layer.FullLayer, ErrorCode.LayerOrderWithFew);
+                        AddError(layer.FullLayer, ErrorCode.CloudFewCountMoreThan1);
                     lastAmount = i;
                 }
         }
@@ -128,7 +128,7 @@ namespace Metar.Rules
                 layer.Type == CloudLayer.CloudType.CB || layer.Type == CloudLayer.CloudType.TCU);
 
             if (layers.Count - specialLayersCount > 3)
-                AddError(GetLayersText(layers), ErrorCode.SameLayersCount);
+                AddError(GetLayersText(layers), ErrorCode.CloudMissingCbTcu);
         }
 
         public void CheckVvLayersCount(ICollection<CloudLayer> layers)
@@ -139,7 +139,7 @@ namespace Metar.Rules
                 .FullLayer;
 
             if (vvLayerCount > 1)
-                AddError(vvLayerText, ErrorCode.ManyVvLayer);
+                AddError(vvLayerText, ErrorCode.CloudVvMoreThan1);
         }
 
         //Рекомендация 15-4/2, п.8а:
@@ -150,13 +150,14 @@ namespace Metar.Rules
             if (layers == null) return;
             foreach (var layer in layers.Where(x => x.Amount == CloudLayer.CloudAmount.VV && x.BaseHeight != null))
                 if (layer.BaseHeight.ActualValue > 20)
-                    AddError(layer.BaseHeight.ActualValueStr, ErrorCode.VerticalVisibilityMaxHeightNotDone);
+                    AddError(layer.BaseHeight.ActualValueStr, ErrorCode.VerticalVisibleIncorrectValue);
         }
 
 
         private static string GetLayersText(IEnumerable<CloudLayer> layers)
         {
-            return layers.Aggregate(string.Empty, (current, layer) => current + layer.FullLayer + " ");
+            // Trimmed, because the group text ends with the last layer.
+            return layers.Aggregate(string.Empty, (current, layer) => current + layer.FullLayer + " ").Trim();
         }
 
 

@@ -47,7 +47,7 @@ namespace Metar.Rules
             // Leading text made only of whitespace is allowed.
             if (resultText.Trim().Length == 0) return;
 
-            AddError(resultText, ErrorCode.UnknownSymbolsInTheBeginningOfMessage);
+            AddError(resultText, ErrorCode.UnrecognizedText);
         }
 
 

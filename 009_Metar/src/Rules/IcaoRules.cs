@@ -28,7 +28,7 @@ namespace Metar.Rules
             // The default pair has a null Value, so an unknown ICAO code gives IcaoWrong.
             var res = Constants.IcaoRunwaysDictionary.FirstOrDefault(u => u.Key == _parserResult.ICAO);
             if (res.Value == null)
-                AddError(_parserResult.ICAO, ErrorCode.IcaoWrong);
+                AddError(_parserResult.ICAO, ErrorCode.IcaoIndexInvalidValue);
         }
 
         private static void AddError(string text, ErrorCode code)

@@ -4,6 +4,7 @@ using Metar.Entity;
 using AbstractParser.Utils;
 using AbstractParser;
 using AbstractParser.Extensions;
+using Constants = Metar.Utils.Constants;
 
 namespace Metar.Rules
 {
@@ -26,7 +27,7 @@ namespace Metar.Rules
             // The whole raw message is what AddError searches to find the position of the
             // offending text.
             _groupString = _parserResult.RawMessage;
-            // This check comes first and skips itself when an IncorrectHeader error is already
+            // This check comes first and skips itself when a header pointer error is already
             // present, so it only sees errors added before these rules run.
             CheckIcaoWithDpc();
             CheckTypeWithDatetime();
@@ -64,7 +65,7 @@ namespace Metar.Rules
                     if (_parserResult.Type != MetarParserResult.MetarType.METAR &&
                         _parserResult.Type != MetarParserResult.MetarType.METAR_COR)
                     {
-                        AddError(_parserResult.DateTime.Value.Minute.ToString("D2") + "Z", ErrorCode.WrongTypeWithIncorrectDatetime);
+                        AddError(_parserResult.DateTime.Value.Minute.ToString("D2") + "Z", ErrorCode.SpeciIncorrectTimeCombination);
                     }
 
                     break;
@@ -72,7 +73,7 @@ namespace Metar.Rules
                     if (_parserResult.Type != MetarParserResult.MetarType.METAR &&
                         _parserResult.Type != MetarParserResult.MetarType.METAR_COR)
                     {
-                        AddError(_parserResult.DateTime.Value.Minute.ToString("D2") + "Z", ErrorCode.WrongTypeWithIncorrectDatetime);
+                        AddError(_parserResult.DateTime.Value.Minute.ToString("D2") + "Z", ErrorCode.SpeciIncorrectTimeCombination);
                     }
 
                     break;
@@ -80,7 +81,7 @@ namespace Metar.Rules
                     if (_parserResult.Type != MetarParserResult.MetarType.SPECI &&
                         _parserResult.Type != MetarParserResult.MetarType.SPECI_COR)
                     {
-                        AddError(_parserResult.DateTime.Value.Minute.ToString("D2") + "Z", ErrorCode.WrongTypeWithCorrectDatetime);
+                        AddError(_parserResult.DateTime.Value.Minute.ToString("D2") + "Z", ErrorCode.MetarIncorrectTimeCombination);
                     }
 
                     break;
@@ -97,7 +98,7 @@ namespace Metar.Rules
             // some present weather.
             if (_parserResult.Visibility.PrevailingVisibility.ActualValue <= 5000 && _parserResult.PresentWeather.Count == 0)
             {
-                AddError(_parserResult.Visibility.PrevailingVisibility.ActualValue.ToString(), ErrorCode.WithoutWeatherWithHighCloud);
+                AddError(_parserResult.Visibility.PrevailingVisibility.ActualValue.ToString(), ErrorCode.CombinationEmptyWeatherGroup);
             }
         }
 
@@ -137,16 +138,16 @@ namespace Metar.Rules
             // with neither one is only accepted when a BLSN or DRSN group is present.
             if (isShowerWeather && !isCbCloud && !isVv)
             {
-                AddError(Constants.WeatherCharacteristics.Shower, ErrorCode.WeatherNotConformWithCloud);
+                AddError(Constants.WeatherCharacteristics.Shower, ErrorCode.MetarIncorrectCombinationCloudWithWeatherSh);
             }
             if (isTsWeather && !isCbCloud && !isVv)
             {
-                AddError(Constants.WeatherCharacteristics.Thunderstorm, ErrorCode.ThunderstormNotConformWithCloud);
+                AddError(Constants.WeatherCharacteristics.Thunderstorm, ErrorCode.MetarIncorrectCombinationCloudWithWeatherTs);
             }
             if (isCbCloud && !isShowerWeather && !isTsWeather)
             {
                 if (!_parserResult.PresentWeather.Any(x => x.FullGroup.Contains("BLSN") || x.FullGroup.Contains("DRSN")))
-                    AddError(CloudLayer.CloudType.CB.ToString(), ErrorCode.CloudNotConformWithWeather);
+                    AddError(CloudLayer.CloudType.CB.ToString(), ErrorCode.MetarIncorrectCombinationCloudWithWeatherCb);
             }
         }
 
@@ -164,7 +165,7 @@ namespace Metar.Rules
             {
                 if (isLowTemperature)
                 {
-                    AddError(Constants.WeatherPhenomenon.Fog, ErrorCode.WeatherNotConformWithTemperatureLow);
+                    AddError(Constants.WeatherPhenomenon.Fog, ErrorCode.MetarIncorrectCombinationWeatherWithTemperatureNoFz);
                 }                
             }
             // Any freezing descriptor outside that range is reported, and the error text is always
@@ -172,7 +173,7 @@ namespace Metar.Rules
             if (_parserResult.PresentWeather.Any(weather => weather.Descriptor == Constants.WeatherCharacteristics.Freezing) && !isLowTemperature)
             {
                 AddError(Constants.WeatherCharacteristics.Freezing + Constants.WeatherPhenomenon.Fog,
-                    ErrorCode.WeatherNotConformWithTemperatureHigh);
+                    ErrorCode.MetarIncorrectCombinationWeatherWithTemperature);
             }
         }
 
@@ -188,7 +189,7 @@ namespace Metar.Rules
                 return;
             }
 
-            var icaoRunwaysDictionary = Constants.IcaoRunwaysDictionary;
+            var icaoRunwaysDictionary = AbstractParser.Utils.Constants.IcaoRunwaysDictionary;
             // A station missing from the runway dictionary is not checked. Key is null only for
             // the default pair.
             var keyValuePair = icaoRunwaysDictionary.FirstOrDefault(u => u.Key == _parserResult.ICAO);
@@ -198,7 +199,7 @@ namespace Metar.Rules
             }
             if (_parserResult.RunwayState != null && !keyValuePair.Value.Contains(_parserResult.RunwayState.Runway))
             {
-                AddError("R" + _parserResult.RunwayState.Runway + "/", ErrorCode.UnassignableICAOWithRunway);
+                AddError("R" + _parserResult.RunwayState.Runway + "/", ErrorCode.RunWayIncorrectCombinationIcaoAndRunwayNumber);
             }
             if (_parserResult.RunwaysVisualRange == null)
             {
@@ -208,7 +209,7 @@ namespace Metar.Rules
             {
                 // The error text includes the parallel-runway letter so that it matches the group
                 // as written.
-                AddError("R" + visualRange.Runway + visualRange.LocationRunway + "/", ErrorCode.UnassignableICAOWithRunway);
+                AddError("R" + visualRange.Runway + visualRange.LocationRunway + "/", ErrorCode.RunWayIncorrectCombinationIcaoAndRunwayNumber);
             }
         }
 
@@ -218,25 +219,25 @@ namespace Metar.Rules
             {
                 return;
             }
-            if (_parserResult.Errors.Any(er => er.Code == ErrorCode.IncorrectHeader))
+            if (_parserResult.Errors.Any(er => er.Code == ErrorCode.MetarHeaderPointerInvalidOrNotFound))
             {
                 return;
             }
             // Every dispatch centre that lists this station is collected. The report passes if the
             // raw message contains any one of their codes.
             var pairs =
-                Constants.MetarIcaoDpcDictionary.Where(u => u.Value.Contains(_parserResult.ICAO)).ToList();
+                AbstractParser.Utils.Constants.MetarIcaoDpcDictionary.Where(u => u.Value.Contains(_parserResult.ICAO)).ToList();
             // A station not listed under any centre is an error on its own.
             if (pairs.Count == 0)
             {
-                AddError(_parserResult.ICAO, ErrorCode.ICAOWithIncorrectDPC);
+                AddError(_parserResult.ICAO, ErrorCode.InvalidCombinationDpcAndIcao);
                 return;
             }
             if (pairs.Any(keyValuePair => _parserResult.RawMessage.Contains(keyValuePair.Key)))
             {
                 return;
             }
-            AddError(_parserResult.ICAO, ErrorCode.ICAOWithIncorrectDPC);
+            AddError(_parserResult.ICAO, ErrorCode.InvalidCombinationDpcAndIcao);
         }
 
         private static void CheckBrWithVisibility()
@@ -255,7 +256,7 @@ namespace Metar.Rules
                     // Mist is only valid with prevailing visibility from 1000 to 5000 m inclusive.
                     // One error is added for each weather group that contains mist.
                     if (minVisibility < 1000 || minVisibility > 5000)
-                        AddError(Constants.WeatherPhenomenon.Mist, ErrorCode.WrongWeatherPhenomenonsWithVisibility);
+                        AddError(Constants.WeatherPhenomenon.Mist, ErrorCode.CombinationIncorrectBrWithVisibility);
                 }
             }
         }
@@ -286,7 +287,7 @@ namespace Metar.Rules
             }
             if (weather.Descriptor == Constants.WeatherCharacteristics.Shallow || weather.Descriptor == Constants.WeatherCharacteristics.Patches)
             {
-                AddError(weather.Descriptor + Constants.WeatherPhenomenon.Fog, ErrorCode.AbsentFGWithLowVisibility);
+                AddError(weather.Descriptor + Constants.WeatherPhenomenon.Fog, ErrorCode.CombinationIncorrectFgWithVisibility);
             }
         }
 
@@ -314,7 +315,7 @@ namespace Metar.Rules
                 weather.Descriptor == Constants.WeatherCharacteristics.Freezing ||
                 weather.Descriptor == Constants.WeatherCharacteristics.Partial)
             {
-                AddError(weather.Descriptor + Constants.WeatherPhenomenon.Fog, ErrorCode.AbsentFGWithHighVisibility);
+                AddError(weather.Descriptor + Constants.WeatherPhenomenon.Fog, ErrorCode.CombinationIncorrectVisibilityWithFg);
             }
         }
 
@@ -327,7 +328,7 @@ namespace Metar.Rules
                 // are no clouds.
                 if (_parserResult.Visibility?.MinimumVisibility != null && _parserResult.Visibility?.PrevailingVisibility != null)
                 {
-                    AddError(_parserResult.Visibility.MinimumVisibility.ActualValueStr, ErrorCode.WeatherPhenomenaIncorrect);
+                    AddError(_parserResult.Visibility.MinimumVisibility.ActualValueStr, ErrorCode.MetarCombinationExtraVisibilityWithoutPhenomena);
                 }
             }
             if (_parserResult.PresentWeather.Count == 0 || _parserResult.Visibility == null)
@@ -351,13 +352,13 @@ namespace Metar.Rules
                         case "FU":
                         case "DU":
                         case "HZ":
-                            AddError(phenomenon, ErrorCode.WrongWeatherPhenomenonsWithVisibilityOver5000);
+                            AddError(phenomenon, ErrorCode.MetarCombinationIncorrectPhenomenaWithVisibility);
                             return;
                         case "SA":
                             // Sand is allowed above 5000 m only when drifting.
                             if (weather.Descriptor != Constants.WeatherCharacteristics.Drifting)
                             {
-                                AddError(phenomenon, ErrorCode.WrongWeatherPhenomenonsWithVisibilityOver5000);
+                                AddError(phenomenon, ErrorCode.MetarCombinationIncorrectPhenomenaWithVisibility);
                                 return;
                             }
                             break;
@@ -381,7 +382,7 @@ namespace Metar.Rules
             // Any blowing phenomenon with a mean wind below 6 is an error.
             if (_parserResult.PresentWeather.Any(weather => weather.Descriptor == Constants.WeatherCharacteristics.Blowing))
             {
-                AddError(Constants.WeatherCharacteristics.Blowing, ErrorCode.WrongWeatherPhenomenonsWithWindSpeed);
+                AddError(Constants.WeatherCharacteristics.Blowing, ErrorCode.CombinationIncorrectBlWithWindSpeed);
             }
         }
 
@@ -398,7 +399,7 @@ namespace Metar.Rules
             }
             if (_parserResult.PresentWeather.Any(w => w.IntensityProximity == Constants.WeatherPhenomenaIntensity.Vicinity && w.Phenomena.Contains(Constants.WeatherPhenomenon.Fog)))
             {
-                AddError(_parserResult.Visibility.PrevailingVisibility.ActualValue.ToString(), ErrorCode.VcAndFGPhenomenonWithVisibility);
+                AddError(_parserResult.Visibility.PrevailingVisibility.ActualValue.ToString(), ErrorCode.CombinationIncorrectVcFgWithVisibility);
             }
         }
 
@@ -418,7 +419,7 @@ namespace Metar.Rules
             {
                 if (weather.Phenomena.Any(type => type == Constants.WeatherPhenomenon.Snow))
                 {
-                    AddError(Constants.WeatherCharacteristics.Drifting + Constants.WeatherPhenomenon.Snow, ErrorCode.DrsnPhenomenonWithVisibilityAndWindSpeed);
+                    AddError(Constants.WeatherCharacteristics.Drifting + Constants.WeatherPhenomenon.Snow, ErrorCode.CombinationIncorrectDrsnWithWindSpeedAndVisibility);
                     return;
                 }
             }
@@ -439,7 +440,7 @@ namespace Metar.Rules
             {
                 if (weather.Phenomena.Any(type => type == Constants.WeatherPhenomenon.Snow))
                 {
-                    AddError(Constants.WeatherCharacteristics.Blowing + Constants.WeatherPhenomenon.Snow, ErrorCode.BlsnPhenomenonWithVisibilityAndWindSpeed);
+                    AddError(Constants.WeatherCharacteristics.Blowing + Constants.WeatherPhenomenon.Snow, ErrorCode.CombinationIncorrectBlsnWithWindSpeedAndVisibility);
                     return;
                 }
             }
@@ -460,7 +461,7 @@ namespace Metar.Rules
             {
                 if (weather.Phenomena.Any(type => type == Constants.WeatherPhenomenon.Dust))
                 {
-                    AddError(Constants.WeatherCharacteristics.Blowing + Constants.WeatherPhenomenon.Dust, ErrorCode.BlduPhenomenonWithVisibilityAndWindSpeed);
+                    AddError(Constants.WeatherCharacteristics.Blowing + Constants.WeatherPhenomenon.Dust, ErrorCode.CombinationIncorrectBlduWithWindSpeedAndVisibility);
                     return;
                 }
             }
@@ -481,7 +482,7 @@ namespace Metar.Rules
             {
                 if (!weather.Phenomena.All(type => type != Constants.WeatherPhenomenon.Dust))
                 {
-                    AddError(Constants.WeatherCharacteristics.Drifting + Constants.WeatherPhenomenon.Dust, ErrorCode.DrduPhenomenonWithWindSpeed);
+                    AddError(Constants.WeatherCharacteristics.Drifting + Constants.WeatherPhenomenon.Dust, ErrorCode.CombinationIncorrectDrduWithWindSpeed);
                 }
             }
         }
@@ -501,10 +502,9 @@ namespace Metar.Rules
             {
                 return;
             }
-            // Uses the base height of the first cloud entry, which may not be the VV layer itself.
-            // If the list has no entries the ?. turns it into null and only the VV prefix is
-            // searched for.
-            AddError(Constants.CloudAmount.VerticalVisibility + _parserResult.Clouds.FirstOrDefault()?.BaseHeight.ActualValueStr, ErrorCode.VvWithMinVisibilityIncorrect);
+            // Uses the base height of the VV layer. When its height is "///" the ?. turns it into
+            // null and only the VV prefix is searched for.
+            AddError(Constants.CloudAmount.VerticalVisibility + _parserResult.Clouds.FirstOrDefault(x => x.Amount == CloudLayer.CloudAmount.VV)?.BaseHeight?.ActualValueStr, ErrorCode.CombinationVisibilityWithVerticalVisIncorrect);
         }
 
         private static void CheckConditionsForCavok()
@@ -532,7 +532,7 @@ namespace Metar.Rules
             {
                 return;
             }
-            AddError("9999 " + Constants.ConditionOfCloudsSkyOrSurface.NSC, ErrorCode.IncorrectGroupWithCavok);
+            AddError("9999 " + Constants.ConditionOfCloudsSkyOrSurface.NSC, ErrorCode.CombinationFullConditionsForCavok);
         }
 
         private static void CheckVisibilityWithIntensity()
@@ -551,17 +551,17 @@ namespace Metar.Rules
             foreach (var weather in _parserResult.PresentWeather.Where(x => x.IntensityProximity != Constants.WeatherPhenomenaIntensity.Vicinity))
             {
                 var intensityWeather = weather.IntensityProximity;
-                // Groups made of a single bare phenomenon, or a descriptor plus one phenomenon,
-                // that are listed as taking no intensity are skipped before any intensity rule is
-                // applied.
-                if ((weather.Phenomena.Count == 1 && weather.Phenomena.FirstOrDefault() == weather.FullGroup && Constants.WeatherPhenomenonsWithEmptyIntensity.Contains(weather.FullGroup)) 
-                    || (weather.Phenomena.Count == 1 && (weather.Descriptor + weather.Phenomena.FirstOrDefault() == weather.FullGroup) && Constants.WeatherCombinationsWithEmptyIntensity.Contains(weather.FullGroup)))
+                // Groups made of a single bare phenomenon (or a bare TS), or a descriptor plus one
+                // phenomenon, that are listed as taking no intensity are skipped before any
+                // intensity rule is applied.
+                if (AbstractParser.Utils.Constants.WeatherPhenomenonsWithEmptyIntensity.Contains(weather.FullGroup) 
+                    || (weather.Phenomena.Count == 1 && (weather.Descriptor + weather.Phenomena.FirstOrDefault() == weather.FullGroup) && AbstractParser.Utils.Constants.WeatherCombinationsWithEmptyIntensity.Contains(weather.FullGroup)))
                     continue;
                 // Below 1000 m only heavy intensity is accepted; anything else, including no sign,
                 // is reported.
                 if (visibility < 1000 && intensityWeather != Constants.WeatherPhenomenaIntensity.Heavy)
                 {
-                    AddError(weather.FullGroup, ErrorCode.VisibilityNotConformLightIntensity);
+                    AddError(weather.FullGroup, ErrorCode.PresentWeatherIncorrectHighIntensity);
                 }
                 //Не может быть light при vis >=1000 и <=2000
                 if (visibility >= 1000 && visibility <= 2000 && intensityWeather != string.Empty)
@@ -570,12 +570,12 @@ namespace Metar.Rules
                     // over-2000 rule for it.
                     if (weather.FullGroup == "BLSN")
                         continue;
-                    AddError(weather.FullGroup, ErrorCode.VisibilityNotConformWithoutIntensity);
+                    AddError(weather.FullGroup, ErrorCode.PresentWeatherIncorrectIntensity);
                 }
                 //Не может быть moderate при vis>2000
                 if (visibility > 2000 && intensityWeather != "–" && intensityWeather != "-")
                 {
-                    AddError(weather.FullGroup, ErrorCode.VisibilityNotConformStrongIntensity);
+                    AddError(weather.FullGroup, ErrorCode.PresentWeatherIncorrectLowIntensity);
                 }
             }
         }

@@ -78,7 +78,7 @@ namespace Metar.Rules
 
                 if (count <= 1) continue;
 
-                AddError(_groupString, ErrorCode.TypeRepeat);
+                AddError(_groupString, ErrorCode.PresentWeatherRepeatOfWeatherTypes);
             }
         }
 
@@ -98,7 +98,7 @@ namespace Metar.Rules
         public void CheckCountPhenomenons()
         {
             if (_parserResult.PresentWeather.Count > 3)
-                AddError(_groupString, ErrorCode.WrongCountOfPhenomenon);
+                AddError(_groupString, ErrorCode.PresentWeatherExtraItems);
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace Metar.Rules
 
                 var descriptor = wp.IntensityProximity + wp.Descriptor;
                 if (!SingleDescriptorOptionsArray.Contains(descriptor))
-                    AddError(descriptor, ErrorCode.SingleDescriptor);
+                    AddError(descriptor, ErrorCode.PresentWeatherInvalidValues);
             }
         }
 
@@ -138,7 +138,7 @@ namespace Metar.Rules
                     case "GS":
                         return;
                     default:
-                        AddError("TS", ErrorCode.WrongUseOfTsInWp);
+                        AddError("TS", ErrorCode.PresentWeatherIncorrectUsingOfTs);
                         break;
                 }
             }
@@ -148,7 +148,7 @@ namespace Metar.Rules
             if (weather.Phenomena.Count != 0) return;
             if (!weather.IntensityProximity.Equals(string.Empty)
                 && !weather.IntensityProximity.Equals("VC"))
-                AddError("TS", ErrorCode.WrongUseOfTsInWp);
+                AddError("TS", ErrorCode.PresentWeatherIncorrectUsingOfTs);
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace Metar.Rules
                 case "":
                     break;
                 default:
-                    AddError("VC" + weather.Descriptor, ErrorCode.WrongUseOfVcInWp);
+                    AddError("VC" + weather.Descriptor, ErrorCode.PresentWeatherIncorrectUsingOfVc);
                     break;
             }
 
@@ -189,7 +189,7 @@ namespace Metar.Rules
                     case "DS": break;
                     case "SS": break;
                     default:
-                        AddError("VC" + t, ErrorCode.WrongUseOfVcInWp);
+                        AddError("VC" + t, ErrorCode.PresentWeatherIncorrectUsingOfVc);
                         break;
                 }
             }
@@ -210,7 +210,7 @@ namespace Metar.Rules
                     case "GR": break;
                     case "GS": break;
                     default:
-                        AddError("SH" + t, ErrorCode.WrongUseOfShInWp);
+                        AddError("SH" + t, ErrorCode.PresentWeatherIncorrectUsingOfSh);
                         break;
                 }
             }
@@ -230,7 +230,7 @@ namespace Metar.Rules
                     case "DZ": break;
                     case "RA": break;
                     default:
-                        AddError("FZ" + t, ErrorCode.WrongUseOfFzInWp);
+                        AddError("FZ" + t, ErrorCode.PresentWeatherIncorrectUsingOfFz);
                         break;
                 }
             }
@@ -247,7 +247,7 @@ namespace Metar.Rules
                 case "BC":
                 case "PR":
                     if (weather.Phenomena != null && weather.Phenomena.Contains("FG")) return;
-                    AddError(weather.Descriptor, ErrorCode.WrongUseOfDescriptorInWp);
+                    AddError(weather.Descriptor, ErrorCode.PresentWeatherIncorrectUsingOfFg);
                     break;
             }
         }
@@ -267,7 +267,7 @@ namespace Metar.Rules
                     case "DU": break;
                     case "VA": break;
                     default:
-                        AddError(weather.Descriptor + t, ErrorCode.WrongUseOfBlInWp);
+                        AddError(weather.Descriptor + t, ErrorCode.PresentWeatherIncorrectUsingOfBl);
                         break;
                 }
             }
@@ -321,7 +321,7 @@ namespace Metar.Rules
                             // hasError is never set, so the first non-precipitation code always
                             // throws.
                             if (!hasError)
-                                AddError(weatherPhenomena, ErrorCode.WrongSequenceOfObstruction);
+                                AddError(weatherPhenomena, ErrorCode.PresentWeatherIncorrectSequenceWithPrecipitation);
                             break;
                     }
                 }
@@ -355,7 +355,7 @@ namespace Metar.Rules
             // Fails only when both codes are found and the type starts before the descriptor, e.g.
             // RASH.
             if (typeIndex < descriptorIndex && descriptorIndex != -1 && typeIndex != -1)
-                AddError(_groupString, ErrorCode.WrongSequenceOfWeatherPhenomenon);
+                AddError(_groupString, ErrorCode.PresentWeatherIncorrectSequenceInString);
         }
     }
 }

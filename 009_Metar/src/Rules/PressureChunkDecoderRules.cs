@@ -29,22 +29,22 @@ namespace Metar.Rules
 
         private static void CheckPressureValue()
         {
-            // Convert.ToInt32 throws on non-numeric text rather than reporting a rule error.
-            var pressure = Convert.ToInt32(_parserResult.Pressure);
+            // Slashes mean the value was not measured; only its length is checked then.
+            if (!int.TryParse(_parserResult.Pressure, out var pressure)) return;
 
             // Accepted pressure is 850 to 1100 inclusive.
             if (pressure < 850)
-                AddError(_parserResult.Pressure, ErrorCode.NotValueOfPressureMinus);
+                AddError(_parserResult.Pressure, ErrorCode.PressureOutOfIntervalDown);
 
             if (pressure > 1100)
-                AddError(_parserResult.Pressure, ErrorCode.NotValueOfPressurePlus);
+                AddError(_parserResult.Pressure, ErrorCode.PressureOutOfIntervalUp);
         }
 
         private static void CheckValueLength()
         {
             // The value must be exactly four digits, e.g. "0995", not "995".
             if (_parserResult.Pressure.Length != 4)
-                AddError(_parserResult.Pressure, ErrorCode.WrongFormatChunk);
+                AddError(_parserResult.Pressure, ErrorCode.PressureInvalidValueFormat);
         }
 
         private static void AddError(string text, ErrorCode code)

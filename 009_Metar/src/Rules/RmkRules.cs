@@ -40,7 +40,7 @@ namespace Metar.Rules
         {
             // RMK must carry at least runway pressure or cloud height.
             if (_pressureOnRunway.Length > 0 || _heightOfClouds.Length > 0) return;
-            AddError(_groupString, ErrorCode.NoPartsInRmk);
+            AddError(_groupString, ErrorCode.MetarRmkNotFoundOrInvalidValues);
         }
 
         private static void CheckPressureOnRunwayValue()
@@ -50,10 +50,10 @@ namespace Metar.Rules
             var value = Convert.ToInt32(_pressureOnRunway);
             // Runway pressure is accepted from 705 to 795 inclusive.
             if (value > 795)
-                AddError(_pressureOnRunway, ErrorCode.WrongPressureOnMrsiPlus);
+                AddError(_pressureOnRunway, ErrorCode.MetarRmkQfeBigValue);
 
             if (value < 705)
-                AddError(_pressureOnRunway, ErrorCode.WrongPressureOnMrsiMinus);
+                AddError(_pressureOnRunway, ErrorCode.MetarRmkQfeSmallValue);
         }
 
         private static void CheckHeightOfCloudsValue()
@@ -63,10 +63,10 @@ namespace Metar.Rules
             var value = Convert.ToInt32(_heightOfClouds);
             // Cloud height is accepted from 10 to 850 inclusive.
             if (value > 850)
-                AddError(_heightOfClouds, ErrorCode.WrongHeightOfCloudsPlus);
+                AddError(_heightOfClouds, ErrorCode.MetarRmkQbbBigValue);
 
             if (value < 10)
-                AddError(_heightOfClouds, ErrorCode.WrongHeightOfCloudsMinus);
+                AddError(_heightOfClouds, ErrorCode.MetarRmkQbbSmallValue);
         }
 
         private static void AddError(string text, ErrorCode code)

@@ -42,7 +42,7 @@ namespace Metar.Rules
                 case "/":
                     break;
                 default:
-                    AddError(runwayState.PollutionLevel, ErrorCode.WrongPollutionLevel);
+                    AddError(runwayState.PollutionLevel, ErrorCode.RunWayStateIncorrectPollutionLevel);
                     break;
             }
         }
@@ -56,7 +56,7 @@ namespace Metar.Rules
             switch (runwayState.HeightScurf)
             {
                 case "91":
-                    AddError(runwayState.HeightScurf, ErrorCode.WrongHeightScurf);
+                    AddError(runwayState.HeightScurf, ErrorCode.RunWayStateIncorrectHeightScurf);
                     break;
             }
         }
@@ -70,13 +70,13 @@ namespace Metar.Rules
             switch (runwayState.Adhesion)
             {
                 case "96":
-                    AddError(runwayState.Adhesion, ErrorCode.WrongAdhesion);
+                    AddError(runwayState.Adhesion, ErrorCode.RunWayStateIncorrectAdhesion);
                     break;
                 case "97":
-                    AddError(runwayState.Adhesion, ErrorCode.WrongAdhesion);
+                    AddError(runwayState.Adhesion, ErrorCode.RunWayStateIncorrectAdhesion);
                     break;
                 case "98":
-                    AddError(runwayState.Adhesion, ErrorCode.WrongAdhesion);
+                    AddError(runwayState.Adhesion, ErrorCode.RunWayStateIncorrectAdhesion);
                     break;
             }
         }

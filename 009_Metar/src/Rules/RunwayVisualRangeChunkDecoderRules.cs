@@ -50,7 +50,7 @@ namespace Metar.Rules
             // Up to four RVR groups are allowed; the error points at the last one.
             if (_visualRanges.Count <= 4) return;
             AddError(_visualRanges.LastOrDefault()
-                .FullRunwayGroup, ErrorCode.WrongCountOfRunWayVisionRange, _groupString);
+                .FullRunwayGroup, ErrorCode.RunWayVisibilityExtraAmount, _groupString);
         }
 
         /// <summary>
@@ -65,20 +65,20 @@ namespace Metar.Rules
                 if (duplicates <= 1) continue;
                 var el = _visualRanges.LastOrDefault(e => e.Runway == visualRange.Runway);
                 if (el != null)
-                    AddError("R" + el.Runway, ErrorCode.DuplicateRunWayVisionRange, el.FullRunwayGroup);
+                    AddError("R" + el.Runway, ErrorCode.RunWayVisibilityDuplicate, el.FullRunwayGroup);
             }
         }
 
         private static void CheckRunwayFormat(RunwayVisualRange visualRange)
         {
             if (visualRange.Runway.Length == 2) return;
-            AddError(visualRange.Runway, ErrorCode.WrongRunWayVisionRange, visualRange.FullRunwayGroup);
+            AddError(visualRange.Runway, ErrorCode.RunWayVisibilityIncorrectFormat, visualRange.FullRunwayGroup);
         }
 
         private static void CheckVisualRangeFormat(RunwayVisualRange visualRange)
         {
             if (visualRange.VisualRange.Length == 4) return;
-            AddError(visualRange.VisualRange, ErrorCode.WrongRunWayVisionRange, visualRange.FullRunwayGroup);
+            AddError(visualRange.VisualRange, ErrorCode.RunWayVisibilityIncorrectFormat, visualRange.FullRunwayGroup);
         }
 
         private static void CheckLocationRunwayFormat(RunwayVisualRange visualRange)
@@ -87,7 +87,7 @@ namespace Metar.Rules
             if (visualRange.LocationRunway != "L"
                 && visualRange.LocationRunway != "C"
                 && visualRange.LocationRunway != "R" && visualRange.LocationRunway.Trim() != string.Empty)
-                AddError(visualRange.LocationRunway, ErrorCode.WrongRunWayVisionRange, visualRange.FullRunwayGroup);
+                AddError(visualRange.LocationRunway, ErrorCode.RunWayVisibilityIncorrectFormat, visualRange.FullRunwayGroup);
         }
 
         private static void CheckPastTendencyFormat(RunwayVisualRange visualRange)
@@ -95,7 +95,7 @@ namespace Metar.Rules
             // Empty or blank tendency is allowed; otherwise only U, D or N.
             if (visualRange.PastTendency != "U" && visualRange.PastTendency != "D" &&
                 visualRange.PastTendency != "N" && visualRange.PastTendency.Trim() != string.Empty)
-                AddError(visualRange.PastTendency, ErrorCode.WrongRunWayVisionRange, visualRange.FullRunwayGroup);
+                AddError(visualRange.PastTendency, ErrorCode.RunWayVisibilityIncorrectFormat, visualRange.FullRunwayGroup);
         }
 
         /// <summary>
@@ -111,14 +111,14 @@ namespace Metar.Rules
             if (visualRange.VisualRangeLimitDescriptor != string.Empty) return;
 
             if (visualRangeAsInt < 400 && visualRangeAsInt % 25 != 0)
-                AddError(visualRange.VisualRange, ErrorCode.WrongMultiplication, visualRange.FullRunwayGroup);
+                AddError(visualRange.VisualRange, ErrorCode.RunWayVisibilityIncorrectMultiplicity, visualRange.FullRunwayGroup);
 
             if (visualRangeAsInt >= 400 && visualRangeAsInt < 800
                 && visualRangeAsInt % 50 != 0)
-                AddError(visualRange.VisualRange, ErrorCode.WrongMultiplication, visualRange.FullRunwayGroup);
+                AddError(visualRange.VisualRange, ErrorCode.RunWayVisibilityIncorrectMultiplicity, visualRange.FullRunwayGroup);
 
             if (visualRangeAsInt >= 800 && visualRangeAsInt % 100 != 0)
-                AddError(visualRange.VisualRange, ErrorCode.WrongMultiplication, visualRange.FullRunwayGroup);
+                AddError(visualRange.VisualRange, ErrorCode.RunWayVisibilityIncorrectMultiplicity, visualRange.FullRunwayGroup);
         }
 
         private static void CheckLimit(RunwayVisualRange visualRange)
@@ -128,7 +128,7 @@ namespace Metar.Rules
             // Without M or P the range must lie within 50 to 2000 inclusive.
             if (visualRangeAsInt >= 50 && visualRangeAsInt <= 2000) return;
             if (visualRange.VisualRangeLimitDescriptor != string.Empty) return;
-            AddError(visualRange.VisualRange, ErrorCode.WrongRunWayVisionRangeLimit, visualRange.FullRunwayGroup);
+            AddError(visualRange.VisualRange, ErrorCode.RunWayVisibilityIncorrectLimit, visualRange.FullRunwayGroup);
         }
 
         private static void CheckRunwayValue(RunwayVisualRange visualRange)
@@ -136,7 +136,7 @@ namespace Metar.Rules
             // Runway number must be 01 to 36.
             if (visualRange.Runway.ToInt() > 36
                 || visualRange.Runway.ToInt() < 1)
-                AddError(visualRange.Runway, ErrorCode.RunwayValueOutsideRange, visualRange.FullRunwayGroup);
+                AddError(visualRange.Runway, ErrorCode.RunWayVisibilityIncorrectRunwayValue, visualRange.FullRunwayGroup);
         }
 
         /// <summary>
@@ -150,13 +150,13 @@ namespace Metar.Rules
                 case "M":
                     {
                         if (visualRangeAsInt != 50)
-                            AddError(visualRange.VisualRange, ErrorCode.WrongRunwayM, visualRange.FullRunwayGroup);
+                            AddError(visualRange.VisualRange, ErrorCode.RunWayVisibilityIncorrectValueWithM, visualRange.FullRunwayGroup);
                         break;
                     }
                 case "P":
                     {
                         if (visualRangeAsInt != 2000)
-                            AddError(visualRange.VisualRange, ErrorCode.WrongRunwayP, visualRange.FullRunwayGroup);
+                            AddError(visualRange.VisualRange, ErrorCode.RunWayVisibilityIncorrectValueWithP, visualRange.FullRunwayGroup);
                         break;
                     }
             }

@@ -54,9 +54,10 @@ namespace Metar.Rules
             _variableDirection = parserResult.SurfaceWind.VariableDirection;
             _descriptorOfBigSpeed = parserResult.SurfaceWind.DescriptorOfBigSpeed;
 
-            // Empty values leave the previous call's integer in place, because the fields are not
-            // reset first.
-            if (_meanDirection.Length > 0) _meanDirectionAtInt = Convert.ToInt32(_meanDirection);
+            // A direction without digits (VRB gives an empty one, "///" one not measured) counts as
+            // 0. Empty gust values leave the previous call's integer in place, because the fields
+            // are not reset first.
+            _meanDirectionAtInt = _meanDirection.ToInt();
             if (_meanSpeed.Length > 0) _meanSpeedAtInt = Convert.ToInt32(_meanSpeed);
             if (_speedVariations.Length > 0) _speedVariationsAtInt = Convert.ToInt32(_speedVariations);
             // The direction variations array holds the minimum at index 0 and the maximum at index
@@ -87,7 +88,7 @@ namespace Metar.Rules
 
 
             if (_meanSpeedAtInt == 0)
-                AddError(type, ErrorCode.WindChunkDecoderEmptySpeed);
+                AddError(type, ErrorCode.SurfaceWindIncorrectSpeedValueDirectionInNotNull);
         }
 
         private static void CheckCorrectValuesFormat()
@@ -95,7 +96,7 @@ namespace Metar.Rules
             // The gust must be two digits or absent.
             if (_speedVariations.Length != 2
                 && _speedVariations.Length != 0)
-                AddError("G" + _speedVariations, ErrorCode.WrongFormatChunk);
+                AddError("G" + _speedVariations, ErrorCode.MetarSurfaceWindIncorrectSpeedVariationsFormat);
 
             if (_directionVariations == null) return;
 
@@ -103,22 +104,22 @@ namespace Metar.Rules
             if (_directionVariations[_indexOfMinDirectionVariation].Length != 3
                 && _directionVariations[_indexOfMinDirectionVariation].Length != 0)
                 AddError(_directionVariations[_indexOfMinDirectionVariation] + "V",
-                    ErrorCode.WrongUsingOfDirectionMinVariation);
+                    ErrorCode.SurfaceWindIncorrectMinDirectionVariationsFormat);
 
             if (_directionVariations[_indexOfMaxDirectionVariation].Length != 3
                 && _directionVariations[_indexOfMaxDirectionVariation].Length != 0)
                 AddError("V" + _directionVariations[_indexOfMaxDirectionVariation],
-                    ErrorCode.WrongUsingOfDirectionMaxVariation);
+                    ErrorCode.SurfaceWindIncorrectMaxDirectionVariationsFormat);
         }
 
         private static void CheckCorrectDirection()
         {
             if (_meanDirectionAtInt < 0 || _meanDirectionAtInt > 360)
-                AddError(" " + _meanDirection, ErrorCode.NotValueOfDirection);
+                AddError(" " + _meanDirection, ErrorCode.SurfaceWindIncorrectDirectionInterval);
 
             // The direction must be a multiple of 10, e.g. 245 fails.
             if (_meanDirectionAtInt % 10 > 0)
-                AddError(" " + _meanDirection, ErrorCode.NotMultipleOfDirection);
+                AddError(" " + _meanDirection, ErrorCode.SurfaceWindIncorrectDirectionMultiplicity);
         }
 
         private static void CheckCorrectDirectionVariations()
@@ -132,10 +133,10 @@ namespace Metar.Rules
                 var directionVariationElementAtInt = Convert.ToInt32(directionVariationsElement);
                 if (directionVariationElementAtInt < 0 ||
                     directionVariationElementAtInt > 360)
-                    AddError(directionVariationsElement, ErrorCode.NotValueOfDirection);
+                    AddError(directionVariationsElement, ErrorCode.SurfaceWindIncorrectDirectionInterval);
 
                 if (directionVariationElementAtInt % 10 > 0)
-                    AddError(directionVariationsElement, ErrorCode.NotMultipleOfDirection);
+                    AddError(directionVariationsElement, ErrorCode.SurfaceWindIncorrectDirectionMultiplicity);
             }
 
             var minD = _directionVariations[_indexOfMinDirectionVariation];
@@ -148,19 +149,19 @@ namespace Metar.Rules
             if (minAtInt > maxAtInt) range = 360 + maxAtInt - minAtInt;
             // The variation must span 60 to 180 degrees.
             if (range < 60 || range > 180)
-                AddError(full, ErrorCode.WrongDirectionVariation);
+                AddError(full, ErrorCode.SurfaceWindDirectionIsNotInInterval);
             if (minAtInt < maxAtInt)
             {
                 if (_meanDirectionAtInt > maxAtInt
                     || _meanDirectionAtInt < minAtInt)
-                    AddError(full, ErrorCode.WindVariationRangeDoesNotIncludeMainDirection);
+                    AddError(full, ErrorCode.SurfaceMeanWindDirectionIsNotInInterval);
             }
             else if (minAtInt > maxAtInt)
             {
                 // With a wrapped range the mean must lie at or above min or at or below max, e.g.
                 // 010 fits 350V050.
                 if (_meanDirectionAtInt < minAtInt && _meanDirectionAtInt > maxAtInt)
-                    AddError(full, ErrorCode.WindVariationRangeDoesNotIncludeMainDirection);
+                    AddError(full, ErrorCode.SurfaceMeanWindDirectionIsNotInInterval);
             }
         }
 
@@ -173,11 +174,11 @@ namespace Metar.Rules
                 if ((_variableDirection || _meanDirectionAtInt > 0)
                     && (_meanSpeedAtInt > 0 && _speedVariationsAtInt >= _meanSpeedAtInt + 5))
                     return;
-                AddError("G" + _speedVariations, ErrorCode.highestPossibleWindSpeed);
+                AddError("G" + _speedVariations, ErrorCode.SurfaceWindIncorrectSpeedVariationsValue);
             }
             if (_directionVariations == null) return;
             // Direction variation needs a mean speed of at least 2.
-            if (_meanSpeedAtInt < 2) AddError(_meanSpeed, ErrorCode.VariationsNotForSum);
+            if (_meanSpeedAtInt < 2) AddError(_meanSpeed, ErrorCode.SurfaceWindIncorrectSpeedValueWithDirectionVariations);
         }
 
         private static void CheckHighSpeedValue()
@@ -187,7 +188,7 @@ namespace Metar.Rules
             if (_meanSpeedAtInt < 50 && !_descriptorOfBigSpeed) return;
             if (_meanSpeedAtInt == 49 && _descriptorOfBigSpeed) return;
             var type = _speedVariations.Length != 0 ? "G" : _speedUnit;
-            AddError(_meanSpeed + type, ErrorCode.WrongDescriptorOfBigSpeed);
+            AddError(_meanSpeed + type, ErrorCode.SurfaceWindIncorrectSpeedValueWithHighSpeedDescriptor);
         }
 
         private static void AddError(string text, ErrorCode code)

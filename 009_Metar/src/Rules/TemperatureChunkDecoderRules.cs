@@ -32,7 +32,7 @@ namespace Metar.Rules
             var dewPointTemperatureAtInt = Convert.ToInt32(dewPointTemperature.Replace("M", "-"));
             // The dew point may equal the air temperature but not exceed it.
             if (airTemperatureAsInt < dewPointTemperatureAtInt)
-                AddError(dewPointTemperature, ErrorCode.WrongCalculatePointDew);
+                AddError(dewPointTemperature, ErrorCode.TemperatureBigDewPointTemperature);
         }
 
         private static void AddError(string text, ErrorCode code)

@@ -12,19 +12,10 @@ namespace Metar.Utils
         public static readonly Dictionary<ErrorCode, ErrorCode> MetarErrorsAccordance =
             new Dictionary<ErrorCode, ErrorCode>
             {
-                {ErrorCode.LayerHasIncorrectHeight, ErrorCode.CloudFormatWrong},
-                {ErrorCode.TempHasIncorrectMaxValue, ErrorCode.TemperatureAndDewFormatWithSlash},
-                {ErrorCode.TempHasIncorrectMinValue, ErrorCode.TemperatureAndDewFormat},
-                {ErrorCode.QHasIncorrectMaxValue, ErrorCode.PressureFormat},
-                {ErrorCode.PressureHasIncorrectMinValue, ErrorCode.PressureQFormat},
-                {ErrorCode.RunwayHasIncorrectNumber, ErrorCode.RunwayFormatIncorrect},
-                {ErrorCode.RvrRunwayHasInCorrectName, ErrorCode.RvrRunwayFormatIncorrect},
-                {ErrorCode.RvrTendecyFormat, ErrorCode.RvrFormat},
-                {ErrorCode.TrendTimeFormatWrong, ErrorCode.TrendTimeFormat},
-                {ErrorCode.ReportHasIncorrectOktaValue, ErrorCode.ReportFormat},
-                {ErrorCode.HeaderCorrectionMarkIncorrect, ErrorCode.HeaderCorrectionMarkFormat},
-                {ErrorCode.TrendTempHasIncorrectFormat, ErrorCode.TrendTempFormat},
-                {ErrorCode.TrendGroupIsPresent, ErrorCode.TrendTempMaxFormat}
+                {ErrorCode.CloudIncorrectBaseHeight, ErrorCode.CloudInvalidFormat},
+                {ErrorCode.PressureOutOfIntervalUp, ErrorCode.PressureInvalidFormat},
+                {ErrorCode.PressureOutOfIntervalDown, ErrorCode.PressureInvalidFormat},
+                {ErrorCode.RunWayVisibilityIncorrectRunwayValue, ErrorCode.RunWayVisibilityIncorrectFormat}
             };
 		
         /// <summary>
@@ -47,5 +38,51 @@ namespace Metar.Utils
             "RMK", "RM", "RK", "MK",
             "QBB", "BB", "QFE", "QF", "QB", "FE", "Q", "ECMG"
         };
+
+        /// <summary>
+        /// Present weather descriptors.
+        /// </summary>
+        public static class WeatherCharacteristics
+        {
+            public const string Shallow = "MI";
+            public const string Patches = "BC";
+            public const string Partial = "PR";
+            public const string Drifting = "DR";
+            public const string Blowing = "BL";
+            public const string Shower = "SH";
+            public const string Thunderstorm = "TS";
+            public const string Freezing = "FZ";
+        }
+
+        /// <summary>
+        /// Present weather phenomena read by the combination rules.
+        /// </summary>
+        public static class WeatherPhenomenon
+        {
+            public const string Fog = "FG";
+            public const string Mist = "BR";
+            public const string Snow = "SN";
+            public const string Dust = "DU";
+        }
+
+        /// <summary>
+        /// Intensity or proximity signs in front of a weather group.
+        /// </summary>
+        public static class WeatherPhenomenaIntensity
+        {
+            public const string Light = "-";
+            public const string Heavy = "+";
+            public const string Vicinity = "VC";
+        }
+
+        public static class CloudAmount
+        {
+            public const string VerticalVisibility = "VV";
+        }
+
+        public static class ConditionOfCloudsSkyOrSurface
+        {
+            public const string NSC = "NSC";
+        }
     }
 }

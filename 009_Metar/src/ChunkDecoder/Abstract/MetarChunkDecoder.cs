@@ -19,10 +19,14 @@ namespace Metar.ChunkDecoder.Abstract
 
         public MetarParserResult Result;
 
+        /// <summary>
+        /// Metar is the main report, the same as Simple.
+        /// </summary>
         public enum InfoType
         {
             Simple,
-            Trend
+            Trend,
+            Metar = Simple
         }
 
         public InfoType Type;
@@ -58,15 +62,16 @@ namespace Metar.ChunkDecoder.Abstract
         protected void CheckRemainMsgBeforeGroup(List<Group> groupTokens, ErrorCode code)
         {
             // A pending error from an earlier decoder is reported here instead of code, and then
-            // cleared so it is reported once. Non-blank skipped text gets the mapped code at its
-            // position. Otherwise position 0 with empty text is used.
+            // cleared so it is reported once. Non-blank skipped text gets the mapped code (or the
+            // pending one when it has no mapping) at its position. Otherwise position 0 with empty
+            // text is used.
             if (Result.LastErrorInfo != null)
             {
                 var err = Constants.MetarErrorsAccordance.FirstOrDefault(e => e.Value == Result.LastErrorInfo.Code);
 
                 if (groupTokens[1].Value.Trim().Length > 0)
                 {
-                    var errorCode = err.Key;
+                    var errorCode = err.Value == Result.LastErrorInfo.Code ? err.Key : Result.LastErrorInfo.Code;
 
                     var start = Result.RawMessage.CalculateIndex(groupTokens[0].Value, groupTokens[1].Value);
 
@@ -120,7 +125,7 @@ namespace Metar.ChunkDecoder.Abstract
                     errorText = errorText.Substring(startIndex);
                     var metarBeforeError = Result.RawMessage.CalculateIndex(groupTokens[0].Value, errorText);
 
-                    Result.Errors.Add(new ErrorInfo(errorText, metarBeforeError, ErrorCode.MissingSpace));
+                    Result.Errors.Add(new ErrorInfo(errorText, metarBeforeError, ErrorCode.InvalidEmptyLinefeed));
 
                     return;
                 }

@@ -47,7 +47,7 @@ namespace Metar.ChunkDecoder.Header
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.HeaderContainSpacesBeforeOrAfter);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.TafCorrectionMarkInvalidFormat);
 
             switch (groupTokens[3].Value.Trim())
             {
@@ -78,7 +78,7 @@ namespace Metar.ChunkDecoder.Header
         {
             var startPosition = Result.RawMessage.CalculateIndex(remainingTaf, found[3].Value);
 
-            throw new ParserStopException(new ErrorInfo(found[3].Value, startPosition, ErrorCode.WrongHeaderDatatype));
+            throw new ParserStopException(new ErrorInfo(found[3].Value, startPosition, ErrorCode.TafCorrectionMarkInvalidFormat));
         }
     }
 }

@@ -9,6 +9,7 @@ namespace Metar.ChunkDecoder.Header
     public class HeaderDateTimeChunkDecoder : MetarChunkDecoder
     {
         private const int IndexOfDatetime = 3;
+        private const int IndexOfCorrectionMark = 4;
         private const int IndexOfPointer = 5;
 
         /// <summary>
@@ -40,13 +41,13 @@ namespace Metar.ChunkDecoder.Header
 
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.HeaderWrongFormatDateTime, true);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.MetarHeaderDateTimeNotFound, true);
                 }
 
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.WrongHeaderFormat);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarHeaderDateTimeInvalid);
 
             // The match swallowed the trailing separator. It is put back so the next decoder's
             // leading-separator pattern still matches.
@@ -54,6 +55,11 @@ namespace Metar.ChunkDecoder.Header
                                     Result.RemainingMetar;
 
             Result.HeaderDatetime = groupTokens[IndexOfDatetime].Value;
+            // A correction mark taken here is stored, since the mark decoder no longer sees it.
+            if (groupTokens[IndexOfCorrectionMark].Length > 0)
+            {
+                Result.HeaderCorrectionMark = groupTokens[IndexOfCorrectionMark].Value.Trim();
+            }
         }
     }
 }

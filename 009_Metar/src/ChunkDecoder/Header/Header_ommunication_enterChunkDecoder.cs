@@ -37,7 +37,7 @@ namespace Metar.ChunkDecoder.Header
 
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.HeaderMissingСommunicationСenter, true);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.MetarHeaderСommunicationСenterNotFound, true);
                 }
 
                 return;
@@ -47,7 +47,7 @@ namespace Metar.ChunkDecoder.Header
             // can match.
             Result.RemainingMetar = " " + Result.RemainingMetar;
 
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.HeaderСommunicationСenterContainSpacesBeforeOrAfter);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarHeaderСommunicationСenterInvalid);
 
             Result.HeaderCommunicationCenter = groupTokens[IndexOfСommunicationСenter].Value;
             CheckCenter();
@@ -59,7 +59,7 @@ namespace Metar.ChunkDecoder.Header
             // stops with WrongHeaderFormat.
             if (Result.HeaderCommunicationCenter.Length != 4)
             {
-                AddError(Result.HeaderCommunicationCenter, ErrorCode.WrongHeaderFormat);
+                AddError(Result.HeaderCommunicationCenter, ErrorCode.MetarHeaderСommunicationСenterInvalid);
             }
         }
         private void AddError(string text, ErrorCode code)
