@@ -1,5 +1,6 @@
-// Stand-in for the Unimas message switch the workstation talks to over TCP (and, in a later step,
-// for the web archive). Start: MeteoServer.exe <port> <inbox folder>; stop with Ctrl+C.
+// Stand-in for the Unimas message switch the workstation talks to over TCP and, given a third
+// argument, for the web archive over HTTP (WebArchive.cs).
+// Start: MeteoServer.exe <port> <inbox folder> [<web archive port>]; stop with Ctrl+C.
 using System;
 using System.IO;
 using System.Threading;
@@ -10,15 +11,22 @@ namespace MeteoServer
     {
         public static int Main(string[] args)
         {
-            if (args.Length < 2 || !int.TryParse(args[0], out var port))
+            var webPort = 0;
+            if (args.Length < 2 || !int.TryParse(args[0], out var port) || args.Length > 2 && !int.TryParse(args[2], out webPort))
             {
-                Console.Error.WriteLine("Usage: MeteoServer.exe <port> <inbox folder>");
+                Console.Error.WriteLine("Usage: MeteoServer.exe <port> <inbox folder> [<web archive port>]");
                 return 1;
             }
 
             var messageSwitch = new MessageSwitch(port, args[1]);
             messageSwitch.Start();
             Console.WriteLine($"Message switch on 127.0.0.1:{messageSwitch.Port}, inbox {Path.GetFullPath(args[1])}");
+            var webArchive = args.Length > 2 ? new WebArchive(messageSwitch, webPort) : null;
+            if (webArchive != null)
+            {
+                webArchive.Start();
+                Console.WriteLine($"Web archive on http://127.0.0.1:{webArchive.Port}/");
+            }
 
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) =>
@@ -27,6 +35,7 @@ namespace MeteoServer
                 stop.Set();
             };
             stop.WaitOne();
+            webArchive?.Stop();
             messageSwitch.Stop();
             return 0;
         }
