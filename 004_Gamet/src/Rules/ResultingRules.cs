@@ -166,8 +166,8 @@ namespace Gamet.Rules
         /// Each token becomes one or more area models. A range "A-B" expands to A, every region
         /// area strictly between A and B, and then B. For example, "3-6" over a region list 1..8
         /// gives 3, 4, 5, 6. An endpoint with no sub-letters is replaced by the region's entry of
-        /// the same number, or null if the region has none. Tokens with two or more dashes are
-        /// dropped.
+        /// the same number, or kept as written if the region has none. Tokens with two or more
+        /// dashes are dropped.
         /// </summary>
         private static IEnumerable<LocationModelItem> GetAreaModels(IEnumerable<string> locations)
         {
@@ -188,12 +188,12 @@ namespace Gamet.Rules
 
                     if (!firstParsedAreaModel.SubNumbers.Any())
                     {
-                        firstParsedAreaModel = _actualNumbers.FirstOrDefault(x => x.NumberInt == firstParsedAreaModel.NumberInt);
+                        firstParsedAreaModel = _actualNumbers.FirstOrDefault(x => x.NumberInt == firstParsedAreaModel.NumberInt) ?? firstParsedAreaModel;
                     }
 
                     if (!secondParsedAreaModel.SubNumbers.Any())
                     {
-                        secondParsedAreaModel = _actualNumbers.FirstOrDefault(x => x.NumberInt == secondParsedAreaModel.NumberInt);
+                        secondParsedAreaModel = _actualNumbers.FirstOrDefault(x => x.NumberInt == secondParsedAreaModel.NumberInt) ?? secondParsedAreaModel;
                     }
 
                     areaModels.Add(firstParsedAreaModel);

@@ -64,13 +64,12 @@ namespace SigmetAirmet.Rules
 
         private static void CheckCountOfWiPoints()
         {
-            if (_parserResult.DecodedInfo.Location.Coordinates.Count == 0) return;
             var coordinates = _parserResult.DecodedInfo.Location.Coordinates;
             // A WI polygon needs at least four points, so three points plus the closing point
-            // fail.
+            // fail, and so does "WI N E", which the AIRMET pattern takes with no point at all.
             if (coordinates.Count >= 4 ||
                 !_parserResult.DecodedInfo.Location.IsWI) return;
-            AddError(coordinates.LastOrDefault()?.FullGroup, ErrorCode.SigmetAirmetPhenomenonLocationSmallAmountOfPoints);
+            AddError(coordinates.LastOrDefault()?.FullGroup ?? _groupString.Trim(), ErrorCode.SigmetAirmetPhenomenonLocationSmallAmountOfPoints);
         }
 
         private static void CheckCountOfLinePoints()

@@ -680,8 +680,8 @@ namespace Taf.Rules
             }
 
             // Blowing phenomena need a mean wind of at least 6. Drifting snow and sand need at
-            // least 5.
-            if (Convert.ToInt32(_parserResult.SurfaceWind.MeanSpeed) >= 6)
+            // least 5. A mean speed that is not a number ("//") is not checked here or below.
+            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var speed) || speed >= 6)
             {
                 return;
             }
@@ -700,7 +700,7 @@ namespace Taf.Rules
                 return;
             }
 
-            if (Convert.ToInt32(_parserResult.SurfaceWind.MeanSpeed) >= 5)
+            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var speed) || speed >= 5)
             {
                 return;
             }
@@ -722,7 +722,7 @@ namespace Taf.Rules
                 return;
             }
 
-            if (Convert.ToInt32(_parserResult.SurfaceWind.MeanSpeed) >= 5)
+            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var speed) || speed >= 5)
             {
                 return;
             }
@@ -745,7 +745,7 @@ namespace Taf.Rules
                 return;
             }
 
-            var wind = Convert.ToInt32(_parserResult.SurfaceWind.MeanSpeed);
+            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var wind)) return;
             var visibility = Convert.ToInt32(_parserResult.Visibility.ActualVisibility);
 
             // No error is reported only when wind is 6 or more and visibility is below 9999.
@@ -773,7 +773,7 @@ namespace Taf.Rules
                 return;
             }
 
-            var wind = Convert.ToInt32(_parserResult.SurfaceWind.MeanSpeed);
+            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var wind)) return;
             var visibility = Convert.ToInt32(_parserResult.Visibility.ActualVisibility);
 
             // BLDU is accepted only with wind of 6 or more and visibility of 5000 or less.
@@ -799,7 +799,7 @@ namespace Taf.Rules
                 return;
             }
 
-            if (Convert.ToInt32(_parserResult.SurfaceWind.MeanSpeed) >= 6)
+            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var speed) || speed >= 6)
             {
                 return;
             }
@@ -827,7 +827,7 @@ namespace Taf.Rules
 
             // WeatherPhenomenons is assumed non-null here, unlike in the other checks.
             var isSquallsExist = _parserResult.WeatherPhenomenons.Any(w => w.Phenomena.Contains("SQ"));
-            var wind = Convert.ToInt32(_parserResult.SurfaceWind.MeanSpeed);
+            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var wind)) return;
 
             // VRB without squalls is allowed only at a speed of 0 or 1. With squalls the speed
             // must be at least 11.

@@ -164,5 +164,24 @@ namespace Meteo.Tests.AerodromeWarnings
 
             Assert.AreEqual(expected, Errors(result));
         }
+
+        /// <summary>
+        /// The program parses the editor text on every change with one kept parser: no prefix of
+        /// a good message, as typed, may throw.
+        /// </summary>
+        [DataTestMethod]
+        [DataRow(Good)]
+        [DataRow(Header + "UNKL AD WRNG 1 DD1205 VALID DD1230/DD1530 TS OBS AT 1220Z NC")]
+        [DataRow(Cancel)]
+        public void EveryPrefixOfAGoodMessageParsesWithoutException(string message)
+        {
+            var parser = new AerodromeWarningsParser();
+            var text = Message(message);
+            for (var length = 1; length <= text.Length; length++)
+            {
+                try { parser.Parse(text.Substring(0, length)); }
+                catch (Exception e) { Assert.Fail($"'{text.Substring(0, length)}': {e}"); }
+            }
+        }
     }
 }

@@ -96,5 +96,23 @@ namespace Meteo.Tests.Airep
         {
             Assert.AreEqual(expected, Errors(Parse(Header + "ARS SU1234 SEV TURB OBS AT 1150Z " + group)));
         }
+
+        /// <summary>
+        /// The program parses the editor text on every change with one kept parser: no prefix of
+        /// a good message, as typed, may throw.
+        /// </summary>
+        [DataTestMethod]
+        [DataRow(Header + "ARS SU1234 SEV TURB OBS AT 1150Z N5530E09200 FL350/370")]
+        [DataRow("ZCZC 001|UARA60 RUKR DD1200|ARS SU1234 MOD ICE OBS AT 1150Z 3000M")]
+        public void EveryPrefixOfAGoodMessageParsesWithoutException(string message)
+        {
+            var parser = new AirepParser();
+            var text = message.Replace("DD", _now.ToString("dd")).Replace("|", "\n");
+            for (var length = 1; length <= text.Length; length++)
+            {
+                try { parser.Parse(text.Substring(0, length)); }
+                catch (Exception e) { Assert.Fail($"'{text.Substring(0, length)}': {e}"); }
+            }
+        }
     }
 }

@@ -212,6 +212,57 @@ namespace Meteo.Tests.Gamet
             AssertSingleError(find, replace, code, at);
         }
 
+        /// <summary>
+        /// The program parses the editor text on every change with one kept parser: no prefix of
+        /// the good GAMET, as typed, may throw.
+        /// </summary>
+        [TestMethod]
+        public void EveryPrefixOfTheGoodGametParsesWithoutException()
+        {
+            var parser = new GametParser();
+            var text = Message();
+            for (var length = 1; length <= text.Length; length++)
+            {
+                try { parser.Parse(text.Substring(0, length)); }
+                catch (Exception e) { Assert.Fail($"'{text.Substring(0, length)}': {e}"); }
+            }
+        }
+
+        /// <summary>
+        /// These faults once threw inside the parser, which then ended the check without a word:
+        /// now the fault is reported and the other groups are still checked (the weak wind). An
+        /// area range ending outside the region threw in the closing area checks.
+        /// </summary>
+        [DataTestMethod]
+        [DataRow("UNKL DD0500|", "UNKL DD05|", ErrorCode.InvalidDate, "DD05|")]
+        [DataRow("DD0600/DD1200", "DD0600/12", ErrorCode.GametHeaderSecondStringPeriodInvalid, "DD0600/12")]
+        [DataRow("ISOL TS|", "ISOL TS AREA 18-41|", ErrorCode.GametExcessLocation, "AREA 18-41")]
+        public void FaultsThatOnceEndedTheCheckLeaveTheRestChecked(string find, string replace, ErrorCode code, string at)
+        {
+            var message = Message(find, replace).Replace("240/15G22MPS", "240/10MPS");
+            var result = new GametParser().Parse(message);
+
+            var index = message.IndexOf(at.Replace("|", "\r\n").Replace("DD", DateTime.UtcNow.ToString("dd")), StringComparison.Ordinal);
+            CollectionAssert.IsSubsetOf(
+                new[] { $"{code}@{index}", $"{ErrorCode.InvalidWindSpeed}@{message.IndexOf("10MPS", StringComparison.Ordinal)}" },
+                result.Errors.Select(e => $"{e.Code}@{e.StartIndex}").ToArray());
+        }
+
+        /// <summary>
+        /// "FZLVL: SFC" once threw when no WIND/T line starts with SFC.
+        /// </summary>
+        [TestMethod]
+        public void FreezingLevelAtSurfaceWithoutSurfaceWindTLineIsReported()
+        {
+            var message = Message("SFC 06/09 240/10MPS", "SCF 06/09 240/10MPS").Replace("FZLVL: 0800 M AMSL", "FZLVL: SFC");
+            var result = new GametParser().Parse(message);
+
+            CollectionAssert.AreEqual(
+                new[] { $"GametInvalidWindSfc@{message.IndexOf("SCF", StringComparison.Ordinal)}",
+                        $"GametFreezingLevelIncorrectRange@{message.IndexOf("SFC\r\nMNM", StringComparison.Ordinal)}" },
+                result.Errors.Select(e => $"{e.Code}@{e.StartIndex}").ToArray());
+        }
+
         [DataTestMethod]
         [DataRow(1013, 760)]
         [DataRow(1005, 754)]

@@ -282,6 +282,24 @@ namespace Meteo.Tests.Metar
             AssertFirstError(fragment, replacement, code, text, index);
         }
 
+        /// <summary>
+        /// The program parses the editor text on every change with one kept parser: no prefix of
+        /// a good bulletin, as typed, may throw.
+        /// </summary>
+        [DataTestMethod]
+        [DataRow(Good)]
+        [DataRow("СПРА31 КРЕМ DD1117 РРА\nSPECI COR UNKL DD1117Z VRB01MPS 0800 FZFG VV002 M05/M05 Q0995 BECMG FM1200 TL1300 CAVOK=")]
+        public void EveryPrefixOfAGoodBulletinParsesWithoutException(string message)
+        {
+            var parser = new MetarParser();
+            var text = Today(message);
+            for (var length = 1; length <= text.Length; length++)
+            {
+                try { parser.Parse(text.Substring(0, length)); }
+                catch (Exception e) { Assert.Fail($"'{text.Substring(0, length)}': {e}"); }
+            }
+        }
+
         [TestMethod]
         public void ConverterReplacesCyrillicLookalikes()
         {

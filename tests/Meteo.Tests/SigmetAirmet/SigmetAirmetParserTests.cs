@@ -179,6 +179,8 @@ namespace Meteo.Tests.SigmetAirmet
         [DataRow("S", "N5800 E09200", "N580 E09200", ErrorCode.SigmetAirmetPhenomenonLocationIncorrectLatitudeValueFormat, "N580", 121)]
         [DataRow("S", "N5800 E09200", "N5800 W09200", ErrorCode.SigmetAirmetPhenomenonLocationIncorrectRegionLongitude, "W09200", 127)]
         [DataRow("S", "WI N5600 E09000 - N5800 E09200 - N5700 E09500 - N5600 E09000", "N OF E090", ErrorCode.SigmetAirmetPhenomenonLocationIncorrectDirectionWithCoordinate, "E090", 108)]
+        // The AIRMET pattern takes "WI N E" with no point; its checks once threw on it.
+        [DataRow("A", "N OF N60", "WI N E", ErrorCode.SigmetAirmetPhenomenonLocationSmallAmountOfPoints, "WI N E", 103)]
         public void LocationFaults(string kind, string from, string to, ErrorCode code, string text, int index)
         {
             AssertSingleError(Parse(kind, from, to), code, text, index);
@@ -230,6 +232,26 @@ namespace Meteo.Tests.SigmetAirmet
         public void CancellationFaults(string kind, string from, string to, ErrorCode code, string text, int index)
         {
             AssertSingleError(Parse(kind, from, to), code, text, index);
+        }
+
+        /// <summary>
+        /// The program parses the editor text on every change with one kept parser of the type:
+        /// no prefix of a good message, as typed, may throw.
+        /// </summary>
+        [DataTestMethod]
+        [DataRow(Sigmet)]
+        [DataRow(Airmet)]
+        [DataRow(SigmetCancel)]
+        [DataRow(AirmetCancel)]
+        public void EveryPrefixOfAGoodMessageParsesWithoutException(string message)
+        {
+            var parser = message.Contains("SIGMET") ? (global::AbstractParser.Interfaces.IParse)new SigmetParser() : new AirmetParser();
+            var text = Today(message);
+            for (var length = 1; length <= text.Length; length++)
+            {
+                try { parser.Parse(text.Substring(0, length)); }
+                catch (Exception e) { Assert.Fail($"'{text.Substring(0, length)}': {e}"); }
+            }
         }
 
         /// <summary>

@@ -217,6 +217,37 @@ namespace Meteo.Tests.Taf
             AssertError(Header + "TAF UNKL {d}0450Z {d}06/{d}15 24005MPS " + rest + "=", code, text, anchor);
         }
 
+        /// <summary>
+        /// The program parses the editor text on every change with one kept parser: no prefix of
+        /// a good bulletin, as typed, may throw.
+        /// </summary>
+        [DataTestMethod]
+        [DataRow(Header + Main + " TX20/{d}14Z TN10/{d}06Z TEMPO {d}08/{d}12 -SHRA BKN015CB BECMG {d}12/{d}14 VCSH BKN020CB=")]
+        [DataRow(Header + "TAF UNKL {d}0450Z {d}06/{d}15 /////MPS 9999 BKN/// TEMPO {d}08/{d}12 0400 FG VV///=")]
+        public void EveryPrefixOfAGoodBulletinParsesWithoutException(string message)
+        {
+            var parser = new TafParser();
+            var text = Fill(message);
+            for (var length = 1; length <= text.Length; length++)
+            {
+                try { parser.Parse(text.Substring(0, length)); }
+                catch (Exception e) { Assert.Fail($"'{text.Substring(0, length)}': {e}"); }
+            }
+        }
+
+        /// <summary>
+        /// A mean speed that is not a number (unknown, or a slash typed for a digit) once threw in
+        /// the wind checks of the main part once it had any weather group.
+        /// </summary>
+        [DataTestMethod]
+        [DataRow("/////MPS")]
+        [DataRow("2400/MPS")]
+        public void NonNumericMeanSpeedWithWeatherIsChecked(string wind)
+        {
+            AssertError(Header + "TAF UNKL {d}0450Z {d}06/{d}15 " + wind + " 9999 BR SCT020=",
+                ErrorCode.CombinationIncorrectBrWithVisibility, "BR");
+        }
+
         [TestMethod]
         public void TextLeftAtTheEndIsReported()
         {

@@ -128,5 +128,24 @@ namespace Meteo.Tests.WindShiftWarnings
 
             Assert.AreEqual("", Errors(result));
         }
+
+        /// <summary>
+        /// The program parses the editor text on every change with one kept parser: no prefix of
+        /// a good message, as typed, may throw.
+        /// </summary>
+        [DataTestMethod]
+        [DataRow(Observed)]
+        [DataRow(Forecast)]
+        [DataRow("ВГРА20 КРЕМ DD1300|UNKL WS WRNG 3 DD1300 VALID DD1300/DD1500|CNL WS WRNG 2 DD1200/DD1500")]
+        public void EveryPrefixOfAGoodMessageParsesWithoutException(string message)
+        {
+            var parser = new WindShiftWarningParser();
+            var text = Message(message);
+            for (var length = 1; length <= text.Length; length++)
+            {
+                try { parser.Parse(text.Substring(0, length)); }
+                catch (Exception e) { Assert.Fail($"'{text.Substring(0, length)}': {e}"); }
+            }
+        }
     }
 }

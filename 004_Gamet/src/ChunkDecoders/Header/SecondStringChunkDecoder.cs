@@ -61,6 +61,9 @@ namespace Gamet.ChunkDecoders.Header
             // Groups 5 and 6 are the period bounds, read with the "ddHHmm" format; the computed
             // from/to go into the model next to the raw text.
             var period = PeriodHelper.SetPeriodValues(Result, groups[0].Value, groups[5].Value, groups[6].Value, "ddHHmm");
+            // An unreadable period is already reported; the line's other rules need it, so the
+            // line ends here and the model stays without a range.
+            if (period == null) throw new ParserStopException();
             Result.HeaderSecondStringModel = new HeaderSecondStringModel(
                 groups[0].Value,
                 groups[1].Value,

@@ -283,9 +283,9 @@ namespace Gamet.Rules.SECN2
             var value = gametParserResult.FreezingLevelModel.SfcOrNil;
             if (value.Equals(sfcStr))
             {
-                // First throws when no surface entry has SFC, so the null check that follows never
-                // applies.
-                var wind = gametParserResult.WindTEntitySpecialModel.First(w => w.SfcWord == sfcStr);
+                // Without an SFC entry in WIND/T no surface temperature of 00 backs the SFC value,
+                // so it is reported as well.
+                var wind = gametParserResult.WindTEntitySpecialModel.FirstOrDefault(w => w.SfcWord == sfcStr);
                 var isAllRle = wind?.TemperatureStrValue == sfcSecondNumericStr;
                 if (!isAllRle)
                 {

@@ -19,7 +19,7 @@ namespace Gamet.Rules.Common.Header
         {
             DateRangeRule(result, groupString);
             // The combination check is skipped when the range format already failed or the first
-            // line has no date, because it dereferences all three parsed dates.
+            // line has no readable date, because it dereferences all three parsed dates.
             if (!HasCauseToStopValidateCombinationRule(result))
             {
                 DateRangeWithDateCreationCombinationRule(result, groupString);
@@ -35,7 +35,7 @@ namespace Gamet.Rules.Common.Header
         
         private static bool HasCauseToStopValidateCombinationRule(GametParserResult result)
         {
-            return result.Errors.Any(u => u.Code == ErrorCode.GametHeaderSecondStringPeriodInvalid) ||
+            return result.Errors.Any(u => u.Code == ErrorCode.GametHeaderSecondStringPeriodInvalid || u.Code == ErrorCode.InvalidDate) ||
                    string.IsNullOrEmpty(result.HeaderFirstStringModel?.Date);
         }
 
