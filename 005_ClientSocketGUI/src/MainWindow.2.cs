@@ -19,9 +19,6 @@ using ClientSocketGUI.Properties;
 using ClientSocketGUI.Services;
 using ClientSocketGUI.UserControls;
 using ClientSocketGUI.Utils;
-using ClientSocketGUI.Utils.CorrectionMessage;
-using ClientSocketGUI.Utils.Letter;
-using ClientSocketGUI.Utils.Spacecraft;
 using ClientSocketGUI.WebService;
 using ClientSocketGUI.Windows;
 using DevExpress.XtraBars;
@@ -35,12 +32,7 @@ using Meteo.Application.Utils;
 using Meteo.Common.UnimasClient;
 using Meteo.Common.UnimasClient.Logic;
 using Meteo.Common.UnimasClient.Model;
-using Meteo.Domain.Enum;
 using Meteo.Domain.Model;
-using Meteo.Domain.Model.CorrectionMessage;
-using Meteo.Domain.Model.Spacecraft;
-using Meteo.Domain.Model.Tafs.V2;
-using MsgXmlStore;
 
 namespace ClientSocketGUI
 {
@@ -324,13 +316,12 @@ namespace ClientSocketGUI
                     messageEditControl.MeteoType = msgInfo.MeteoType;
                     switch (msgInfo.MeteoType)
                     {
-                        // Case order matters. This guarded TAF case must come before the plain TAF
-                        // case, or a TAF with a non-empty MsgType would silently skip the lookup.
-                        case MeteoType.Taf when msgInfo.MsgType.Length > 0:
+                        // A TAF template with no COR, AMD or CNL cannot name a message to
+                        // correct; TAF corrections and amendments go to the lookup below.
+                        case MeteoType.Taf when msgInfo.MsgType.Length == 0:
                             TopMostMessageBox.Show(
                                 @"Невозможно найти сообщение по заданным параметрам. Проверьте правильность шаблона.");
                             break;
-                        case MeteoType.Taf:
                         case MeteoType.Metar when msgInfo.MsgType.Contains("FCST") || msgInfo.MsgType.Contains("OBS"):
                             break;
                         default:

@@ -36,6 +36,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.ButtonPanel;
 using Task = System.Threading.Tasks.Task;
 using Timer = System.Timers.Timer;
+using Constants = ClientSocketGUI.Utils.Constants;
 
 namespace ClientSocketGUI
 {
@@ -65,7 +66,7 @@ namespace ClientSocketGUI
             var msgList = await DatabaseQueryHandler.GetMessagesListFromDatabase(_webApiClient, msgInfo, editControl.RichTextEdit.Text);
             var activeMsgList = DatabaseQueryHandler.GetActiveMessages(msgList, msgInfo);
             activeMsgList = DatabaseQueryHandler.FilterForeignMessages(activeMsgList, msgInfo);
-            return await Task.Run(() => SenderHelper.GetDuplicate(originalProcessedText, msgInfo.MeteoType, activeMsgList));
+            return await Task.Run(() => { lock (MainWindowPresenter.ParseLock) return SenderHelper.GetDuplicate(originalProcessedText, msgInfo.MeteoType, activeMsgList); });
         }
 
         /// <summary>
@@ -498,13 +499,13 @@ namespace ClientSocketGUI
         }
 
         /// <summary>
-        /// Tab 0 and a missing editor are skipped. Empty text stops only a forced save. A sent
-        /// message is always saved, an unsent one only when changed.
+        /// Without a given editor the current one is saved, tab 0 skipped. Empty text stops only a
+        /// forced save. A sent message is always saved, an unsent one only when changed.
         /// </summary>
         private void SaveMessage(bool isSentMessage, bool isForcedSaving = false, MessageEditUserControl control = null)
         {
             var editUserControl = control ?? GetCurrentMessageEditUserControl();
-            if (xtraTabControlMain.SelectedTabPageIndex == 0 || editUserControl == null)
+            if (control == null && xtraTabControlMain.SelectedTabPageIndex == 0 || editUserControl == null)
                 return;
 
             // The non-short-circuit & evaluates both operands. The result is the same as with &&.

@@ -1,13 +1,6 @@
-using ClientSocketGUI.Common.New;
-using ClientSocketGUI.Configure;
 using ClientSocketGUI.Infrastructure;
-using ClientSocketGUI.MainForm.ViewModel;
 using ClientSocketGUI.Model;
-using ClientSocketGUI.MyEvents;
-using ClientSocketGUI.NewKeys;
 using ClientSocketGUI.Properties;
-using ClientSocketGUI.SendMgr;
-using ClientSocketGUI.States;
 using ClientSocketGUI.UserControls;
 using ClientSocketGUI.Utils;
 using ClientSocketGUI.Windows;
@@ -18,17 +11,12 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Meteo.Application.Model;
-using Meteo.Common.Keys;
-using Meteo.Domain.Logic;
 using Meteo.Domain.Model;
 using MetarParser;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
-using ClientSocketGUI.Domain.Encoders;
-using ClientSocketGUI.Windows.VolcProf;
 
 // ReSharper disable LocalizableElement
 

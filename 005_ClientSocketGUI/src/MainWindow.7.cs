@@ -31,15 +31,12 @@ namespace ClientSocketGUI
 {
     internal class Program : WindowsFormsApplicationBase
     {
-        private readonly IMainWindowPresenter _presenter;
+        private IMainWindowPresenter _presenter;
 
         private static Program _instance;
 
         private Program()
         {
-            MainWindow mainWindow = new MainWindow();
-            _presenter = new DelayMainFormPresenter(new MainWindowPresenter(mainWindow));
-            mainWindow.Presenter = _presenter;
             EnableVisualStyles = true;
             IsSingleInstance = true;
         }
@@ -228,8 +225,15 @@ namespace ClientSocketGUI
             }
         }
 
+        /// <summary>
+        /// The main window is built here, after the required files are in place, because its
+        /// reminder service reads its file as the window is made.
+        /// </summary>
         private void Run(string[] args)
         {
+            MainWindow mainWindow = new MainWindow();
+            _presenter = new DelayMainFormPresenter(new MainWindowPresenter(mainWindow));
+            mainWindow.Presenter = _presenter;
             _presenter.Run();
         }
     }

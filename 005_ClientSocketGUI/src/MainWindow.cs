@@ -1,5 +1,4 @@
 using AbstractParser;
-using ClientSocketGUI.Collectors;
 using ClientSocketGUI.Extensions;
 using ClientSocketGUI.MainForm.Presenter;
 using System;
@@ -21,17 +20,10 @@ using DevExpress.XtraEditors;
 using System.Diagnostics;
 using ClientSocketGUI.Enums;
 using ClientSocketGUI.Infrastructure;
-using ClientSocketGUI.MainForm.Model;
-using ClientSocketGUI.MainForm.Presenter.Factories;
 using ClientSocketGUI.MainForm.View;
-using ClientSocketGUI.Messages;
 using ClientSocketGUI.Model;
-using ClientSocketGUI.Parsers;
 using ClientSocketGUI.Properties;
-using ClientSocketGUI.Security;
-using ClientSocketGUI.Security.Interfaces;
 using ClientSocketGUI.Services;
-using ClientSocketGUI.SimpleIoC;
 using ClientSocketGUI.UserControls;
 using ClientSocketGUI.Utils;
 using ClientSocketGUI.WebService;
@@ -48,7 +40,6 @@ using DevExpress.XtraTab;
 using Meteo.Common.UnimasClient.Model;
 using ScintillaNET;
 using IContainer = System.ComponentModel.IContainer;
-using Msg = Meteo.Common.UnimasClient.Model.Msg;
 
 namespace ClientSocketGUI
 {
@@ -84,7 +75,6 @@ namespace ClientSocketGUI
         private string _gridSelectedMessage;
         private const string SplashFormDefaultDescription = "Операция выполняется...";
 
-        private IContainer components;
         private Bar bar1;
         private BarEditItem barAftnAddr;
         private BarButtonItem barBtnAbout;

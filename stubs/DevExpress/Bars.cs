@@ -554,6 +554,8 @@ namespace DevExpress.XtraBars
         {
             var editor = (Edit ?? new RepositoryItemTextEdit()).CreateEditor();
             editor.Width = EditWidth > 0 ? EditWidth : Width > 0 ? Width : 100;
+            // Mono's tool strip sizes a hosted spin editor by its minimum size.
+            editor.MinimumSize = new Size(editor.Width, 0);
             if (editor is IEditValueControl valueEditor)
             {
                 if (_editValue != null)
@@ -581,11 +583,24 @@ namespace DevExpress.XtraBars
             return new ToolStripControlHost(editor) { AutoSize = false, Width = editor.Width };
         }
 
+        /// <summary>
+        /// The caption goes to the tool tip; the editor keeps its own text and raises no change.
+        /// </summary>
         internal override void UpdateView(ToolStripItem view)
         {
             var text = Caption;
-            base.UpdateView(view);
-            view.Text = string.Empty;
+            var editorText = view.Text;
+            _pushing = true;
+            try
+            {
+                base.UpdateView(view);
+                view.Text = editorText;
+            }
+            finally
+            {
+                _pushing = false;
+            }
+
             view.ToolTipText = text;
         }
 

@@ -254,6 +254,16 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
 
+        /// <summary>
+        /// The message switch's CR CR LF line ends are shown as one line break, as the original
+        /// editor shows them.
+        /// </summary>
+        public override string Text
+        {
+            get => base.Text;
+            set => base.Text = value?.Replace("\r\r\n", "\r\n");
+        }
+
         internal override RepositoryItemTextEdit CreateProperties() => new RepositoryItemMemoEdit();
     }
 

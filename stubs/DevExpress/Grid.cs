@@ -681,16 +681,25 @@ namespace DevExpress.XtraGrid.Views.Grid
             var grid = gridControl.Grid;
             grid.CellValueNeeded += (s, e) => e.Value = GetCellValue(e.RowIndex, e.ColumnIndex);
             grid.CellFormatting += OnCellFormatting;
+            // The table drops its current cell when it rebinds (e.g. as its window is made); the
+            // view's rows are unchanged then, so the focused row stays.
             grid.CurrentCellChanged += (s, e) =>
             {
-                if (!_syncing)
+                if (!_syncing && grid.CurrentCell != null)
                 {
-                    SetFocusedRow(grid.CurrentCell?.RowIndex ?? GridControl.InvalidRowHandle, false);
+                    SetFocusedRow(grid.CurrentCell.RowIndex, false);
                 }
             };
             grid.CellMouseClick += OnCellMouseClick;
             grid.ColumnHeaderMouseClick += OnColumnHeaderMouseClick;
-            grid.ColumnWidthChanged += (s, e) => (e.Column.Tag as GridColumn)?.SetWidth(e.Column.Width);
+            // Widths the table gives columns while they are being added are not the user's.
+            grid.ColumnWidthChanged += (s, e) =>
+            {
+                if (!_syncing)
+                {
+                    (e.Column.Tag as GridColumn)?.SetWidth(e.Column.Width);
+                }
+            };
             grid.MouseWheel += (s, e) => MouseWheel?.Invoke(this, e);
             gridControl.ShowFindBox(OptionsFind.AlwaysVisible);
             OptionsView.Changed();

@@ -139,6 +139,19 @@ namespace DevExpress.XtraTreeList
         /// </summary>
         public TreeListNodes Nodes { get; }
 
+        /// <summary>
+        /// The focused node; setting it selects the node.
+        /// </summary>
+        public TreeListNode FocusedNode
+        {
+            get => _focusedNode;
+            set
+            {
+                _tree.SelectedNode = value?.View;
+                SetFocusedNode(value);
+            }
+        }
+
         public event NodeEventHandler AfterExpand;
 
         public event AfterDragNodeEventHandler AfterDragNode;
@@ -356,6 +369,25 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode { get; internal set; }
 
         public TreeListNodes Nodes { get; }
+
+        /// <summary>
+        /// Whether the node's children are shown.
+        /// </summary>
+        public bool Expanded
+        {
+            get => View.IsExpanded;
+            set
+            {
+                if (value)
+                {
+                    View.Expand();
+                }
+                else
+                {
+                    View.Collapse();
+                }
+            }
+        }
 
         internal object Record { get; }
 

@@ -96,6 +96,12 @@ namespace MeteoServer
                     return;
                 }
 
+                // The stand-in map server shares the listener (MapServer.cs).
+                if (MapServer.Serve(context))
+                {
+                    continue;
+                }
+
                 var status = 200;
                 object result;
                 try

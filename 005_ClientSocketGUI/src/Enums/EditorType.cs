@@ -7,5 +7,6 @@ namespace ClientSocketGUI.Enums
     {
         Blank,
         TemplateMessage,
+        Constructor,
     }
 }

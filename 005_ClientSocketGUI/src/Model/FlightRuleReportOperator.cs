@@ -1,4 +1,4 @@
-using ClientSocketGUI.Extensions;
+using Meteo.Common.UnimasClient.Utils;
 
 namespace ClientSocketGUI.Model
 {

@@ -80,8 +80,8 @@ namespace ClientSocketGUI.Model
 
                             // For ddHH spans at Position 36 or later with more than five allowed
                             // hours, an hour only one hour ahead is replaced by the next allowed
-                            // one. With hours [0, 3, …, 21] at 23:xx, the day is incremented and
-                            // 03 is taken.
+                            // one. With hours [0, 3, …, 21] at 23:xx, the day is incremented
+                            // (rolling over at month end) and 03 is taken.
                             if (DateFormatString == "ddHH" && Position >= 36)
                             {
                                 if (AvailableHours.Count > 5)
@@ -92,7 +92,15 @@ namespace ClientSocketGUI.Model
                                         {
                                             case 0:
                                             case 24:
-                                                selectedDay += 1;
+                                                if (selectedDay == DateTime.DaysInMonth(now.Year, now.Month))
+                                                {
+                                                    selectedDay = 1;
+                                                    now = now.AddMonths(1);
+                                                }
+                                                else
+                                                {
+                                                    selectedDay += 1;
+                                                }
                                                 break;
                                         }
                                         // 24 and a leading 0 denote the same moment, so the entry
@@ -255,6 +263,17 @@ namespace ClientSocketGUI.Model
         public int ChangeDay { get; set; }
         public int ChangeHour { get; set; }
         public int ChangeMinute { get; set; }
+
+        /// <summary>
+        /// Name of the mask the field follows; Constants.Regexp.Keys.DateYYGGGG marks the heading's
+        /// YYGGgg date, the one date typed over in place.
+        /// </summary>
+        public string RegexMask { get; set; }
+
+        /// <summary>
+        /// Position of the option whose chosen value index picks this date option's value.
+        /// </summary>
+        public int? ValueToActualizeIndices { get; set; }
         /// <summary>
         /// Display-only summaries in Russian; they do not feed into the calculation.
         /// </summary>

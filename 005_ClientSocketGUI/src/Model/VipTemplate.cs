@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using ClientSocketGUI.Annotations;
 using ClientSocketGUI.Properties;
 using Microsoft.VisualBasic.ApplicationServices;
 

@@ -714,9 +714,12 @@ namespace ClientSocketGUI.Properties
             }
         }
 
+        /// <summary>
+        /// No default: it reads null until the administrator sets it in the program's
+        /// configuration file, so no typed password matches it before then.
+        /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string AdminToken
         {
             get

@@ -15,7 +15,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using Meteo.Common.Wrappers.ApiWrappers;
 using Meteo.Domain.Model;
 using Color = System.Drawing.Color;
 using Convert = System.Convert;

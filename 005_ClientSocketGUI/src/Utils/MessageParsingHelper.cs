@@ -7,7 +7,6 @@ namespace ClientSocketGUI.Utils
 
     using Meteo.Application.Exceptions;
     using Meteo.Application.Logic;
-    using Meteo.Application.Utils.MessagesTemplate;
     using Meteo.Common.UnimasClient.Utils;
     
     public static class MessageParsingHelper

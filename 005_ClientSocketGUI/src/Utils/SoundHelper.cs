@@ -34,15 +34,23 @@ namespace ClientSocketGUI.Utils
             // unsupported format or a missing audio device are logged and swallowed.
             ThreadPool.QueueUserWorkItem(_ =>
             {
+                WaveOut waveOut = null;
                 try
                 {
-                    var waveOut = new WaveOut();
+                    waveOut = new WaveOut();
                     var mediaFoundationReader = new AudioFileReader(soundPath);
                     waveOut.Init(mediaFoundationReader);
                     waveOut.Play();
                 }
                 catch (Exception)
                 {
+                    // A player that failed to open holds no device. Its finalizer would call the
+                    // sound driver, which is missing where no winmm exists (Mono), and end the program.
+                    if (waveOut != null)
+                    {
+                        GC.SuppressFinalize(waveOut);
+                    }
+
                     Trace.TraceError("Media error event occured. File path: {0}. {1}.",
                         soundPath, "Проверьте, поддерживается ли формат звукового файла и наличие звуковых устройств");
                 }

@@ -44,7 +44,7 @@ namespace ClientSocketGUI.Utils
         /// <summary>
         /// This is a case-sensitive substring match on the tab caption.
         /// </summary>
-        public static bool IsTemplatesTab(string tabPageText)
+        public static bool IsTemplatesTab(this string tabPageText)
         {
             return new[]
             {

@@ -308,7 +308,11 @@ namespace ClientSocketGUI.Windows
             {
                 templateWrapper = ((Template)o).EditableObject;
             };
-            newTemplateForm.ShowDialog();
+            // A cancelled editor adds nothing.
+            if (newTemplateForm.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             // The file name comes from the template Name plus ".tpl", with any directory part
             // dropped.
             var fName = new FileInfo(templateWrapper.MsgTemplate.Name + ".tpl").Name;

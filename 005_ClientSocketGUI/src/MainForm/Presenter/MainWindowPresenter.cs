@@ -7,6 +7,7 @@ using AbstractParser.Rules;
 using AbstractParser.Utils;
 using Airep;
 using AerodromeWarnings;
+using ClientSocketGUI.Enums;
 using ClientSocketGUI.MainForm.View;
 using ClientSocketGUI.Model.Dto;
 using ClientSocketGUI.WebService;
@@ -21,6 +22,13 @@ namespace ClientSocketGUI.MainForm.Presenter
 {
     public class MainWindowPresenter : IMainWindowPresenter
     {
+        /// <summary>
+        /// The parsers keep the state of a parse in static fields, so two parses must not run at
+        /// once; every parse the program runs off the UI thread, and those it may run meanwhile,
+        /// take this lock.
+        /// </summary>
+        internal static readonly object ParseLock = new object();
+
         private readonly IMainWindow _view;
         private readonly IWebApiClient _webApiClient;
 
@@ -70,7 +78,7 @@ namespace ClientSocketGUI.MainForm.Presenter
             _view.ClearErrors();
             // Parsing runs off the UI thread. The errors are cleared before the await so stale
             // marks vanish at once.
-            var result = await Task.Run(() => { return parser?.Parse(e.Text); });
+            var result = await Task.Run(() => { lock (ParseLock) return parser?.Parse(e.Text); });
             _view.Errors = result?.Errors;
 
             if (result?.Errors.Count > 0)
@@ -101,7 +109,8 @@ namespace ClientSocketGUI.MainForm.Presenter
             }
 
             var parser = GetParserByMeteoType(e.MeteoType);
-            var result = parser.Parse(e.Text);
+            AbstractParser.ParserResult result;
+            lock (ParseLock) result = parser.Parse(e.Text);
 
             var lastMsgResponse = await _webApiClient.GetLastMessage(new LastMessageQuery()
             {
@@ -137,7 +146,8 @@ namespace ClientSocketGUI.MainForm.Presenter
             }
 
             var parser = GetParserByMeteoType(e.MeteoType);
-            var parserResult = parser.Parse(e.Text);
+            AbstractParser.ParserResult parserResult;
+            lock (ParseLock) parserResult = parser.Parse(e.Text);
             var result = (ISpecificForecast)parserResult;
 
             if (string.IsNullOrEmpty(result.MessageNumber))

@@ -91,7 +91,8 @@ namespace ClientSocketGUI.MainForm.View
 
             result = result.Replace("\r\n", "\n");
 
-            var correctionMark = (IHaveCorrectionMark)msgResult;
+            // METAR and AIREP results carry no correction mark.
+            var correctionMark = msgResult as IHaveCorrectionMark;
             if (correctionMark != null && correctionMark.HeaderCorrectionMark != null &&
                 correctionMark.HeaderCorrectionMark.Length > 0)
             {

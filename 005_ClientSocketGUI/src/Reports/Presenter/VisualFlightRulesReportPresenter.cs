@@ -102,12 +102,12 @@ namespace ClientSocketGUI.Reports.Presenter
             public string RouteNameRus { get; set; }
 
             private List<MapObject> _maps;
-            public string ValidityFrom => TimeHelper.ConvertDateTimeToString(ValidFrom);
+            public string ValidityFrom => TimeHelper.ConvertDateTimeToString(ValidFrom, "");
             /// <summary>
             /// A validity end of exactly 00:00 (seconds ignored) is shown as 2400 or 24:00, the end
             /// of the previous day. A start at 00:00 is not treated this way.
             /// </summary>
-            public string ValidityTo => ValidTo.Hour == 0 && ValidTo.Minute == 0 ? "2400" : TimeHelper.ConvertDateTimeToString(ValidTo);
+            public string ValidityTo => ValidTo.Hour == 0 && ValidTo.Minute == 0 ? "2400" : TimeHelper.ConvertDateTimeToString(ValidTo, "");
             public string ValidityFrom2 => TimeHelper.ConvertDateTimeToString(ValidFrom, ":");
             public string ValidityTo2 => ValidTo.Hour == 0 && ValidTo.Minute == 0 ? "24:00" : TimeHelper.ConvertDateTimeToString(ValidTo, ":");
 

@@ -1,0 +1,11 @@
+using DevExpress.XtraGrid;
+
+namespace ClientSocketGUI.UserControls
+{
+    /// <summary>
+    /// The message grids' control; its views are CGridView.
+    /// </summary>
+    public class CGridControl : GridControl
+    {
+    }
+}
