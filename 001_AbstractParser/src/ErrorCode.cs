@@ -5,7 +5,7 @@ namespace AbstractParser
 {
     /// <summary>
     /// Each member maps one validation failure to the Russian text in its Description attribute,
-    /// which is what the forecaster sees. Values run from 0 up to 550 with no gaps. A new member
+    /// which is what the forecaster sees. Values run from 0 up with no gaps. A new member
     /// must take an unused number, because renumbering changes what any stored or compared numeric
     /// code means.
     /// </summary>
