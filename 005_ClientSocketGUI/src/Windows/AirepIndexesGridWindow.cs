@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using ClientSocketGUI.UserControls;
 using ClientSocketGUI.Utils;
 using ClientSocketGUI.WebService;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Base;
 using Meteo.Application.DTO;
 
 namespace ClientSocketGUI.Windows
@@ -16,18 +14,16 @@ namespace ClientSocketGUI.Windows
     /// Edits the AIREP headers (a heading and the ICAO indexes it covers) kept by the web archive.
     /// Every change is sent to the archive at once, and the list is read again after it.
     /// </summary>
-    public partial class AirepIndexesGridWindow : XtraForm
+    public partial class AirepIndexesGridWindow : ListEditWindow<AirepHeaderDto>
     {
         private readonly IWebApiClient _webApiClient = WebApIClientUtils.CreateWebApiClient();
-        private List<AirepHeaderDto> _headers = new List<AirepHeaderDto>();
-        private AirepHeaderDto _selectedHeader;
 
         public AirepIndexesGridWindow()
         {
             InitializeComponent();
         }
 
-        private async void AirepIndexesGridWindow_Load(object sender, EventArgs e)
+        protected override async void window_Load(object sender, EventArgs e)
         {
             await CallArchive(() => Task.CompletedTask);
         }
@@ -43,7 +39,7 @@ namespace ClientSocketGUI.Windows
             {
                 await change();
                 var response = await _webApiClient.GetAirepHeaders();
-                _headers = response.Data ?? new List<AirepHeaderDto>();
+                Items = response.Data ?? new List<AirepHeaderDto>();
             }
             catch (Exception exc)
             {
@@ -57,68 +53,49 @@ namespace ClientSocketGUI.Windows
             RefreshGrid();
         }
 
-        private void RefreshGrid()
-        {
-            gridControl1.DataSource = null;
-            gridControl1.DataSource = _headers;
-            RefreshControlsEnabled();
-        }
+        protected override bool IsValid => !string.IsNullOrWhiteSpace(txtName.Text);
 
-        private void RefreshControlsEnabled()
+        protected override void ShowItem(AirepHeaderDto header)
         {
-            var isValid = !string.IsNullOrWhiteSpace(txtName.Text);
-            btnAdd.Enabled = isValid;
-            btnApply.Enabled = isValid && _selectedHeader != null;
-            btnRemove.Enabled = _selectedHeader != null;
-        }
-
-        private void gridView1_FocusedRowObjectChanged(object sender, FocusedRowObjectChangedEventArgs e)
-        {
-            _selectedHeader = e.Row as AirepHeaderDto;
-            txtName.Text = _selectedHeader?.Name ?? string.Empty;
-            txtIcaoCodes.Text = _selectedHeader?.IcaoCodesStr ?? string.Empty;
-            RefreshControlsEnabled();
+            txtName.Text = header?.Name ?? string.Empty;
+            txtIcaoCodes.Text = header?.IcaoCodesStr ?? string.Empty;
         }
 
         /// <summary>
         /// The indexes are separated by spaces, commas or ";": "UNKL UNKY" gives ["UNKL", "UNKY"].
         /// </summary>
+        protected override void FillItem(AirepHeaderDto header)
+        {
+            header.Name = txtName.Text.Trim();
+            header.IcaoCodes = txtIcaoCodes.Text.Split(new[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+        }
+
+        /// <summary>
+        /// A header from the fields; the one in the list stays as it was until the archive answers.
+        /// </summary>
         private AirepHeaderDto CreateHeader(long id)
         {
-            return new AirepHeaderDto
-            {
-                Id = id,
-                Name = txtName.Text.Trim(),
-                IcaoCodes = txtIcaoCodes.Text.Split(new[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries).ToList()
-            };
+            var header = new AirepHeaderDto { Id = id };
+            FillItem(header);
+            return header;
         }
 
-        private void editor_TextChanged(object sender, EventArgs e)
-        {
-            RefreshControlsEnabled();
-        }
-
-        private async void btnAdd_Click(object sender, EventArgs e)
+        protected override async void btnAdd_Click(object sender, EventArgs e)
         {
             var header = CreateHeader(0);
             await CallArchive(() => _webApiClient.AddAirepHeader(header));
         }
 
-        private async void btnApply_Click(object sender, EventArgs e)
+        protected override async void btnApply_Click(object sender, EventArgs e)
         {
-            var header = CreateHeader(_selectedHeader.Id);
+            var header = CreateHeader(SelectedItem.Id);
             await CallArchive(() => _webApiClient.UpdateAirepHeader(header));
         }
 
-        private async void btnRemove_Click(object sender, EventArgs e)
+        protected override async void btnRemove_Click(object sender, EventArgs e)
         {
-            var id = _selectedHeader.Id;
+            var id = SelectedItem.Id;
             await CallArchive(() => _webApiClient.DeleteAirepHeader(id));
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

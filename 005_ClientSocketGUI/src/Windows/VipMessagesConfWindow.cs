@@ -1,11 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using ClientSocketGUI.Model;
-using ClientSocketGUI.UserControls;
 using ClientSocketGUI.Utils;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Base;
 
 namespace ClientSocketGUI.Windows
 {
@@ -14,72 +9,29 @@ namespace ClientSocketGUI.Windows
     /// marked VIP and plays the rule's sound. Saving writes the VipTemplates file; the main window
     /// reloads it when this window closes.
     /// </summary>
-    public partial class VipMessagesConfWindow : XtraForm
+    public partial class VipMessagesConfWindow : ListEditWindow<VipTemplate>
     {
-        private List<VipTemplate> _templates = new List<VipTemplate>();
-        private VipTemplate _selectedTemplate;
-
         public VipMessagesConfWindow()
+            : base("файла шаблонов VIP-сообщений", InputOutputFilesHelper.LoadVipTemplates, InputOutputFilesHelper.SaveVipTemplates)
         {
             InitializeComponent();
         }
 
-        private void VipMessagesConfWindow_Load(object sender, EventArgs e)
+        // A rule needs a name and an expression.
+        protected override bool IsValid => !string.IsNullOrWhiteSpace(txtName.Text) && !string.IsNullOrWhiteSpace(txtExpression.Text);
+
+        protected override void ShowItem(VipTemplate template)
         {
-            try
-            {
-                _templates = InputOutputFilesHelper.LoadVipTemplates();
-            }
-            catch (Exception exc)
-            {
-                Trace.TraceError($"Ошибка загрузки файла шаблонов VIP-сообщений: {exc}");
-                TopMostMessageBox.Show("Ошибка загрузки файла шаблонов VIP-сообщений.", Constants.FormTitle);
-            }
-            RefreshGrid();
+            txtName.Text = template?.Name ?? string.Empty;
+            txtExpression.Text = template?.Expression ?? string.Empty;
+            txtSoundFilePath.Text = template?.SoundFilePath ?? string.Empty;
         }
 
-        /// <summary>
-        /// Shows the list again and focuses the given entry (the first one when none is given).
-        /// </summary>
-        private void RefreshGrid(VipTemplate focused = null)
-        {
-            gridControl1.DataSource = null;
-            gridControl1.DataSource = _templates;
-            if (focused != null)
-            {
-                gridView1.FocusedRowHandle = gridView1.GetRowHandle(_templates.IndexOf(focused));
-            }
-            RefreshControlsEnabled();
-        }
-
-        private void RefreshControlsEnabled()
-        {
-            // A rule needs a name and an expression.
-            var isValid = !string.IsNullOrWhiteSpace(txtName.Text) && !string.IsNullOrWhiteSpace(txtExpression.Text);
-            btnAdd.Enabled = isValid;
-            btnApply.Enabled = isValid && _selectedTemplate != null;
-            btnRemove.Enabled = _selectedTemplate != null;
-        }
-
-        private void gridView1_FocusedRowObjectChanged(object sender, FocusedRowObjectChangedEventArgs e)
-        {
-            _selectedTemplate = e.Row as VipTemplate;
-            txtName.Text = _selectedTemplate?.Name ?? string.Empty;
-            txtExpression.Text = _selectedTemplate?.Expression ?? string.Empty;
-            txtSoundFilePath.Text = _selectedTemplate?.SoundFilePath ?? string.Empty;
-            RefreshControlsEnabled();
-        }
-
-        private void FillTemplate(VipTemplate template)
+        protected override void FillItem(VipTemplate template)
         {
             template.Name = txtName.Text.Trim();
             template.Expression = txtExpression.Text.Trim();
             template.SoundFilePath = txtSoundFilePath.Text.Trim();
-        }
-
-        private void editor_TextChanged(object sender, EventArgs e)
-        {
-            RefreshControlsEnabled();
         }
 
         private void btnSelectSound_Click(object sender, EventArgs e)
@@ -89,46 +41,6 @@ namespace ClientSocketGUI.Windows
             {
                 txtSoundFilePath.Text = path;
             }
-        }
-
-        private void btnAdd_Click(object sender, EventArgs e)
-        {
-            var template = new VipTemplate();
-            FillTemplate(template);
-            _templates.Add(template);
-            RefreshGrid(template);
-        }
-
-        private void btnApply_Click(object sender, EventArgs e)
-        {
-            FillTemplate(_selectedTemplate);
-            RefreshGrid(_selectedTemplate);
-        }
-
-        private void btnRemove_Click(object sender, EventArgs e)
-        {
-            _templates.Remove(_selectedTemplate);
-            RefreshGrid();
-        }
-
-        private void btnSave_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                InputOutputFilesHelper.SaveVipTemplates(_templates);
-            }
-            catch (Exception exc)
-            {
-                Trace.TraceError($"Ошибка сохранения файла шаблонов VIP-сообщений: {exc}");
-                TopMostMessageBox.Show("Ошибка сохранения файла шаблонов VIP-сообщений.", Constants.FormTitle);
-                return;
-            }
-            Close();
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

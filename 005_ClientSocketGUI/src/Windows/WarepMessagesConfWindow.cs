@@ -1,11 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using ClientSocketGUI.Model;
-using ClientSocketGUI.UserControls;
 using ClientSocketGUI.Utils;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Base;
 
 namespace ClientSocketGUI.Windows
 {
@@ -14,110 +8,27 @@ namespace ClientSocketGUI.Windows
     /// marked WAREP. Saving writes the WarepTemplates file; the main window reloads it when this
     /// window closes.
     /// </summary>
-    public partial class WarepMessagesConfWindow : XtraForm
+    public partial class WarepMessagesConfWindow : ListEditWindow<WarepTemplate>
     {
-        private List<WarepTemplate> _templates = new List<WarepTemplate>();
-        private WarepTemplate _selectedTemplate;
-
         public WarepMessagesConfWindow()
+            : base("файла шаблонов WAREP-сообщений", InputOutputFilesHelper.LoadWarepTemplates, InputOutputFilesHelper.SaveWarepTemplates)
         {
             InitializeComponent();
         }
 
-        private void WarepMessagesConfWindow_Load(object sender, EventArgs e)
+        // A rule needs a name and an expression.
+        protected override bool IsValid => !string.IsNullOrWhiteSpace(txtName.Text) && !string.IsNullOrWhiteSpace(txtExpression.Text);
+
+        protected override void ShowItem(WarepTemplate template)
         {
-            try
-            {
-                _templates = InputOutputFilesHelper.LoadWarepTemplates();
-            }
-            catch (Exception exc)
-            {
-                Trace.TraceError($"Ошибка загрузки файла шаблонов WAREP-сообщений: {exc}");
-                TopMostMessageBox.Show("Ошибка загрузки файла шаблонов WAREP-сообщений.", Constants.FormTitle);
-            }
-            RefreshGrid();
+            txtName.Text = template?.Name ?? string.Empty;
+            txtExpression.Text = template?.Expression ?? string.Empty;
         }
 
-        /// <summary>
-        /// Shows the list again and focuses the given entry (the first one when none is given).
-        /// </summary>
-        private void RefreshGrid(WarepTemplate focused = null)
-        {
-            gridControl1.DataSource = null;
-            gridControl1.DataSource = _templates;
-            if (focused != null)
-            {
-                gridView1.FocusedRowHandle = gridView1.GetRowHandle(_templates.IndexOf(focused));
-            }
-            RefreshControlsEnabled();
-        }
-
-        private void RefreshControlsEnabled()
-        {
-            // A rule needs a name and an expression.
-            var isValid = !string.IsNullOrWhiteSpace(txtName.Text) && !string.IsNullOrWhiteSpace(txtExpression.Text);
-            btnAdd.Enabled = isValid;
-            btnApply.Enabled = isValid && _selectedTemplate != null;
-            btnRemove.Enabled = _selectedTemplate != null;
-        }
-
-        private void gridView1_FocusedRowObjectChanged(object sender, FocusedRowObjectChangedEventArgs e)
-        {
-            _selectedTemplate = e.Row as WarepTemplate;
-            txtName.Text = _selectedTemplate?.Name ?? string.Empty;
-            txtExpression.Text = _selectedTemplate?.Expression ?? string.Empty;
-            RefreshControlsEnabled();
-        }
-
-        private void FillTemplate(WarepTemplate template)
+        protected override void FillItem(WarepTemplate template)
         {
             template.Name = txtName.Text.Trim();
             template.Expression = txtExpression.Text.Trim();
-        }
-
-        private void editor_TextChanged(object sender, EventArgs e)
-        {
-            RefreshControlsEnabled();
-        }
-
-        private void btnAdd_Click(object sender, EventArgs e)
-        {
-            var template = new WarepTemplate();
-            FillTemplate(template);
-            _templates.Add(template);
-            RefreshGrid(template);
-        }
-
-        private void btnApply_Click(object sender, EventArgs e)
-        {
-            FillTemplate(_selectedTemplate);
-            RefreshGrid(_selectedTemplate);
-        }
-
-        private void btnRemove_Click(object sender, EventArgs e)
-        {
-            _templates.Remove(_selectedTemplate);
-            RefreshGrid();
-        }
-
-        private void btnSave_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                InputOutputFilesHelper.SaveWarepTemplates(_templates);
-            }
-            catch (Exception exc)
-            {
-                Trace.TraceError($"Ошибка сохранения файла шаблонов WAREP-сообщений: {exc}");
-                TopMostMessageBox.Show("Ошибка сохранения файла шаблонов WAREP-сообщений.", Constants.FormTitle);
-                return;
-            }
-            Close();
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }
