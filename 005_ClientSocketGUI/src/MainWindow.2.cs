@@ -195,12 +195,15 @@ namespace ClientSocketGUI
                 }
 
                 // HandleCallUpdateCorAndCancelMessage removes the last tab when no active message
-                // is found, so this tab may already be gone. This check, and the removal itself,
-                // rely on the new tab having been added last.
-                if (xtraTabControlMain.TabPages.Contains(tabPage))
+                // is found, so this tab may already be gone; its empty text is then not parsed into
+                // the error list of the tab shown. This check, and the removal itself, rely on the
+                // new tab having been added last.
+                if (!xtraTabControlMain.TabPages.Contains(tabPage))
                 {
-                    SelectTabPage(tabPage);
+                    return;
                 }
+
+                SelectTabPage(tabPage);
 
                 // Called directly with null arguments so text-change handling runs for the text
                 // set above. The handler must accept null.

@@ -240,8 +240,6 @@ namespace ClientSocketGUI
 
             this.InvokeEx(xx =>
                           {
-                              var editUserControl = GetCurrentMessageEditUserControl(null);
-
                               // Each message is wrapped in line breaks. For two messages "A" and
                               // "B" the result is "\r\nA\r\n\r\nB\r\n", so the string is empty
                               // only when the query returned nothing.
@@ -266,6 +264,8 @@ namespace ClientSocketGUI
                                   xtraTabControlMain.SelectedTabPage = (XtraTabPage)control.Tag;
                                   xtraTabControlMain.TabPages.Remove(control);
                               }
+
+                              var editUserControl = GetCurrentMessageEditUserControl(null);
 
                               // The flag is lowered only while the fetched text is inserted at the
                               // caret, and it is raised again immediately after.

@@ -511,6 +511,13 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>
+    /// A panel of a SplitContainerControl.
+    /// </summary>
+    public class SplitGroupPanel : Panel
+    {
+    }
+
     public enum SplitFixedPanel
     {
         None,
@@ -519,11 +526,22 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// Two panels with a splitter. Horizontal means the panels sit side by side.
+    /// Two panels with a splitter. Horizontal means the panels sit side by side. Each panel fills
+    /// a SplitterPanel, whose height and width read 0 under Mono until the window is shown.
     /// </summary>
     public class SplitContainerControl : SplitContainer, ISupportInitialize
     {
         private int _splitterPosition = -1;
+
+        public SplitContainerControl()
+        {
+            base.Panel1.Controls.Add(Panel1);
+            base.Panel2.Controls.Add(Panel2);
+        }
+
+        public new SplitGroupPanel Panel1 { get; } = new SplitGroupPanel { Dock = DockStyle.Fill };
+
+        public new SplitGroupPanel Panel2 { get; } = new SplitGroupPanel { Dock = DockStyle.Fill };
 
         public new SplitFixedPanel FixedPanel
         {

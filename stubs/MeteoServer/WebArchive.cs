@@ -140,12 +140,15 @@ namespace MeteoServer
             foreach (var switched in _messageSwitch.Messages.Skip(_rawMessages.Count).ToList())
             {
                 var koi8 = Encoding.GetEncoding("KOI8-R");
+                // Whole seconds, as the program sends its query times: a message is found by a
+                // query made in the second it came.
+                var received = switched.Received.AddTicks(-(switched.Received.Ticks % TimeSpan.TicksPerSecond));
                 var raw = new RawMessage
                 {
                     Id = _rawMessages.Count + 1,
                     RawText = koi8.GetString(switched.Text),
                     UnimasKey = koi8.GetString(switched.Header.ahd).TrimEnd('\0'),
-                    ReceiveTimeStamp = switched.Received,
+                    ReceiveTimeStamp = received,
                     Sender = switched.Source
                 };
                 raw.Address = raw.UnimasKey.Length > 6 ? raw.UnimasKey.Substring(6) : string.Empty;
@@ -178,7 +181,7 @@ namespace MeteoServer
                     msg.RawMessageId = raw.Id;
                     msg.UnimasKey = raw.UnimasKey;
                     msg.FullType = raw.RawText.Split(' ', '\r', '\n')[0];
-                    msg.ReceiveTimeStamp = switched.Received;
+                    msg.ReceiveTimeStamp = received;
                     _messages.Add(msg);
                 }
             }

@@ -168,7 +168,7 @@ namespace ClientSocketGUI.UserControls
                     text = ReplaceNumber(text, cancelIndex, typeName, int.Parse(cancelledNumber.Groups[1].Value));
                 }
 
-                var validity = new Regex(@"\d{6}/\d{6}").Match(text, cancelIndex);
+                var validity = new Regex(@"[\d_]{6}/[\d_]{6}").Match(text, cancelIndex);
                 if (validity.Success && selectedMsg.ValidFrom.HasValue && selectedMsg.ValidTo.HasValue)
                 {
                     text = text.Remove(validity.Index, validity.Length)

@@ -39,6 +39,7 @@ namespace ClientSocketGUI.UserControls
         public RequestPanelControl()
         {
             InitializeComponent();
+            GlobalSecurityConfiguration.Instance.IsAdminModeChanged += _ => SetControlsVisibility();
         }
 
         /// <summary>
