@@ -124,10 +124,6 @@ namespace MeteoServer
                     {
                         break;
                     }
-                    if (type == TCP_IP_TYPE.TCP_IP_RR)
-                    {
-                        Send(client, IpMsgBuilder.Control(TCP_IP_TYPE.TCP_IP_RR, frame.Item1.num), null);
-                    }
                     if (type != TCP_IP_TYPE.TCP_IP_DATA)
                     {
                         continue;

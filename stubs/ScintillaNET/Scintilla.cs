@@ -282,8 +282,6 @@ namespace ScintillaNET
             _owner = owner;
         }
 
-        public int Count => Build().Count;
-
         public Line this[int index] => Build()[index];
 
         public IEnumerator<Line> GetEnumerator() => Build().GetEnumerator();

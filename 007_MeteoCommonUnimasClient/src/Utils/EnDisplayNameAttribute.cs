@@ -12,11 +12,4 @@ namespace Meteo.Common.UnimasClient.Utils
         public override string DisplayName => EnDisplayName;
         public EnDisplayNameAttribute(string name) => this.EnDisplayName = name;
     }
-
-    /// <summary>
-    /// Marks an enum member that lists of displayed members leave out.
-    /// </summary>
-    public class NonDisplayedAttribute : System.Attribute
-    {
-    }
 }

@@ -11,13 +11,12 @@ namespace Meteo.Common.UnimasClient.Utils
     public static class EnumExtension
     {
         /// <summary>
-        /// One item per member in declaration order, members marked NonDisplayed left out. Text is the
-        /// EnDisplayName text or the member name; Value is the boxed member.
+        /// One item per member in declaration order. Text is the EnDisplayName text or the member name;
+        /// Value is the boxed member.
         /// </summary>
         public static IEnumerable<EnumerationMember> GetDisplayedEnumerationMembers(Type enumType, bool sortByText)
         {
             var members = enumType.GetFields(BindingFlags.Public | BindingFlags.Static)
-                .Where(x => x.GetCustomAttribute<NonDisplayedAttribute>() == null)
                 .Select(x => new EnumerationMember
                 {
                     Text = x.GetCustomAttribute<EnDisplayNameAttribute>()?.EnDisplayName ?? x.Name,
