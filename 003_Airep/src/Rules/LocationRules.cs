@@ -44,7 +44,7 @@ namespace Airep.Rules
             LatitudeRule(result, groupString);
 
             // The region test parses the whole latitude. It runs only while no
-            // AirepLocationIncorrect error exists anywhere in the result, which also guarantees
+            // AirepLatitudeInvalid error exists anywhere in the result, which also guarantees
             // four characters.
             if (result.Errors.Count(u => u.Code == ErrorCode.AirepLatitudeInvalid) == 0)
             {

@@ -55,7 +55,7 @@ namespace Gamet.Rules
         }
 
         /// <summary>
-        /// An NdLine error is added when the first special wind/temperature model has no
+        /// A GametWindTInvalidPartOfBody error is added when the first special wind/temperature model has no
         /// temperature group and no other special model has empty height, surface word and wind
         /// group. The error position is found by searching for the first model's wind group inside
         /// its own raw message.
@@ -281,7 +281,7 @@ namespace Gamet.Rules
 
         /// <summary>
         /// Areas on a line that have no match in the header, or whose sub-letters go beyond it,
-        /// produce one InvRegNumb error on every line group that contains such a number.
+        /// produce one GametExcessLocation error on every line group that contains such a number.
         /// </summary>
         private static void CheckNotExistingAreas(GametParserResult parserResult, IEnumerable<LocationGroup> areaGroups)
         {

@@ -120,15 +120,7 @@ namespace Metar.ChunkDecoder
                 return;
             }
 
-            ErrorCode errorCode = ErrorCode.MetarTrendIncorrectFormat;
-            // Any Pressure value other than the empty string changes the code used for text
-            // skipped before the trend.
-            if (Result.Pressure != string.Empty)
-            {
-                errorCode = ErrorCode.MetarTrendIncorrectFormat;
-            }
-
-            CheckRemainMsgBeforeGroup(groupTokens, errorCode);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarTrendIncorrectFormat);
             var trend = new Trend();
 
             // Group 4 holds NOSIG and group 6 TEMPO or BECMG; only one of them is set.

@@ -101,7 +101,7 @@ namespace Metar.Rules
         public void CheckLayerOrder(IEnumerable<CloudLayer> layers)
         {
             // Holds the index into Amounts of the previous layer, -1 before the first. For
-            // example, BKN (2) followed by SCT (1) is a LayerOrder error.
+            // example, BKN (2) followed by SCT (1) is a CloudIncorrectLayerOrder error.
             var lastAmount = -1;
             foreach (var layer in layers.Where(x =>
                 x.Amount != CloudLayer.CloudAmount.VV && (x.Type == CloudLayer.CloudType.Empty ||

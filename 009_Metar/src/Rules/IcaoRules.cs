@@ -25,7 +25,7 @@ namespace Metar.Rules
 
         private static void CheckCorrectIcaoValue()
         {
-            // The default pair has a null Value, so an unknown ICAO code gives IcaoWrong.
+            // The default pair has a null Value, so an unknown ICAO code gives IcaoIndexInvalidValue.
             var res = Constants.IcaoRunwaysDictionary.FirstOrDefault(u => u.Key == _parserResult.ICAO);
             if (res.Value == null)
                 AddError(_parserResult.ICAO, ErrorCode.IcaoIndexInvalidValue);

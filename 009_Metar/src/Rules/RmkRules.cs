@@ -30,7 +30,7 @@ namespace Metar.Rules
             _heightOfClouds = parserResult.Rmk.HeightOfClouds ?? string.Empty;
 
             // Order matters: the check for an empty RMK runs first, so an empty RMK reports
-            // NoPartsInRmk.
+            // MetarRmkNotFoundOrInvalidValues.
             CheckMainGroupValues();
             CheckHeightOfCloudsValue();
             CheckPressureOnRunwayValue();

@@ -70,7 +70,6 @@ namespace Metar.Utils
         /// </summary>
         public static class WeatherPhenomenaIntensity
         {
-            public const string Light = "-";
             public const string Heavy = "+";
             public const string Vicinity = "VC";
         }

@@ -136,8 +136,8 @@ namespace Taf.Rules
                 {
                     string to = GetActualPeriodToInString(change.PeriodOfChanges.To);
                     
-                    // A start or end before the main start gives Tf675, and one after the main end
-                    // gives Tf678; one group can get several errors.
+                    // A start or end before the main start gives TafEarlyPeriodOfChanges, and one after
+                    // the main end gives TafLatePeriodOfChanges; one group can get several errors.
                     if (change.PeriodOfChangesDatetime.From < _mainMsgPeriodFrom)
                     {
                         AddError(change.PeriodOfChanges.From + "/", ErrorCode.TafEarlyPeriodOfChanges);
@@ -437,7 +437,7 @@ namespace Taf.Rules
         {
             if (change.SurfaceWind == null)
             {
-                /// Tf684 - В группе FM отсутствуют данные о ветре.
+                /// TafNullScfWindOfFmGroup - В группе FM отсутствуют данные о ветре.
                 AddError(change.FullGroup, ErrorCode.TafNullScfWindOfFmGroup);
             }
             // With CAVOK set, visibility and clouds need not be given.
@@ -445,12 +445,12 @@ namespace Taf.Rules
             {
                 if (change.Visibility == null)
                 {
-                    /// Tf685 - В группе FM отсутствуют данные о ведимости.
+                    /// TafNullVisibilityOfFmGroup - В группе FM отсутствуют данные о ведимости.
                     AddError(change.FullGroup, ErrorCode.TafNullVisibilityOfFmGroup);
                 }
                 if (change.Clouds == null)
                 {
-                    /// Tf666 - В группе FM отсутствуют данные об облачности 
+                    /// TafNullCloudOfFmGroup - В группе FM отсутствуют данные об облачности 
                     AddError(change.FullGroup, ErrorCode.TafNullCloudOfFmGroup);
                 }
             }

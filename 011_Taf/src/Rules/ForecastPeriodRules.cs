@@ -105,7 +105,7 @@ namespace Taf.Rules
         /// </summary>
         private static void CheckFtMsg(double periodInHours)
         {
-            // Lengths must match exactly: 24 or 30 hours pass, but 12 or 25 give Tf356.
+            // Lengths must match exactly: 24 or 30 hours pass, but 12 or 25 give TafIncorrectForecastPeriodWithTypeFt.
             if (periodInHours == 24 || periodInHours == 30)
             {
                 return;

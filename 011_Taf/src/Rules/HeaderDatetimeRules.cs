@@ -37,7 +37,7 @@ namespace Taf.Rules
         /// </summary>
         private static void CheckCorrectDatetimeValues()
         {
-            // Parsing alone is the check; a failure adds Tf333.
+            // Parsing alone is the check; a failure adds TafHeaderDateTimeInvalidFormat.
             ParseDateTime(_parserResult.HeaderDatetime, DateFormat1);
         }
 

@@ -77,7 +77,7 @@ namespace Taf.Rules
         }
 
         /// <summary>
-        /// Reports AirportIndexNotRelevant when the station is not listed under the sending centre
+        /// Reports InvalidCombinationDpcAndIcao when the station is not listed under the sending centre
         /// in Constants.IcaoDpcDictionary. It also reports it when the matched dictionary key does
         /// not appear anywhere in the raw message.
         /// </summary>

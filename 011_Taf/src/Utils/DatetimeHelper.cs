@@ -68,7 +68,7 @@ namespace Taf.Utils
             catch (FormatException)
             {
                 int index = _parserResult.RawMessage.CalculateIndex(_groupString, datetime);
-                // A malformed date aborts the current decoder with WrongFormatDate at its position
+                // A malformed date aborts the current decoder with InvalidDate at its position
                 // in the raw message.
                 throw new ParserStopException(new ErrorInfo(datetime, index, ErrorCode.InvalidDate));
             }

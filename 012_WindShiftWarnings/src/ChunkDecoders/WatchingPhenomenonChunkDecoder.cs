@@ -19,7 +19,7 @@ namespace WindShiftWarnings.ChunkDecoders
         private const int SecondPossibleIndexTime = 12;
 
         /// <summary>
-        /// This piece is required, so a missing phenomenon stops parsing with NoWatchingOrForecast.
+        /// This piece is required, so a missing phenomenon stops parsing with WindShiftForecastTypeInvalid.
         /// Parsing then continues with InformationChunkDecoder.
         /// </summary>
         public WatchingPhenomenonChunkDecoder() : base(new InformationChunkDecoder(), true, ErrorCode.WindShiftForecastTypeInvalid)

@@ -1,5 +1,3 @@
-using System;
-using System.Globalization;
 using System.Linq;
 using AbstractParser;
 using AbstractParser.Extensions;

@@ -102,7 +102,7 @@ namespace Metar.ChunkDecoder.Abstract
         }
 
         /// <summary>
-        /// Reports MissingSpace for the first doubled line break found. Group 1 starts group 0, so
+        /// Reports InvalidEmptyLinefeed for the first doubled line break found. Group 1 starts group 0, so
         /// an index into it is also valid for group 0. Example: group 1 "\r\n" gives index 0.
         /// </summary>
         private void CheckSpacesAndLinefeed(IReadOnlyList<Group> groupTokens)

@@ -62,7 +62,7 @@ namespace Metar.ChunkDecoder.Header
                 case "ЦЦЦ":
                 case "____":
                     break;
-                // Any other mark ends parsing with WrongHeaderDatatype.
+                // Any other mark ends parsing with TafCorrectionMarkInvalidFormat.
                 default:
                     AddError(groupTokens, remainingMetar);
                     break;

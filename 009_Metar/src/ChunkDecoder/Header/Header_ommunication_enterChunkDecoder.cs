@@ -56,7 +56,7 @@ namespace Metar.ChunkDecoder.Header
         private void CheckCenter()
         {
             // The pattern lets one to three letters through. They are rejected here, and parsing
-            // stops with WrongHeaderFormat.
+            // stops with MetarHeaderСommunicationСenterInvalid.
             if (Result.HeaderCommunicationCenter.Length != 4)
             {
                 AddError(Result.HeaderCommunicationCenter, ErrorCode.MetarHeaderСommunicationСenterInvalid);
