@@ -17,53 +17,39 @@ namespace DevExpress.XtraBars
     public enum BarDockStyle
     {
         None,
-        Left,
         Top,
-        Right,
-        Bottom,
-        Standalone
+        Bottom
     }
 
     [Flags]
     public enum BarCanDockStyle
     {
-        Floating = 1,
-        Left = 2,
         Top = 4,
-        Right = 8,
-        Bottom = 16,
-        Standalone = 32,
-        All = 63
+        Bottom = 16
     }
 
     public enum BarItemLinkAlignment
     {
         Default,
-        Left,
         Right
     }
 
     public enum BarItemPaintStyle
     {
         Standard,
-        Caption,
-        CaptionInMenu,
         CaptionGlyph
     }
 
     public enum BarItemVisibility
     {
         Always,
-        Never,
-        OnlyInCustomizing,
-        OnlyInRuntime
+        Never
     }
 
     public enum CheckBoxVisibility
     {
         None,
-        BeforeText,
-        AfterText
+        BeforeText
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -308,7 +294,7 @@ namespace DevExpress.XtraBars
         {
             view.Text = Caption;
             view.Enabled = Enabled;
-            view.Available = Visibility != BarItemVisibility.Never && Visibility != BarItemVisibility.OnlyInCustomizing;
+            view.Available = Visibility != BarItemVisibility.Never;
             view.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             view.Image = ImageOptions.Image;
             view.DisplayStyle = ImageOptions.Image == null
@@ -897,10 +883,7 @@ namespace DevExpress.XtraBars
             foreach (var bar in Bars)
             {
                 bar.CreateStrip();
-                var dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom
-                    : bar.DockStyle == BarDockStyle.Left ? DockStyle.Left
-                    : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right
-                    : DockStyle.Top;
+                var dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : DockStyle.Top;
                 var dockControl = DockControls.FirstOrDefault(x => x.Dock == dock);
                 if (dockControl == null)
                 {

@@ -27,8 +27,7 @@ namespace DevExpress.XtraBars.Docking
     public enum DockVisibility
     {
         Visible,
-        Hidden,
-        AutoHide
+        Hidden
     }
 
     public class DockPanelCancelEventArgs : CancelEventArgs

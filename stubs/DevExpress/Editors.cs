@@ -168,9 +168,7 @@ namespace DevExpress.XtraEditors
     public enum LabelAutoSizeMode
     {
         Default,
-        None,
-        Horizontal,
-        Vertical
+        None
     }
 
     public class LabelControl : Label
@@ -520,9 +518,7 @@ namespace DevExpress.XtraEditors
 
     public enum SplitFixedPanel
     {
-        None,
-        Panel1,
-        Panel2
+        None
     }
 
     /// <summary>
@@ -599,9 +595,7 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines
     {
         Ellipsis,
-        Combo,
-        Close,
-        Glyph
+        Combo
     }
 
     /// <summary>
@@ -653,28 +647,24 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum EditValueChangedFiringMode
     {
-        Default,
-        Buffered
+        Default
     }
 
     public enum StyleIndeterminate
     {
         Unchecked,
-        Grayed,
-        Inactive
+        Grayed
     }
 
     public enum TextEditStyles
     {
         Standard,
-        DisableTextEditor,
-        HideTextEditor
+        DisableTextEditor
     }
 
     public enum ShowDropDown
     {
         SingleClick,
-        DoubleClick,
         Never
     }
 
@@ -708,11 +698,7 @@ namespace DevExpress.XtraEditors.Mask
     public enum MaskType
     {
         None,
-        Numeric,
-        DateTime,
-        DateTimeAdvancingCaret,
-        RegEx,
-        Simple
+        DateTimeAdvancingCaret
     }
 
     /// <summary>
@@ -1149,10 +1135,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     public enum ErrorType
     {
         None,
-        Default,
-        Information,
-        Warning,
-        Critical
+        Warning
     }
 
     /// <summary>

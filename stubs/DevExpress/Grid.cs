@@ -31,8 +31,7 @@ namespace DevExpress.XtraGrid
     public enum FormatConditionEnum
     {
         None,
-        Equal,
-        NotEqual
+        Equal
     }
 
     /// <summary>
@@ -53,7 +52,7 @@ namespace DevExpress.XtraGrid
         internal bool IsMet(object value)
         {
             var equal = Equals(value, Value1) || (value != null && Value1 != null && value.ToString() == Value1.ToString());
-            return Condition == FormatConditionEnum.Equal ? equal : Condition == FormatConditionEnum.NotEqual && !equal;
+            return Condition == FormatConditionEnum.Equal && equal;
         }
     }
 
@@ -386,10 +385,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         User,
         Column,
-        Row,
-        Group,
-        Summary,
-        Footer
+        Row
     }
 
     public class PopupMenuShowingEventArgs : EventArgs

@@ -15,7 +15,6 @@ namespace DevExpress.XtraLayout
     public enum SizeConstraintsType
     {
         Default,
-        SupportHorzAlignment,
         Custom
     }
 
@@ -194,8 +193,6 @@ namespace DevExpress.XtraLayout
 
         public Size MinSize { get; set; }
 
-        public Size MaxSize { get; set; }
-
         public string CustomizationFormText { get; set; }
 
         public SizeConstraintsType SizeConstraintsType { get; set; }
@@ -249,19 +246,7 @@ namespace DevExpress.XtraLayout.Utils
     {
         public Padding(int left, int right, int top, int bottom)
         {
-            Left = left;
-            Right = right;
-            Top = top;
-            Bottom = bottom;
         }
-
-        public int Left { get; }
-
-        public int Right { get; }
-
-        public int Top { get; }
-
-        public int Bottom { get; }
     }
 }
 

@@ -85,8 +85,6 @@ namespace DevExpress.XtraMap
 
     public class MapPolyline : MapItem
     {
-        public ItemList<CoordPoint> Points => ItemPoints;
-
         internal override bool IsClosed => false;
     }
 
@@ -158,16 +156,13 @@ namespace DevExpress.XtraMap
     public enum LegendAlignment
     {
         TopLeft,
-        TopRight,
-        BottomLeft,
-        BottomRight
+        BottomLeft
     }
 
     public enum VisibilityMode
     {
         Auto,
-        Visible,
-        Hidden
+        Visible
     }
 
     public class SizeLegendItem
@@ -717,7 +712,7 @@ namespace DevExpress.XtraMap
 
         private void DrawLegends(Graphics g)
         {
-            foreach (var legend in Legends.Where(x => x.Visibility != VisibilityMode.Hidden))
+            foreach (var legend in Legends)
             {
                 var lines = legend.CustomItems.Select(x => x.Text).ToList();
                 if (!string.IsNullOrEmpty(legend.Header))
@@ -732,12 +727,8 @@ namespace DevExpress.XtraMap
 
                 var text = string.Join(Environment.NewLine, lines);
                 var size = TextRenderer.MeasureText(text, Font);
-                var x = legend.Alignment == LegendAlignment.TopRight || legend.Alignment == LegendAlignment.BottomRight
-                    ? Width - size.Width - 16
-                    : 8;
-                var y = legend.Alignment == LegendAlignment.BottomLeft || legend.Alignment == LegendAlignment.BottomRight
-                    ? Height - size.Height - 16
-                    : 8;
+                var x = 8;
+                var y = legend.Alignment == LegendAlignment.BottomLeft ? Height - size.Height - 16 : 8;
                 var box = new Rectangle(x, y, size.Width + 8, size.Height + 8);
                 using (var brush = new SolidBrush(Color.FromArgb(200, Color.White)))
                 {

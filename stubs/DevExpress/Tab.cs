@@ -14,25 +14,19 @@ namespace DevExpress.XtraTab
     public enum ClosePageButtonShowMode
     {
         Default,
-        InActiveTabPageHeader,
-        InAllTabPageHeaders,
-        InTabControlHeader
+        InAllTabPageHeaders
     }
 
     public enum TabButtonShowMode
     {
         Default,
-        Always,
-        Never,
-        WhenNeeded
+        Always
     }
 
     public enum TabHeaderLocation
     {
         Top,
-        Bottom,
-        Left,
-        Right
+        Bottom
     }
 
     public class TabPageChangedEventArgs : EventArgs
@@ -203,10 +197,7 @@ namespace DevExpress.XtraTab
             set
             {
                 _headerLocation = value;
-                Alignment = value == TabHeaderLocation.Bottom ? TabAlignment.Bottom
-                    : value == TabHeaderLocation.Left ? TabAlignment.Left
-                    : value == TabHeaderLocation.Right ? TabAlignment.Right
-                    : TabAlignment.Top;
+                Alignment = value == TabHeaderLocation.Bottom ? TabAlignment.Bottom : TabAlignment.Top;
             }
         }
 
@@ -303,7 +294,10 @@ namespace DevExpress.XtraTab
 
             var appearance = page.Appearance;
             var selected = page == _selected;
-            var back = appearance.Header.BackColor.IsEmpty ? SystemColors.Control : appearance.Header.BackColor;
+            // The active header takes its own appearance: the program colours the text of an active
+            // page with the colour it gives the background of the inactive one.
+            var back = (selected ? appearance.HeaderActive : appearance.Header).BackColor;
+            back = back.IsEmpty ? SystemColors.Control : back;
             var fore = selected && !appearance.HeaderActive.ForeColor.IsEmpty ? appearance.HeaderActive.ForeColor
                 : !appearance.Header.ForeColor.IsEmpty ? appearance.Header.ForeColor
                 : page.PageEnabled ? SystemColors.ControlText : SystemColors.GrayText;

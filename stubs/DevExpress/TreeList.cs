@@ -17,16 +17,12 @@ namespace DevExpress.XtraTreeList
     public enum TreeListEditorShowMode
     {
         Default,
-        MouseDown,
-        MouseUp,
-        Click,
         MouseDownFocused
     }
 
     public enum DragNodesMode
     {
         None,
-        Single,
         Multiple
     }
 

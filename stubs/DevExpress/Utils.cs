@@ -30,24 +30,18 @@ namespace DevExpress.Utils
     {
         None,
         Numeric,
-        DateTime,
-        Custom
+        DateTime
     }
 
     public enum HorzAlignment
     {
-        Default,
-        Near,
-        Center,
-        Far
+        Default
     }
 
     public enum VertAlignment
     {
         Default,
-        Top,
-        Center,
-        Bottom
+        Center
     }
 
     /// <summary>

@@ -48,7 +48,6 @@ namespace ClientSocketGUI.Windows
             this.btnPrint.Size = new System.Drawing.Size(100, 27);
             this.btnPrint.TabIndex = 2;
             this.btnPrint.Text = "Печать";
-            this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);
             // 
             // btnCancel
             // 
@@ -59,7 +58,6 @@ namespace ClientSocketGUI.Windows
             this.btnCancel.Size = new System.Drawing.Size(100, 27);
             this.btnCancel.TabIndex = 3;
             this.btnCancel.Text = "Отмена";
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // ConfirmPrintWindow
             // 

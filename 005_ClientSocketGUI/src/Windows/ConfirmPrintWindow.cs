@@ -1,4 +1,3 @@
-using System;
 using DevExpress.XtraEditors;
 
 namespace ClientSocketGUI.Windows
@@ -22,16 +21,6 @@ namespace ClientSocketGUI.Windows
         {
             get => msgRichTextBox.Text;
             set => msgRichTextBox.Text = value;
-        }
-
-        private void btnPrint_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

@@ -87,7 +87,6 @@ namespace ClientSocketGUI.Windows
             this.btnSend.Size = new System.Drawing.Size(561, 31);
             this.btnSend.TabIndex = 6;
             this.btnSend.Text = "Отправить";
-            this.btnSend.Click += new System.EventHandler(this.btnSend_Click);
             // 
             // btnCancel
             // 
@@ -97,7 +96,6 @@ namespace ClientSocketGUI.Windows
             this.btnCancel.Size = new System.Drawing.Size(507, 31);
             this.btnCancel.TabIndex = 7;
             this.btnCancel.Text = "Отмена";
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // ConfirmWindow
             // 

@@ -1,4 +1,3 @@
-using System;
 using DevExpress.XtraEditors;
 
 namespace ClientSocketGUI.Windows
@@ -39,16 +38,6 @@ namespace ClientSocketGUI.Windows
         public bool PrintMessageOnBlank()
         {
             return chkPrintOnBlank.Checked;
-        }
-
-        private void btnSend_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

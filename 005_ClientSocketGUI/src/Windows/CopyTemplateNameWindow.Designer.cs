@@ -54,7 +54,6 @@ namespace ClientSocketGUI.Windows
             this.btnCancel.Size = new System.Drawing.Size(75, 25);
             this.btnCancel.TabIndex = 3;
             this.btnCancel.Text = "Отмена";
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // CopyTemplateNameWindow
             // 

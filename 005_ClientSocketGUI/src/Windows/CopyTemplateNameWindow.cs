@@ -22,12 +22,6 @@ namespace ClientSocketGUI.Windows
         private void btnOk_Click(object sender, EventArgs e)
         {
             TemplateName = txtTemplateName.Text.Trim();
-            Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

@@ -69,7 +69,6 @@ namespace ClientSocketGUI.Windows
             this.btnClose.Size = new System.Drawing.Size(100, 27);
             this.btnClose.TabIndex = 4;
             this.btnClose.Text = "Закрыть";
-            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // ParsedGametMessageWindow
             // 

@@ -1,4 +1,3 @@
-using System;
 using DevExpress.XtraEditors;
 
 namespace ClientSocketGUI.Windows
@@ -29,11 +28,6 @@ namespace ClientSocketGUI.Windows
         {
             get => parsedTextBox.Text;
             set => parsedTextBox.Text = value;
-        }
-
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            Close();
         }
     }
 }

@@ -57,16 +57,8 @@ namespace ClientSocketGUI.Windows
         /// </summary>
         private static List<int> SplitNumbers(string text)
         {
-            var numbers = new List<int>();
-            foreach (var item in text.Split(';').Select(x => x.Trim()).Where(x => x.Length > 0))
-            {
-                if (!int.TryParse(item, out var number))
-                {
-                    return null;
-                }
-                numbers.Add(number);
-            }
-            return numbers;
+            var items = SplitList(text);
+            return items.All(x => int.TryParse(x, out _)) ? items.Select(int.Parse).ToList() : null;
         }
 
         private void btnSelectSound_Click(object sender, EventArgs e)

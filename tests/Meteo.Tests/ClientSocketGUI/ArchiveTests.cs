@@ -2,21 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using AbstractParser.Enums;
 using ClientSocketGUI.MainForm.Presenter;
 using ClientSocketGUI.MainForm.View;
 using ClientSocketGUI.Model;
-using ClientSocketGUI.Properties;
 using ClientSocketGUI.UserControls;
 using ClientSocketGUI.Utils;
 using ClientSocketGUI.WebService;
 using ClientSocketGUI.Windows;
 using Meteo.Application.DTO;
-using MeteoServer;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using static Meteo.Tests.ClientSocketGUI.Gui;
 
 namespace Meteo.Tests.ClientSocketGUI
 {
@@ -35,34 +32,24 @@ namespace Meteo.Tests.ClientSocketGUI
         private const string CancelTemplate = "WSRA31 RUKR ______\nUNKL SIGMET 2  VALID ______/______ UNKL-\nUNKL KRASNOYARSK FIR CNL SIGMET 1  ______/______";
 
         private string _folder;
-        private string _webAddress;
-        private MessageSwitch _switch;
-        private WebArchive _archive;
+        private StandIns _servers;
         private IWebApiClient _client;
 
         [TestInitialize]
         public void SetUp()
         {
             _folder = Path.Combine(Path.GetTempPath(), "archive-" + Guid.NewGuid().ToString("N"));
-            _webAddress = Settings.Default.WebServiceAddress;
-            _switch = new MessageSwitch(0, Path.Combine(_folder, "inbox"));
-            _switch.Start();
-            _archive = new WebArchive(_switch, 0);
-            _archive.Start();
-            Settings.Default.WebServiceAddress = $"http://127.0.0.1:{_archive.Port}/";
+            _servers = new StandIns(_folder);
+            _servers.StartSwitch();
             _client = WebApIClientUtils.CreateWebApiClient();
         }
 
         [TestCleanup]
         public void TearDown()
         {
-            _archive.Stop();
-            _switch.Stop();
-            foreach (var form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                form.Dispose();
-            }
-            Settings.Default.WebServiceAddress = _webAddress;
+            _servers.Stop();
+            CloseAll();
+            DefaultSettings();
             Directory.Delete(_folder, true);
         }
 
@@ -85,12 +72,12 @@ namespace Meteo.Tests.ClientSocketGUI
         [TestMethod]
         public void WebClientReportsAnArchiveThatIsDown()
         {
-            _archive.Stop();
+            _servers.Archive.Stop();
 
             var exception = Assert.ThrowsException<WebApiClientException>(() => Run(() => _client.GetMessages("WS", "UNKL", "", DateTime.UtcNow.AddDays(-1), DateTime.UtcNow, 1, false, false, false)));
 
             Assert.AreEqual(0, (int)exception.HttpCode);
-            Assert.AreEqual($"Сервер http://127.0.0.1:{_archive.Port}/ недоступен", exception.Message);
+            Assert.AreEqual($"Сервер http://127.0.0.1:{_servers.Archive.Port}/ недоступен", exception.Message);
         }
 
         [TestMethod]
@@ -120,11 +107,11 @@ namespace Meteo.Tests.ClientSocketGUI
             Application.DoEvents();
 
             // The list and the chosen message's text fill their panels.
-            Assert.IsTrue(selector.Controls.Find("msgGridControl", true).Single().Height > 100);
-            var detail = selector.Controls.Find("selectedMsgDetailRichTextBox", true).Single();
+            Assert.IsTrue(Find<Control>(selector, "msgGridControl").Height > 100);
+            var detail = Find<Control>(selector, "selectedMsgDetailRichTextBox");
             Assert.IsTrue(detail.Height > 100);
             StringAssert.Contains(detail.Text, "SIGMET 1 VALID");
-            ((Button)selector.Controls.Find("btnAdd", true).Single()).PerformClick();
+            Click(selector, "btnAdd");
 
             // As the main window turns the choice into the draft.
             var editor = new MessageEditUserControl(null);
@@ -155,7 +142,7 @@ namespace Meteo.Tests.ClientSocketGUI
             Assert.AreEqual(string.Empty, Run(() => presenter.CheckChronologyError(Draft(5))));
             Assert.AreEqual(Tuple.Create("SIGMET", 0), Run(() => presenter.UpdateMessageNumber(Draft(5), 6)));
 
-            _archive.Stop();
+            _servers.Archive.Stop();
             Assert.ThrowsException<WebApiClientException>(() => Run(() => presenter.CheckChronologyError(Draft(5))));
             Assert.ThrowsException<WebApiClientException>(() => Run(() => presenter.UpdateMessageNumber(Draft(5), 6)));
         }
@@ -183,20 +170,6 @@ namespace Meteo.Tests.ClientSocketGUI
             Run(() => _client.GetMessages("WS", "UNKL", "", DateTime.UtcNow.AddHours(-1), DateTime.UtcNow.AddHours(1), -1, true, false, includeRemoved))
                 .Data.Select(x => int.Parse(x.Text.Split(new[] { "SIGMET " }, StringSplitOptions.None)[1].Split(' ')[0])).ToArray();
 
-        /// <summary>
-        /// A message of another station reaches the switch, and so the archive, through its inbox.
-        /// </summary>
-        private void Receive(string message)
-        {
-            var count = _switch.Messages.Count;
-            File.WriteAllText(Path.Combine(_folder, "inbox", Guid.NewGuid().ToString("N")), "ZCZC 001\n" + message + "\n");
-            Assert.IsTrue(SpinWait.SpinUntil(() => _switch.Messages.Count > count, 5000), "message not switched");
-        }
-
-        /// <summary>
-        /// Off the test's thread, which may hold a Windows Forms context the client's awaits would
-        /// wait for.
-        /// </summary>
-        private static T Run<T>(Func<Task<T>> call) => Task.Run(call).GetAwaiter().GetResult();
+        private void Receive(string message) => _servers.Receive(message);
     }
 }

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -28,14 +24,13 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
-using MeteoServer;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using static Meteo.Tests.ClientSocketGUI.Gui;
 
 namespace Meteo.Tests.ClientSocketGUI
 {
     using Application = System.Windows.Forms.Application;
     using Program = global::ClientSocketGUI.Program;
-    using Timer = System.Windows.Forms.Timer;
 
     /// <summary>
     /// The main window as the program starts it (jobs 1-5, 7, 8, 10, 11, 13-16, 19-21, 40, 41, 43):
@@ -45,14 +40,10 @@ namespace Meteo.Tests.ClientSocketGUI
     [TestClass]
     public class ProgramTests
     {
-        private readonly List<Timer> _timers = new List<Timer>();
         private string _folder;
         private string _configHome;
         private string _currentDirectory;
-        private int _port;
-        private bool _switchStarted;
-        private MessageSwitch _switch;
-        private WebArchive _archive;
+        private StandIns _servers;
         private MainWindow _window;
 
         [ClassInitialize]
@@ -72,13 +63,9 @@ namespace Meteo.Tests.ClientSocketGUI
 
             _configHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_folder, "config"));
-            _port = FreePort();
-            _switch = new MessageSwitch(_port, Path.Combine(_folder, "inbox"));
-            _archive = new WebArchive(_switch, 0);
-            _archive.Start();
+            _servers = new StandIns(_folder);
             Settings.Default.RoolFolder = Path.Combine(_folder, "MeteoData");
-            Settings.Default.UnimasPort = _port;
-            Settings.Default.WebServiceAddress = $"http://127.0.0.1:{_archive.Port}/";
+            Settings.Default.UnimasPort = _servers.SwitchPort;
             Settings.Default.IsObserveMessageFolder = false;
             Settings.Default.EditorFontSize = 14;
 
@@ -88,33 +75,25 @@ namespace Meteo.Tests.ClientSocketGUI
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             typeof(Program).GetMethod("CopyRequiredFiles", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 
-            typeof(InputOutputFilesHelper).TypeInitializer.Invoke(null, null);
+            BindListFiles();
             Environment.CurrentDirectory = _folder;
         }
 
         [TestCleanup]
         public void TearDown()
         {
-            _timers.ForEach(x => x.Dispose());
             if (_window != null && !_window.IsDisposed && Status().Text != "Отключен")
             {
                 Bar("Автономный режим").PerformClick();
             }
 
-            foreach (var form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                form.Dispose();
-            }
-
-            _archive.Stop();
-            if (_switchStarted)
-            {
-                _switch.Stop();
-            }
-
+            CloseAll();
+            _servers.Stop();
+            // The window saves the settings (the font size as it loads), and under Mono a saved
+            // file holds empty values for the settings not read: the defaults are saved over them.
             DefaultSettings();
             Settings.Default.Save();
-            typeof(InputOutputFilesHelper).TypeInitializer.Invoke(null, null);
+            BindListFiles();
             GlobalSecurityConfiguration.Instance.IsAdminMode = false;
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _configHome);
             Environment.CurrentDirectory = _currentDirectory;
@@ -130,7 +109,7 @@ namespace Meteo.Tests.ClientSocketGUI
             Assert.AreEqual(12, Directory.GetFiles(Path.Combine(_folder, "MeteoData", "Templates"), "*.tpl").Length);
             Assert.IsTrue(File.Exists(Path.Combine(_folder, "MeteoData", "VipTemplates.xml")));
             Assert.IsNotNull(Bar("TAF UNKL"));
-            Assert.AreEqual($"Подключен к 127.0.0.1:{_port}", Status().Text);
+            Assert.AreEqual($"Подключен к 127.0.0.1:{_servers.SwitchPort}", Status().Text);
         }
 
         [TestMethod]
@@ -208,9 +187,9 @@ namespace Meteo.Tests.ClientSocketGUI
 
             Click(_window, "btnSend");
             WaitFor(() => Rows("gridQueue") == 1);
-            StartSwitch();
+            _servers.StartSwitch();
 
-            WaitFor(() => Rows("gridQueue") == 0 && _switch.Messages.Count == 1);
+            WaitFor(() => Rows("gridQueue") == 0 && _servers.Switch.Messages.Count == 1);
         }
 
         [TestMethod]
@@ -229,9 +208,8 @@ namespace Meteo.Tests.ClientSocketGUI
         [TestMethod]
         public void NumberedTemplateTakesTheNextNumberOfTheDayFromTheArchive()
         {
-            StartSwitch();
+            _servers.StartSwitch();
             Receive("WSRA31 RUKR {0}0700\nUNKL SIGMET 3 VALID {0}0700/{0}1100 UNKL-\nUNKL KRASNOYARSK FIR EMBD TS OBS N OF N60 TOP FL380 MOV E 20KMH NC=");
-            WaitFor(() => _switch.Messages.Count == 1);
             Open();
             WhenShown<LoadSavedMsgWindow>(offer => Click(offer, "btnCancel"));
 
@@ -347,7 +325,7 @@ namespace Meteo.Tests.ClientSocketGUI
 
             Click(_window, "btnSend");
 
-            WaitFor(() => _switch.Messages.Any(x => Encoding.GetEncoding("KOI8-R").GetString(x.Text).Contains("METAR UNKL")));
+            WaitFor(() => _servers.Switch.Messages.Any(x => Encoding.GetEncoding("KOI8-R").GetString(x.Text).Contains("METAR UNKL")));
             StringAssert.StartsWith(Find<RichTextBox>(confirmation, "msgRichTextBox").Text, "ЗЦЗЦ ");
             Assert.IsTrue(File.Exists(Path.Combine(_folder, "config", "Meteo", "SavedTemplateMsgs", "METAR UNKL")));
         }
@@ -370,7 +348,7 @@ namespace Meteo.Tests.ClientSocketGUI
 
             WaitFor(() => warned);
             Assert.IsFalse(Application.OpenForms.OfType<ConfirmWindow>().Any());
-            Assert.AreEqual(0, _switch.Messages.Count);
+            Assert.AreEqual(0, _servers.Switch.Messages.Count);
         }
 
         [TestMethod]
@@ -384,8 +362,8 @@ namespace Meteo.Tests.ClientSocketGUI
             File.WriteAllText(file, Fill("ZCZC 044\nSAOS31 UUWW {0}0730\nMETAR UUWW {0}0730Z 09003MPS 9999 BKN020 10/05 Q1010 NOSIG=\n"),
                 Encoding.GetEncoding("KOI8-R"));
 
-            WaitFor(() => _switch.Messages.Count == 1 && !File.Exists(file));
-            Assert.AreEqual("SAOS31UUWW", Encoding.ASCII.GetString(_switch.Messages.Single().Header.ahd).TrimEnd('\0'));
+            WaitFor(() => _servers.Switch.Messages.Count == 1 && !File.Exists(file));
+            Assert.AreEqual("SAOS31UUWW", Encoding.ASCII.GetString(_servers.Switch.Messages.Single().Header.ahd).TrimEnd('\0'));
         }
 
         [TestMethod]
@@ -516,19 +494,6 @@ namespace Meteo.Tests.ClientSocketGUI
             Assert.AreEqual("0103", option.Options.Single());
         }
 
-        /// <summary>
-        /// Puts every user setting to its default. The window saves the settings (the font size as
-        /// it loads), and under Mono a saved file holds empty values for the settings not read.
-        /// </summary>
-        private static void DefaultSettings()
-        {
-            foreach (var property in typeof(Settings).GetProperties().Where(x => x.IsDefined(typeof(UserScopedSettingAttribute))))
-            {
-                var value = property.GetCustomAttribute<DefaultSettingValueAttribute>().Value;
-                property.SetValue(Settings.Default, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(value));
-            }
-        }
-
         private MessageEditUserControl Editor => (MessageEditUserControl)Tabs.SelectedTabPage.Controls[0];
 
         private XtraTabControl Tabs => Find<XtraTabControl>(_window, "xtraTabControlMain");
@@ -538,13 +503,9 @@ namespace Meteo.Tests.ClientSocketGUI
         /// </summary>
         private void Open(bool online = true)
         {
-            if (online && !_switchStarted)
-            {
-                StartSwitch();
-            }
-
             if (online)
             {
+                _servers.StartSwitch();
                 // A link that fails anyway asks to go offline; No lets the wait below fail the test.
                 WhenShown<Form>(box => box.Text == "Ошибка соединения", box => box.DialogResult = DialogResult.No);
             }
@@ -557,12 +518,6 @@ namespace Meteo.Tests.ClientSocketGUI
             {
                 WaitFor(() => Status().Text.StartsWith("Подключен"));
             }
-        }
-
-        private void StartSwitch()
-        {
-            _switch.Start();
-            _switchStarted = true;
         }
 
         private void NewMessage(string template)
@@ -578,11 +533,7 @@ namespace Meteo.Tests.ClientSocketGUI
             WaitFor(() => !_window.Errors.Any());
         }
 
-        private void Receive(string text)
-        {
-            Directory.CreateDirectory(Path.Combine(_folder, "inbox"));
-            File.WriteAllText(Path.Combine(_folder, "inbox", Guid.NewGuid().ToString("N")), Fill("ZCZC 001\n" + text + "\n"));
-        }
+        private void Receive(string text) => _servers.Receive(Fill(text));
 
         /// <summary>
         /// A file the program may be writing on a pool thread; empty while it is.
@@ -636,51 +587,5 @@ namespace Meteo.Tests.ClientSocketGUI
         private DataGridView Table(string grid) => Find<GridControl>(_window, grid).Controls.OfType<DataGridView>().Single();
 
         private static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-
-        private static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).Single();
-
-        private static void Click(Control root, string button) => Find<Button>(root, button).PerformClick();
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        /// <summary>
-        /// Acts on the next shown window of type T that matches, from inside the loop that shows it.
-        /// </summary>
-        private void WhenShown<T>(Action<T> act) where T : Form => WhenShown<T>(x => true, act);
-
-        private void WhenShown<T>(Func<T, bool> match, Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            _timers.Add(timer);
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && match(x));
-                if (form != null)
-                {
-                    timer.Dispose();
-                    act(form);
-                }
-            };
-            timer.Start();
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var until = DateTime.UtcNow.AddSeconds(15);
-            while (!condition() && DateTime.UtcNow < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-
-            Assert.IsTrue(condition());
-        }
     }
 }

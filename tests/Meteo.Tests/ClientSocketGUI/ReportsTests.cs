@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using AbstractParser.Utils;
 using ClientSocketGUI.MainForm.Presenter;
@@ -17,8 +15,8 @@ using ClientSocketGUI.WebService;
 using ClientSocketGUI.Windows;
 using DevExpress.XtraReports;
 using DevExpress.XtraReports.UI;
-using MeteoServer;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using static Meteo.Tests.ClientSocketGUI.Gui;
 
 namespace Meteo.Tests.ClientSocketGUI
 {
@@ -36,22 +34,13 @@ namespace Meteo.Tests.ClientSocketGUI
         private static readonly string Taf = $"TAF UNKL {Day}0500Z {Day}06/{NextDay}06 24005MPS 9999 BKN020=";
 
         private string _folder;
-        private MessageSwitch _switch;
-        private WebArchive _archive;
-        private string _organization;
-        private string _webAddress;
-        private string _rootFolder;
-        private string _mapServer;
+        private StandIns _servers;
 
         [TestInitialize]
         public void SetUp()
         {
             _folder = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(_folder);
-            _organization = Settings.Default.MeteoOrganizationName;
-            _webAddress = Settings.Default.WebServiceAddress;
-            _rootFolder = Settings.Default.RoolFolder;
-            _mapServer = Settings.Default.MapServerUrl;
             Settings.Default.MeteoOrganizationName = "АМСГ Красноярск";
             Settings.Default.RoolFolder = _folder;
         }
@@ -59,16 +48,9 @@ namespace Meteo.Tests.ClientSocketGUI
         [TestCleanup]
         public void TearDown()
         {
-            _archive?.Stop();
-            _switch?.Stop();
-            Settings.Default.MeteoOrganizationName = _organization;
-            Settings.Default.WebServiceAddress = _webAddress;
-            Settings.Default.RoolFolder = _rootFolder;
-            Settings.Default.MapServerUrl = _mapServer;
-            foreach (var form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                form.Dispose();
-            }
+            _servers?.Stop();
+            CloseAll();
+            DefaultSettings();
             Directory.Delete(_folder, true);
         }
 
@@ -174,8 +156,8 @@ namespace Meteo.Tests.ClientSocketGUI
             FillForm(form, "ППП", "Красноярск - Норильск", "UNKL");
 
             Click(form, "btnRefreshForecasts");
-            Assert.IsTrue(PumpUntil(() => Get<Control>(form, "memoReportText").Text.Contains(Taf)), "no forecasts");
-            var maps = Get<CheckedListBox>(form, "chkListMaps");
+            Assert.IsTrue(PumpUntil(() => Find<Control>(form, "memoReportText").Text.Contains(Taf)), "no forecasts");
+            var maps = Find<CheckedListBox>(form, "chkListMaps");
             Click(form, "btnLoadMaps");
             Assert.IsTrue(PumpUntil(() => maps.Items.Count > 0), "no maps");
             maps.SetItemChecked(0, true);
@@ -201,26 +183,26 @@ namespace Meteo.Tests.ClientSocketGUI
             var form = new VisualFlightRulesReportForm(new List<GametTemplate> { new GametTemplate { Name = "KRASNOYARSK", GametHeaders = new List<string> { "FARA51 UNKL" } } }, true);
             form.Show();
             FillForm(form, "ПВП", "Красноярск - Енисейск", "UNKL");
-            Get<CheckedListBox>(form, "chkListGametSubregions").SetItemChecked(0, true);
+            Find<CheckedListBox>(form, "chkListGametSubregions").SetItemChecked(0, true);
             Click(form, "btnRefreshForecasts");
-            Assert.IsTrue(PumpUntil(() => Get<Control>(form, "memoReportText").Text.Contains(Taf)), "no forecasts");
+            Assert.IsTrue(PumpUntil(() => Find<Control>(form, "memoReportText").Text.Contains(Taf)), "no forecasts");
             Click(form, "btnSaveDraft");
             Assert.IsTrue(PumpUntil(() => Reports().Count == 1), "draft not saved");
             var id = Reports().Single().Id;
 
             // A newer forecast reaches the archive after the draft was saved.
             var newTaf = Taf.Replace("BKN020", "OVC005");
-            Receive($"ZCZC 002\nFCRA51 UNKL {Day}0600\n{newTaf}\n");
+            _servers.Receive($"FCRA51 UNKL {Day}0600\n{newTaf}");
 
             var stored = new VisualFlightRulesReportForm(new List<GametTemplate>(), false) { DbReportItemId = id };
             stored.Show();
-            Assert.IsTrue(PumpUntil(() => Get<Control>(stored, "txtRouteNameRus").Text == "Красноярск - Енисейск"), "draft not opened");
+            Assert.IsTrue(PumpUntil(() => Find<Control>(stored, "txtRouteNameRus").Text == "Красноярск - Енисейск"), "draft not opened");
             Assert.AreEqual("FARA51 UNKL", Reports().Single().GametSubregions);
-            Assert.AreEqual(Taf, Get<Control>(stored, "memoReportText").Text);
+            Assert.AreEqual(Taf, Find<Control>(stored, "memoReportText").Text);
 
             var refreshed = new VisualFlightRulesReportForm(new List<GametTemplate>(), true) { DbReportItemId = id };
             refreshed.Show();
-            Assert.IsTrue(PumpUntil(() => Get<Control>(refreshed, "memoReportText").Text.Contains(newTaf)), "forecasts not refreshed");
+            Assert.IsTrue(PumpUntil(() => Find<Control>(refreshed, "memoReportText").Text.Contains(newTaf)), "forecasts not refreshed");
         }
 
         [TestMethod]
@@ -230,13 +212,13 @@ namespace Meteo.Tests.ClientSocketGUI
             var form = new VisualFlightRulesReportForm(new List<GametTemplate>(), true);
             form.Show();
             FillForm(form, "ППП", "Красноярск - Норильск", "UNKL");
-            Get<Control>(form, "txtValidityTo").Text = "25:00";
+            Find<Control>(form, "txtValidityTo").Text = "25:00";
 
             Assert.AreEqual(global::ClientSocketGUI.Utils.Constants.FormTitle, MessageBoxCaption(() => Click(form, "btnSaveDraft")));
             Assert.AreEqual(0, Reports().Count);
 
-            _archive.Stop();
-            Get<Control>(form, "txtValidityTo").Text = "12:00";
+            _servers.Archive.Stop();
+            Find<Control>(form, "txtValidityTo").Text = "12:00";
             Assert.AreEqual("Ошибка при сохранении полётной документации", MessageBoxCaption(() => Click(form, "btnCreateReport")));
             Assert.IsFalse(Application.OpenForms.Cast<Form>().Any(x => x.Controls.OfType<ReportContainerView>().Any()), "preview shown");
         }
@@ -267,40 +249,26 @@ namespace Meteo.Tests.ClientSocketGUI
 
         private void StartArchive()
         {
-            _switch = new MessageSwitch(0, Path.Combine(_folder, "inbox"));
-            _switch.Start();
-            _archive = new WebArchive(_switch, 0);
-            _archive.Start();
-            Settings.Default.WebServiceAddress = $"http://127.0.0.1:{_archive.Port}/";
-            Settings.Default.MapServerUrl = $"http://127.0.0.1:{_archive.Port}";
-            Receive($"ZCZC 001\nFCRA51 UNKL {Day}0500\n{Taf}\n");
-        }
-
-        /// <summary>
-        /// A message of another station reaches the switch (and so the archive) through its inbox.
-        /// </summary>
-        private void Receive(string message)
-        {
-            var count = _switch.Messages.Count;
-            File.WriteAllText(Path.Combine(_folder, "inbox", Guid.NewGuid().ToString("N")), message);
-            Assert.IsTrue(SpinWait.SpinUntil(() => _switch.Messages.Count > count, 5000), "message not switched");
+            _servers = new StandIns(_folder);
+            _servers.StartSwitch();
+            Settings.Default.MapServerUrl = $"http://127.0.0.1:{_servers.Archive.Port}";
+            _servers.Receive($"FCRA51 UNKL {Day}0500\n{Taf}");
         }
 
         private static void FillForm(Form form, string reportType, string route, string airports)
         {
-            var type = Get<ComboBox>(form, "cmbReportType");
+            var type = Find<ComboBox>(form, "cmbReportType");
             type.SelectedIndex = type.FindStringExact(reportType);
-            Get<Control>(form, "txtRouteNameRus").Text = route;
-            Get<Control>(form, "txtAirportCodes").Text = airports;
-            Get<Control>(form, "txtValidityFrom").Text = "06:00";
-            Get<Control>(form, "txtValidityTo").Text = "24:00";
+            Find<Control>(form, "txtRouteNameRus").Text = route;
+            Find<Control>(form, "txtAirportCodes").Text = airports;
+            Find<Control>(form, "txtValidityFrom").Text = "06:00";
+            Find<Control>(form, "txtValidityTo").Text = "24:00";
         }
 
         private static List<Meteo.Domain.Model.FlightRulesReport> Reports()
         {
-            // Off the form's thread: the client's awaits would wait for the blocked message loop.
-            return System.Threading.Tasks.Task.Run(() => WebApIClientUtils.CreateWebApiClient()
-                .GetFlightRulesReports(DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddDays(1))).Result.Data;
+            return Run(() => WebApIClientUtils.CreateWebApiClient()
+                .GetFlightRulesReports(DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddDays(1))).Data;
         }
 
         private static ReportContainerView WaitForPreview()
@@ -309,24 +277,6 @@ namespace Meteo.Tests.ClientSocketGUI
             Assert.IsTrue(PumpUntil(() => (preview = Application.OpenForms.Cast<Form>()
                 .SelectMany(x => x.Controls.OfType<ReportContainerView>()).FirstOrDefault()) != null), "no preview");
             return preview;
-        }
-
-        private static T Get<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
-        private static void Click(Form form, string name) => ((Button)form.Controls.Find(name, true).Single()).PerformClick();
-
-        /// <summary>
-        /// Runs the form's message loop until the condition holds (the form's web calls are async).
-        /// </summary>
-        private static bool PumpUntil(Func<bool> condition, int timeout = 10000)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < timeout)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return condition();
         }
     }
 }

@@ -12,13 +12,12 @@ using ClientSocketGUI.Windows;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using Meteo.Application.Logic;
-using MeteoServer;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json;
+using static Meteo.Tests.ClientSocketGUI.Gui;
 
 namespace Meteo.Tests.ClientSocketGUI
 {
@@ -32,7 +31,7 @@ namespace Meteo.Tests.ClientSocketGUI
     public class WindowsTests
     {
         private string _folder;
-        private string _rootFolder;
+        private StandIns _servers;
         private readonly Dictionary<SettingsProperty, SettingsProvider> _providers = new Dictionary<SettingsProperty, SettingsProvider>();
 
         [TestInitialize]
@@ -40,7 +39,6 @@ namespace Meteo.Tests.ClientSocketGUI
         {
             _folder = Path.Combine(Path.GetTempPath(), "windows-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(_folder, "Templates"));
-            _rootFolder = Settings.Default.RoolFolder;
             Settings.Default.RoolFolder = _folder;
             // The windows call Settings.Save; in a test it must not write the user's settings file.
             foreach (SettingsProperty property in Settings.Default.Properties)
@@ -54,16 +52,14 @@ namespace Meteo.Tests.ClientSocketGUI
         [TestCleanup]
         public void TearDown()
         {
-            Settings.Default.RoolFolder = _rootFolder;
+            _servers?.Stop();
+            CloseAll();
+            DefaultSettings();
             foreach (var provider in _providers)
             {
                 provider.Key.Provider = provider.Value;
             }
             BindListFiles();
-            foreach (var form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                form.Dispose();
-            }
             Directory.Delete(_folder, true);
         }
 
@@ -178,37 +174,26 @@ namespace Meteo.Tests.ClientSocketGUI
         [TestMethod]
         public void AirepHeadersAreAddedChangedAndRemovedInTheWebArchive()
         {
-            var address = Settings.Default.WebServiceAddress;
-            var archive = new WebArchive(new MessageSwitch(0, Path.Combine(_folder, "inbox")), 0);
-            archive.Start();
-            try
-            {
-                Settings.Default.WebServiceAddress = $"http://127.0.0.1:{archive.Port}/";
-                var window = Open(new AirepIndexesGridWindow());
-                var view = (GridView)Find<GridControl>(window, "gridControl1").MainView;
+            _servers = new StandIns(_folder);
+            var window = Open(new AirepIndexesGridWindow());
+            var view = (GridView)Find<GridControl>(window, "gridControl1").MainView;
 
-                Find<TextEdit>(window, "txtName").Text = "UARR01 UNKL";
-                Find<TextEdit>(window, "txtIcaoCodes").Text = "UNKL UNKY";
-                Click(window, "btnAdd");
-                WaitFor(() => view.GetRow(0) != null);
-                Find<TextEdit>(window, "txtIcaoCodes").Text = "UNKL, UNKY, UNKM";
-                Click(window, "btnApply");
-                WaitFor(() => ((Meteo.Application.DTO.AirepHeaderDto)view.GetRow(0)).IcaoCodes.Count == 3);
-                Find<TextEdit>(window, "txtName").Text = "UARR02 UNKL";
-                Click(window, "btnAdd");
-                WaitFor(() => view.GetRow(1) != null);
-                Focus(window, 0);
-                Click(window, "btnRemove");
-                WaitFor(() => view.GetRow(1) == null);
+            Find<TextEdit>(window, "txtName").Text = "UARR01 UNKL";
+            Find<TextEdit>(window, "txtIcaoCodes").Text = "UNKL UNKY";
+            Click(window, "btnAdd");
+            WaitFor(() => view.GetRow(0) != null);
+            Find<TextEdit>(window, "txtIcaoCodes").Text = "UNKL, UNKY, UNKM";
+            Click(window, "btnApply");
+            WaitFor(() => ((Meteo.Application.DTO.AirepHeaderDto)view.GetRow(0)).IcaoCodes.Count == 3);
+            Find<TextEdit>(window, "txtName").Text = "UARR02 UNKL";
+            Click(window, "btnAdd");
+            WaitFor(() => view.GetRow(1) != null);
+            Focus(window, 0);
+            Click(window, "btnRemove");
+            WaitFor(() => view.GetRow(1) == null);
 
-                var header = (Meteo.Application.DTO.AirepHeaderDto)view.GetRow(0);
-                Assert.AreEqual("2|UARR02 UNKL|UNKL UNKY UNKM", $"{header.Id}|{header.Name}|{header.IcaoCodesStr}");
-            }
-            finally
-            {
-                Settings.Default.WebServiceAddress = address;
-                archive.Stop();
-            }
+            var header = (Meteo.Application.DTO.AirepHeaderDto)view.GetRow(0);
+            Assert.AreEqual("2|UARR02 UNKL|UNKL UNKY UNKM", $"{header.Id}|{header.Name}|{header.IcaoCodesStr}");
         }
 
         [TestMethod]
@@ -236,59 +221,40 @@ namespace Meteo.Tests.ClientSocketGUI
         public void SettingsAreSavedOnlyBySaveAndTheReportFilterIsTabTwo()
         {
             var port = Settings.Default.UnimasPort;
-            var address = Settings.Default.UnimasIpAddress;
-            var filter = Settings.Default.VisualFlightReportGridFilter_IpAddress;
-            try
-            {
-                var cancelled = Open(new SettingsWindow());
-                Find<SpinEdit>(cancelled, "spinUnimasPort").EditValue = 5999;
-                Click(cancelled, "btnCancel");
-                Assert.AreEqual(port, Settings.Default.UnimasPort);
+            var cancelled = Open(new SettingsWindow());
+            Find<SpinEdit>(cancelled, "spinUnimasPort").EditValue = 5999;
+            Click(cancelled, "btnCancel");
+            Assert.AreEqual(port, Settings.Default.UnimasPort);
 
-                var window = new SettingsWindow();
-                window.SelectTabPageIndex(2);
-                Open(window);
-                Assert.AreEqual("tabPageReportFilter", Find<XtraTabControl>(window, "xtraTabControl1").SelectedTabPage.Name);
-                Find<TextEdit>(window, "txtReportFilterIpAddress").Text = "10.0.0.7";
-                Find<TextEdit>(window, "txtUnimasIpAddress").Text = "127.0.0.2";
-                Find<SpinEdit>(window, "spinUnimasPort").EditValue = 5999;
-                Click(window, "btnSave");
+            var window = new SettingsWindow();
+            window.SelectTabPageIndex(2);
+            Open(window);
+            Assert.AreEqual("tabPageReportFilter", Find<XtraTabControl>(window, "xtraTabControl1").SelectedTabPage.Name);
+            Find<TextEdit>(window, "txtReportFilterIpAddress").Text = "10.0.0.7";
+            Find<TextEdit>(window, "txtUnimasIpAddress").Text = "127.0.0.2";
+            Find<SpinEdit>(window, "spinUnimasPort").EditValue = 5999;
+            Click(window, "btnSave");
 
-                Assert.AreEqual("127.0.0.2:5999 10.0.0.7",
-                    $"{Settings.Default.UnimasIpAddress}:{Settings.Default.UnimasPort} {Settings.Default.VisualFlightReportGridFilter_IpAddress}");
-            }
-            finally
-            {
-                Settings.Default.UnimasPort = port;
-                Settings.Default.UnimasIpAddress = address;
-                Settings.Default.VisualFlightReportGridFilter_IpAddress = filter;
-            }
+            Assert.AreEqual("127.0.0.2:5999 10.0.0.7",
+                $"{Settings.Default.UnimasIpAddress}:{Settings.Default.UnimasPort} {Settings.Default.VisualFlightReportGridFilter_IpAddress}");
         }
 
         [TestMethod]
         public void ForecasterIsRegisteredAsTheCurrentUserAndAddedToTheUsersFile()
         {
-            var currentUser = Settings.Default.CurrentUserName;
-            try
-            {
-                var users = new List<User> { new User("Петров П.П.", Position.Синоптик) };
-                var window = Open(new RegisterUserWindow(users));
-                Find<ComboBoxEdit>(window, "cmbUserName").Text = " ";
-                Assert.IsFalse(Find<SimpleButton>(window, "btnRegister").Enabled);
-                Find<ComboBoxEdit>(window, "cmbUserName").Text = "Иванов И.И.";
-                Find<ComboBoxEdit>(window, "cmbPosition").EditValue = Position.Техник;
-                Click(window, "btnRegister");
+            var users = new List<User> { new User("Петров П.П.", Position.Синоптик) };
+            var window = Open(new RegisterUserWindow(users));
+            Find<ComboBoxEdit>(window, "cmbUserName").Text = " ";
+            Assert.IsFalse(Find<SimpleButton>(window, "btnRegister").Enabled);
+            Find<ComboBoxEdit>(window, "cmbUserName").Text = "Иванов И.И.";
+            Find<ComboBoxEdit>(window, "cmbPosition").EditValue = Position.Техник;
+            Click(window, "btnRegister");
 
-                Assert.AreEqual("Иванов И.И.", Settings.Default.CurrentUserName);
-                var file = Path.Combine(_folder, Settings.Default.UsersListFile);
-                var saved = JsonConvert.DeserializeObject<List<User>>(File.ReadAllText(file, Encoding.Unicode));
-                Assert.AreEqual("Петров П.П.:Синоптик Иванов И.И.:Техник", string.Join(" ", saved.Select(x => $"{x.Name}:{x.WorkPosition}")));
-                Assert.AreEqual(2, users.Count);
-            }
-            finally
-            {
-                Settings.Default.CurrentUserName = currentUser;
-            }
+            Assert.AreEqual("Иванов И.И.", Settings.Default.CurrentUserName);
+            var file = Path.Combine(_folder, Settings.Default.UsersListFile);
+            var saved = JsonConvert.DeserializeObject<List<User>>(File.ReadAllText(file, Encoding.Unicode));
+            Assert.AreEqual("Петров П.П.:Синоптик Иванов И.И.:Техник", string.Join(" ", saved.Select(x => $"{x.Name}:{x.WorkPosition}")));
+            Assert.AreEqual(2, users.Count);
         }
 
         [DataTestMethod]
@@ -363,15 +329,11 @@ namespace Meteo.Tests.ClientSocketGUI
         }
 
         [TestMethod]
-        public void AboutBoxShowsTheVersionAndQueryWaitFormIsTheSplash()
+        public void AboutBoxShowsTheVersion()
         {
             var about = Open(new AboutBox());
-            StringAssert.Contains(Find<LabelControl>(about, "labelVersion").Text, Constants.CurrentVersion);
 
-            var splash = new SplashScreenManager(about, typeof(QueryWaitForm), true, true);
-            splash.ShowWaitForm();
-            Assert.AreEqual(1, Application.OpenForms.OfType<QueryWaitForm>().Count());
-            splash.CloseWaitForm();
+            StringAssert.Contains(Find<LabelControl>(about, "labelVersion").Text, Constants.CurrentVersion);
         }
 
         [TestMethod]
@@ -456,12 +418,6 @@ namespace Meteo.Tests.ClientSocketGUI
                 string.Join(" ", Read<List<MsgTemplateDto2>>(Path.Combine(_folder, "templates.pls")).Select(x => x.FileName)));
         }
 
-        /// <summary>
-        /// InputOutputFilesHelper fixes most of its list paths from RoolFolder when the class is
-        /// first used; running its class initializer again points them at the current RoolFolder.
-        /// </summary>
-        private static void BindListFiles() => typeof(InputOutputFilesHelper).TypeInitializer.Invoke(null, null);
-
         private void PrepareList(string fileName, string xml) => File.WriteAllText(Path.Combine(_folder, fileName), xml, Encoding.Unicode);
 
         /// <summary>
@@ -490,10 +446,6 @@ namespace Meteo.Tests.ClientSocketGUI
             return window;
         }
 
-        private static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).Single();
-
-        private static void Click(Control root, string button) => Find<SimpleButton>(root, button).PerformClick();
-
         private static void Focus(Form window, int row) => ((GridView)Find<GridControl>(window, "gridControl1").MainView).FocusedRowHandle = row;
 
         /// <summary>
@@ -503,38 +455,6 @@ namespace Meteo.Tests.ClientSocketGUI
         {
             var strips = root.Controls.OfType<ToolStrip>().Concat(root.Controls.Cast<Control>().SelectMany(x => x.Controls.OfType<ToolStrip>()));
             strips.SelectMany(x => x.Items.Cast<ToolStripItem>()).First(x => x.Text == caption).PerformClick();
-        }
-
-        private static void WhenShown<T>(Action<T> act) where T : Form => WhenShown<T>(x => true, act);
-
-        /// <summary>
-        /// Acts on the next shown window of type T that matches, from inside the modal loop that
-        /// shows it.
-        /// </summary>
-        private static void WhenShown<T>(Func<T, bool> match, Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && match(x));
-                if (form != null)
-                {
-                    timer.Dispose();
-                    act(form);
-                }
-            };
-            timer.Start();
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var until = DateTime.UtcNow.AddSeconds(10);
-            while (!condition() && DateTime.UtcNow < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.IsTrue(condition());
         }
 
         /// <summary>

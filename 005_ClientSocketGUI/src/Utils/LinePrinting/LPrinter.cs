@@ -18,7 +18,6 @@ namespace ClientSocketGUI.Utils.LinePrinting
         private const int HttpStatusContinue = 100;
 
         private Stream _file;
-        private int _jobId;
 
         public PrinterSettings PrinterSettings { get; set; }
 
@@ -35,13 +34,13 @@ namespace ClientSocketGUI.Utils.LinePrinting
                     return true;
                 }
 
-                _jobId = cupsCreateJob(IntPtr.Zero, PrinterSettings.PrinterName, docName, 0, IntPtr.Zero);
-                if (_jobId <= 0)
+                var jobId = cupsCreateJob(IntPtr.Zero, PrinterSettings.PrinterName, docName, 0, IntPtr.Zero);
+                if (jobId <= 0)
                 {
                     return false;
                 }
 
-                return cupsStartDocument(IntPtr.Zero, PrinterSettings.PrinterName, _jobId, docName, CupsFormatText, 1) == HttpStatusContinue;
+                return cupsStartDocument(IntPtr.Zero, PrinterSettings.PrinterName, jobId, docName, CupsFormatText, 1) == HttpStatusContinue;
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is DllNotFoundException || ex is EntryPointNotFoundException)
             {
@@ -77,7 +76,6 @@ namespace ClientSocketGUI.Utils.LinePrinting
             }
 
             cupsFinishDocument(IntPtr.Zero, PrinterSettings.PrinterName);
-            _jobId = 0;
         }
 
         [DllImport(CupsLibrary)]
