@@ -1,7 +1,8 @@
 ﻿<MsgTemplate xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance" xmlns:xsd="http://www.w3.org/2001/XMLSchema">
   <Name>AD WRNG UNKL</Name>
   <Template>ВБРА20 КРЕМ ______
-UNKL AD WRNG 1 ______ VALID ______/______ </Template>
+UNKL AD WRNG 1 ______ VALID ______/______
+</Template>
   <TemplateOptions>
     <TemplateOption>
       <Position>12</Position>

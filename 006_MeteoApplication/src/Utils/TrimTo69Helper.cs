@@ -8,7 +8,7 @@ namespace Meteo.Application.Utils
     {
         /// <summary>
         /// Loops until every line is shorter than 69; each pass splits each long line once, at its
-        /// last space within the first 69 chars or else hard at 69.
+        /// last space within the first 69 chars or else hard at 68.
         /// </summary>
         public static string TrimTo69(string text)
         {
@@ -38,7 +38,7 @@ namespace Meteo.Application.Utils
                         }
                         else
                         {
-                            newLine = $"{line.Substring(0, 69)}\n{line.Substring(69)}";
+                            newLine = $"{line.Substring(0, 68)}\n{line.Substring(68)}";
                         }
 
                         res.Add(newLine);
