@@ -1375,5 +1375,192 @@ namespace AbstractParser
         GametGroupBodyNotFound = 555,
         [Description("Отсутствует обязательная группа")]
         GametRequiredGroupNotFound = 556,
+        /// <summary>
+        /// The codes of GAMET's replacement tables (GametParserUtils): a required group and the same group out of
+        /// order. No decoder raises them, so the tables change no report.
+        /// </summary>
+        [Description("Отсутствует обязательная группа BL OW PSN PSO")]
+        ERROR_REQUIRED_BL_OW_PSN_PSO_GROUP = 557,
+        [Description("Отсутствует обязательная группа радиоактивного облака (RDOACT CLD) без подгруппы радиации")]
+        ERROR_REQUIRED_RDOACT_CLD_GROUP_WITHOUT_RADIATION_SUBGROUP = 558,
+        [Description("Отсутствует обязательная группа радиоактивного облака (RDOACT CLD) с подгруппой радиации")]
+        ERROR_REQUIRED_RDOACT_CLD_GROUP_WITH_RADIATION_SUBGROUP = 559,
+        [Description("Отсутствует обязательная группа низовой метели (BLSN)")]
+        ERROR_REQUIRED_SIMPLE_BLSN_GROUP = 560,
+        [Description("Отсутствует обязательная группа поземка (DRSN) при ветре 8 м/с")]
+        ERROR_REQUIRED_DRSN_WITH_WIND_8_MPS_GROUP = 561,
+        [Description("Отсутствует обязательная группа поземка (DRSN) при ветре 13 м/с")]
+        ERROR_REQUIRED_DRSN_WITH_WIND_13_MPS_GROUP = 562,
+        [Description("Отсутствует обязательная группа ветра")]
+        ERROR_REQUIRED_WIND_GROUP_BL_AT = 563,
+        [Description("Отсутствует обязательная группа ветра при скорости 40 м/с")]
+        ERROR_REQUIRED_WIND_GROUP_BL_AT_WITH_SPEED_40_MPS = 564,
+        [Description("Отсутствует обязательная группа видимости")]
+        ERROR_REQUIRED_VIS_GROUP_BL_VIS = 565,
+        [Description("Отсутствует обязательная группа явлений погоды")]
+        ERROR_REQUIRED_PHMO_GROUP_BL_WX = 566,
+        [Description("Отсутствует обязательная группа турбулентности (TURB)")]
+        ERROR_REQUIRED_TURB_GROUP_BL_TURB = 567,
+        [Description("Отсутствует обязательная группа обледенения (ICE)")]
+        ERROR_REQUIRED_ICING_ICE_BL_ICE = 568,
+        [Description("Отсутствует обязательная группа горных волн (MTW)")]
+        ERROR_REQUIRED_MTW_GROUP_BL_MTW = 569,
+        [Description("Отсутствует обязательная группа грозы (TS)")]
+        ERROR_REQUIRED_TS_TSGR_GROUP_BL_TS = 570,
+        [Description("Отсутствует обязательная группа грозы с градом (TSGR)")]
+        ERROR_REQUIRED_TS_TSGR_GROUP_BL_TSGR = 571,
+        [Description("Отсутствует обязательная группа облачности (CLD)")]
+        ERROR_REQUIRED_CLD_GROUP_BL_CLD = 572,
+        [Description("Отсутствует обязательная группа ветра в прогнозе TREND")]
+        ERROR_REQUIRED_WIND_TRND_GROUP_WND = 573,
+        [Description("Отсутствует обязательная группа видимости в прогнозе TREND")]
+        ERROR_REQUIRED_VIS_WIND_TRND_GROUP_VIS = 574,
+        [Description("Отсутствует обязательная группа явлений погоды в прогнозе TREND")]
+        ERROR_REQUIRED_PHMO_TRND_GROUP_WX = 575,
+        [Description("Отсутствует обязательная группа SKC в прогнозе TREND")]
+        ERROR_REQUIRED_SKC_NSC_TRND_GROUP_SKC = 576,
+        [Description("Отсутствует обязательная группа облачности CB в прогнозе TREND")]
+        ERROR_REQUIRED_CB_TCU_TRND_GROUP_CB = 577,
+        [Description("Отсутствует обязательная группа сдвига ветра (WS) в прогнозе TREND")]
+        ERROR_REQUIRED_WS_WC_TRND_GROUP_WS = 578,
+        [Description("Отсутствует обязательная группа NSC в прогнозе TREND")]
+        ERROR_REQUIRED_TREND_GROUP_NSC = 579,
+        [Description("Отсутствует обязательная группа уровня замерзания (FZLVL)")]
+        ERROR_REQUIRED_FZLVL_GROUP_BL_FZLVL = 580,
+        [Description("Отсутствует обязательная группа особых явлений погоды (SIGWX)")]
+        ERROR_REQUIRED_SIGWX_GROUP_BL_SIGWX = 581,
+        [Description("Группа ветра указана не на своем месте")]
+        BL_WIND_ERROR_TYPE_1 = 582,
+        [Description("Группа ветра при скорости 40 м/с указана не на своем месте")]
+        BL_WIND_ERROR_TYPE_2 = 583,
+        [Description("Группа видимости указана не на своем месте")]
+        BL_VIS_ERROR_TYPE_1 = 584,
+        [Description("Группа явлений погоды указана не на своем месте")]
+        BL_PHMO_ERROR_TYPE_1 = 585,
+        [Description("Группа турбулентности (TURB) указана не на своем месте")]
+        BL_TURB_ERROR_TYPE_2 = 586,
+        [Description("Группа обледенения (ICE) указана не на своем месте")]
+        BL_ICING_ERROR_TYPE_1 = 587,
+        [Description("Группа горных волн (MTW) указана не на своем месте")]
+        BL_MTW_ERROR_TYPE_1 = 588,
+        [Description("Группа грозы (TS) указана не на своем месте")]
+        BL_TS_ERROR_TYPE_2 = 589,
+        [Description("Группа грозы с градом (TSGR) указана не на своем месте")]
+        BL_TSGR_ERROR_TYPE_1 = 590,
+        [Description("Группа облачности (CLD) указана не на своем месте")]
+        BL_CLD_ERROR_TYPE_1 = 591,
+        [Description("Группа ветра в прогнозе TREND указана не на своем месте")]
+        BL_TREND_WIND_ERROR_TYPE_1 = 592,
+        [Description("Группа видимости в прогнозе TREND указана не на своем месте")]
+        BL_TREND_VIS_ERROR_TYPE_1 = 593,
+        [Description("Группа явлений погоды в прогнозе TREND указана не на своем месте")]
+        BL_TREND_PHMO_ERROR_TYPE_2 = 594,
+        [Description("Группа SKC в прогнозе TREND указана не на своем месте")]
+        BL_TREND_SKC_ERROR_TYPE_2 = 595,
+        [Description("Группа облачности CB в прогнозе TREND указана не на своем месте")]
+        BL_TREND_CB_ERROR_TYPE_1 = 596,
+        [Description("Группа сдвига ветра (WS) в прогнозе TREND указана не на своем месте")]
+        BL_TREND_WS_ERROR_TYPE_1 = 597,
+        [Description("Группа NSC в прогнозе TREND указана не на своем месте")]
+        BL_TREND_NSC_ERROR_TYPE = 598,
+        [Description("Группа уровня замерзания (FZLVL) указана не на своем месте")]
+        BL_FZLVL_ERROR_TYPE_1 = 599,
+        [Description("Группа особых явлений погоды (SIGWX) указана не на своем месте")]
+        BL_SIGWX_ERROR_TYPE_1 = 600,
+        /// <summary>
+        /// The codes of TAF's TafErrorsAccordance: the code a pending error becomes when text is left over. No
+        /// decoder raises them.
+        /// </summary>
+        [Description("Видимость не указывается вместе с CAVOK")]
+        TafTs_BadVisibilityCavok = 601,
+        [Description("Неверное значение видимости")]
+        TafTs_BadVisibilityValue = 602,
+        [Description("Видимость и облачность не указываются вместе с CAVOK")]
+        TafTs_BadVisibilityCloudCavok = 603,
+        [Description("Группы видимости и облачности должны разделяться пробелом")]
+        TafTs_BadVisibilityCloudSpace = 604,
+        [Description("Отсутствует группа ветра")]
+        TafTs_BdWindAbsent = 605,
+        [Description("Необходимо указать значение ветра")]
+        TafTs_NeedValueExistingWind = 606,
+        [Description("Группа ветра в группе изменений указана неверно")]
+        TafTs_BlWindGroupIfCh = 607,
+        [Description("Группа ветра в группе изменений не соответствует формату")]
+        TafTs_BdWindGroupIfCh = 608,
+        [Description("Видимость и явления погоды не указываются вместе с CAVOK")]
+        TafTs_BadVisibilityWeatherCavok = 609,
+        [Description("Группы видимости и явлений погоды должны разделяться пробелом")]
+        TafTs_BadVisibilityWeatherSpace = 610,
+        [Description("Явления погоды не указываются вместе с CAVOK")]
+        TafTs_BlWeatherPresentCavok = 611,
+        [Description("Группа явлений погоды при CAVOK не соответствует формату")]
+        TafTs_BdWeatherPresentCavok = 612,
+        [Description("Облачность не указывается вместе с CAVOK")]
+        TafTs_BlCloudsPresentCavok = 613,
+        [Description("Группа облачности при CAVOK не соответствует формату")]
+        TafTs_BdCloudsPresentCavok = 614,
+        [Description("Порыв при слабом ветре не соответствует формату")]
+        TafTs_BdLowWindVsGustvalue = 615,
+        [Description("При слабом ветре порыв не указывается")]
+        TafTs_BlightWindPresent = 616,
+        [Description("Недопустимо низкая скорость штормового ветра")]
+        TafTs_BlLowStormWind = 617,
+        [Description("Группа штормового ветра не соответствует формату")]
+        TafTs_BdStormWind = 618,
+        [Description("Порыв при сильном ветре не соответствует формату")]
+        TafTs_BdHighWindVsGustValue = 619,
+        [Description("Недопустимое сочетание сильного ветра и порыва")]
+        TafTs_BlHighWindPresent = 620,
+        [Description("Недопустимо высокая скорость ветра")]
+        TafTs_BlExtremeWind = 621,
+        [Description("Группа ветра с недопустимо высокой скоростью не соответствует формату")]
+        TafTs_BdExtremeWind = 622,
+        [Description("Группа ветра с недопустимым сочетанием значений не соответствует формату")]
+        TafTs_BdWindGroupInvalidCombination = 623,
+        [Description("Недопустимое сочетание значений в группе ветра")]
+        TafTs_BlWindGroupInvalidCombination = 624,
+        [Description("Направление и скорость в группе сдвига ветра должны быть в допустимых пределах")]
+        TafTs_WndShrGrpDirSpeedFitsLimitation = 625,
+        [Description("Группа сдвига ветра не соответствует формату")]
+        TafTs_BdWndShrGrpDirSpeedFitsLimitation = 626,
+        /// <summary>
+        /// The codes of METAR's MetarErrorsAccordance that no other member means. No decoder raises them.
+        /// </summary>
+        [Description("Значение температуры выше максимально допустимого")]
+        TempHasIncorrectMaxValue = 627,
+        [Description("Группа температуры и точки росы не соответствует формату <TT/TdTd>")]
+        TemperatureAndDewFormatWithSlash = 628,
+        [Description("Значение температуры ниже минимально допустимого")]
+        TempHasIncorrectMinValue = 629,
+        [Description("Неверный номер ВПП в группе состояния ВПП")]
+        RunwayHasIncorrectNumber = 630,
+        [Description("Группа состояния ВПП не соответствует формату")]
+        RunwayFormatIncorrect = 631,
+        [Description("Номер ВПП в группе дальности видимости на ВПП не соответствует формату")]
+        RvrRunwayFormatIncorrect = 632,
+        [Description("Тенденция дальности видимости на ВПП не соответствует формату")]
+        RvrTendecyFormat = 633,
+        [Description("Неверно указано время в группе прогноза TREND")]
+        TrendTimeFormatWrong = 634,
+        [Description("Время в группе прогноза TREND не соответствует формату <ЧЧММ>")]
+        TrendTimeFormat = 635,
+        [Description("Неверное значение количества облаков (в октантах)")]
+        ReportHasIncorrectOktaValue = 636,
+        [Description("Группа не соответствует формату")]
+        ReportFormat = 637,
+        [Description("Неверный идентификатор исправления сообщения")]
+        HeaderCorrectionMarkIncorrect = 638,
+        [Description("Идентификатор исправления сообщения не соответствует формату [ЦЦх]")]
+        HeaderCorrectionMarkFormat = 639,
+        [Description("Неверно указана температура в группе прогноза TREND")]
+        TrendTempHasIncorrectFormat = 640,
+        [Description("Группа температуры в прогнозе TREND не соответствует формату")]
+        TrendTempFormat = 641,
+        [Description("Группа максимальной температуры в прогнозе TREND не соответствует формату")]
+        TrendTempMaxFormat = 642,
+        [Description("После группы давления перед группой прогноза TREND найден неопознанный текст")]
+        TrendPeriodNotAllowedPressure = 643,
+        [Description("Перед идентификатором исправления сообщения найден неопознанный текст")]
+        HeaderCorrectionMarkEMPTY_Before = 644,
     }
 }

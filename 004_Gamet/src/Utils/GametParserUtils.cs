@@ -19,16 +19,43 @@ namespace Gamet.Utils
         
         /// <summary>
         /// Множество возможных кодов ошибок, которые произошли из-за перепутанного расположения обязательных и не обязательных групп.
-        /// Empty: ErrorCode holds none of the codes this set was written for, and no decoder raises them.
         /// </summary>
-        public static readonly HashSet<ErrorCode> RequiredGroupsErrorsPossibleReplacement = new HashSet<ErrorCode>();
+        public static readonly HashSet<ErrorCode> RequiredGroupsErrorsPossibleReplacement = new HashSet<ErrorCode>()
+        {
+            ErrorCode.ERROR_REQUIRED_BL_OW_PSN_PSO_GROUP,
+            ErrorCode.ERROR_REQUIRED_RDOACT_CLD_GROUP_WITHOUT_RADIATION_SUBGROUP,
+            ErrorCode.ERROR_REQUIRED_RDOACT_CLD_GROUP_WITH_RADIATION_SUBGROUP,
+            ErrorCode.ERROR_REQUIRED_SIMPLE_BLSN_GROUP,
+            ErrorCode.ERROR_REQUIRED_DRSN_WITH_WIND_8_MPS_GROUP,
+            ErrorCode.ERROR_REQUIRED_DRSN_WITH_WIND_13_MPS_GROUP
+        };
 
         /// <summary>
         /// Словарь, содержащий сопоставления "кода ошибки обязательной группы, если она отсутствует"
         /// к "коду ошибки обязательной группы, если она присутствует найденная не в порядке группа"
-        /// Empty for the same reason as RequiredGroupsErrorsPossibleReplacement.
         /// </summary>
-        public static readonly Dictionary<ErrorCode, ErrorCode> GroupsErrorsPossibleReplacement = new Dictionary<ErrorCode, ErrorCode>();
+        public static readonly Dictionary<ErrorCode, ErrorCode> GroupsErrorsPossibleReplacement = new Dictionary<ErrorCode, ErrorCode>()
+        {
+            {ErrorCode.ERROR_REQUIRED_WIND_GROUP_BL_AT, ErrorCode.BL_WIND_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_WIND_GROUP_BL_AT_WITH_SPEED_40_MPS, ErrorCode.BL_WIND_ERROR_TYPE_2},
+            {ErrorCode.ERROR_REQUIRED_VIS_GROUP_BL_VIS, ErrorCode.BL_VIS_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_PHMO_GROUP_BL_WX, ErrorCode.BL_PHMO_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_TURB_GROUP_BL_TURB, ErrorCode.BL_TURB_ERROR_TYPE_2},
+            {ErrorCode.ERROR_REQUIRED_ICING_ICE_BL_ICE, ErrorCode.BL_ICING_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_MTW_GROUP_BL_MTW, ErrorCode.BL_MTW_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_TS_TSGR_GROUP_BL_TS, ErrorCode.BL_TS_ERROR_TYPE_2},
+            {ErrorCode.ERROR_REQUIRED_TS_TSGR_GROUP_BL_TSGR, ErrorCode.BL_TSGR_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_CLD_GROUP_BL_CLD, ErrorCode.BL_CLD_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_WIND_TRND_GROUP_WND, ErrorCode.BL_TREND_WIND_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_VIS_WIND_TRND_GROUP_VIS, ErrorCode.BL_TREND_VIS_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_PHMO_TRND_GROUP_WX, ErrorCode.BL_TREND_PHMO_ERROR_TYPE_2},
+            {ErrorCode.ERROR_REQUIRED_SKC_NSC_TRND_GROUP_SKC, ErrorCode.BL_TREND_SKC_ERROR_TYPE_2},
+            {ErrorCode.ERROR_REQUIRED_CB_TCU_TRND_GROUP_CB, ErrorCode.BL_TREND_CB_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_WS_WC_TRND_GROUP_WS, ErrorCode.BL_TREND_WS_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_TREND_GROUP_NSC, ErrorCode.BL_TREND_NSC_ERROR_TYPE},
+            {ErrorCode.ERROR_REQUIRED_FZLVL_GROUP_BL_FZLVL, ErrorCode.BL_FZLVL_ERROR_TYPE_1},
+            {ErrorCode.ERROR_REQUIRED_SIGWX_GROUP_BL_SIGWX, ErrorCode.BL_SIGWX_ERROR_TYPE_1}
+        };
 
         /// <summary>
         /// Слова разрешенные для обозначений локации

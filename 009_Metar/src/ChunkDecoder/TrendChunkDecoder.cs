@@ -120,7 +120,15 @@ namespace Metar.ChunkDecoder
                 return;
             }
 
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarTrendIncorrectFormat);
+            ErrorCode errorCode = ErrorCode.MetarTrendIncorrectFormat;
+            // Any Pressure value other than the empty string changes the code used for text
+            // skipped before the trend.
+            if (Result.Pressure != string.Empty)
+            {
+                errorCode = ErrorCode.TrendPeriodNotAllowedPressure;
+            }
+
+            CheckRemainMsgBeforeGroup(groupTokens, errorCode);
             var trend = new Trend();
 
             // Group 4 holds NOSIG and group 6 TEMPO or BECMG; only one of them is set.

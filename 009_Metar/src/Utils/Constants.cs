@@ -13,9 +13,18 @@ namespace Metar.Utils
             new Dictionary<ErrorCode, ErrorCode>
             {
                 {ErrorCode.CloudIncorrectBaseHeight, ErrorCode.CloudInvalidFormat},
+                {ErrorCode.TempHasIncorrectMaxValue, ErrorCode.TemperatureAndDewFormatWithSlash},
+                {ErrorCode.TempHasIncorrectMinValue, ErrorCode.TemperatureInvalidFormat},
                 {ErrorCode.PressureOutOfIntervalUp, ErrorCode.PressureInvalidFormat},
-                {ErrorCode.PressureOutOfIntervalDown, ErrorCode.PressureInvalidFormat},
-                {ErrorCode.RunWayVisibilityIncorrectRunwayValue, ErrorCode.RunWayVisibilityIncorrectFormat}
+                {ErrorCode.PressureOutOfIntervalDown, ErrorCode.PressureInvalidValueFormat},
+                {ErrorCode.RunwayHasIncorrectNumber, ErrorCode.RunwayFormatIncorrect},
+                {ErrorCode.RunWayVisibilityIncorrectRunwayValue, ErrorCode.RvrRunwayFormatIncorrect},
+                {ErrorCode.RvrTendecyFormat, ErrorCode.RunWayVisibilityIncorrectFormat},
+                {ErrorCode.TrendTimeFormatWrong, ErrorCode.TrendTimeFormat},
+                {ErrorCode.ReportHasIncorrectOktaValue, ErrorCode.ReportFormat},
+                {ErrorCode.HeaderCorrectionMarkIncorrect, ErrorCode.HeaderCorrectionMarkFormat},
+                {ErrorCode.TrendTempHasIncorrectFormat, ErrorCode.TrendTempFormat},
+                {ErrorCode.MetarTrendIncorrectFormat, ErrorCode.TrendTempMaxFormat}
             };
 		
         /// <summary>

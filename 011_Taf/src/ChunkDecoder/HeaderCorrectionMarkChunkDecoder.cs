@@ -24,7 +24,7 @@ namespace Taf.ChunkDecoder
             if (groupMsg.Count <= 1)
                 return;
 
-            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafCorrectionMarkInvalidFormat, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.HeaderCorrectionMarkEMPTY_Before, remainingTaf);
 
             // Values that pass stay silent; any other mark stops parsing with an invalid-mark
             // error.

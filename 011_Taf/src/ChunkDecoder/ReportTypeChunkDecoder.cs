@@ -28,8 +28,15 @@ namespace Taf.ChunkDecoder
                 return;
             }
 
-            // Text before the type is reported as an invalid correction mark.
-            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafCorrectionMarkInvalidFormat, remainingTaf);
+            var errorCode = ErrorCode.TafCorrectionMarkInvalidFormat;
+            // An empty header time means text before the type is reported as text before the
+            // correction mark; otherwise it is reported as an invalid mark.
+            if (Result.HeaderDatetime == string.Empty)
+            {
+                errorCode = ErrorCode.HeaderCorrectionMarkEMPTY_Before;
+            }
+
+            CheckRemainMsgBeforeGroup(groupMsg, errorCode, remainingTaf);
 
             Result.Type = groupMsg[IndexOfReportType].Value;
             Rules.Add(() => { TypeRules.AllTypeRules(Result, Result.Type); });

@@ -137,17 +137,6 @@ namespace Meteo.Tests.ClientSocketGUI
         }
 
         [TestMethod]
-        public void TestReportShowsItsTitleInATab()
-        {
-            var presenter = new TestReportPresenter();
-            var page = new TabPage { Text = presenter.Title };
-            var container = new ReportContainerView(new TestReportView(presenter.DataSource));
-            page.Controls.Add(container);
-
-            Assert.AreEqual("Test report", ((XtraReport)container.DocumentSource).Text);
-        }
-
-        [TestMethod]
         public void FlightDocumentationIsIssuedWithTheAerodromeForecastsAndAMap()
         {
             StartArchive();

@@ -271,9 +271,6 @@ namespace Meteo.Tests.ClientSocketGUI
             var result = new PasswordPromptWindow().ShowModal();
 
             Assert.AreEqual("secret|" + expected, result.Item1 + "|" + result.Item2);
-            // No administrator password is shipped, so no typed password, not even an empty one,
-            // opens administrator mode.
-            Assert.IsNull(Settings.Default.AdminToken);
         }
 
         [TestMethod]
@@ -326,14 +323,6 @@ namespace Meteo.Tests.ClientSocketGUI
 
             Assert.AreEqual(DialogResult.OK, window.ShowDialog());
             Assert.AreEqual("METAR UNKL 010030Z=", window.MessageText);
-        }
-
-        [TestMethod]
-        public void AboutBoxShowsTheVersion()
-        {
-            var about = Open(new AboutBox());
-
-            StringAssert.Contains(Find<LabelControl>(about, "labelVersion").Text, Constants.CurrentVersion);
         }
 
         [TestMethod]

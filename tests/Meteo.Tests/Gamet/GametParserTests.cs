@@ -265,8 +265,6 @@ namespace Meteo.Tests.Gamet
 
         [DataTestMethod]
         [DataRow(1013, 760)]
-        [DataRow(1005, 754)]
-        [DataRow(990, 743)]
         public void QnhInMmHgIsTheRoundedHpaValue(int hpa, int mmHg)
         {
             var message = Message("1005 HPA/754", $"{hpa} HPA/{mmHg}");

@@ -257,7 +257,7 @@ namespace Meteo.Tests.Metar
         [DataTestMethod]
         [DataRow("TEMPO 4000 SHRA", "BECMG FM2560 4000 SHRA", ErrorCode.MetarTrendIncorrectFormat, "2560", 126)]
         [DataRow("TEMPO 4000 SHRA", "TEMPO 6000", ErrorCode.MetarTrendIdenticalGroup, "TEMPO 6000", 118)]
-        [DataRow("R29/290050 TEMPO", "R29/290050 XXX TEMPO", ErrorCode.MetarTrendIncorrectFormat, " XXX", 117)]
+        [DataRow("R29/290050 TEMPO", "R29/290050 XXX TEMPO", ErrorCode.TrendPeriodNotAllowedPressure, " XXX", 117)]
         public void TrendErrors(string fragment, string replacement, ErrorCode code, string text, int index)
         {
             AssertFirstError(fragment, replacement, code, text, index);
