@@ -1,7 +1,8 @@
 using System;
 using System.IO;
-using System.Xml.Serialization;
+using System.Text;
 using ClientSocketGUI.Model;
+using ClientSocketGUI.Utils;
 using Meteo.Application.Utils;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
@@ -16,11 +17,9 @@ namespace Meteo.Tests.MeteoApplication
         [TestMethod]
         public void AerodromeWarningTypedAfterTheShippedTemplateKeepsItsThreeLines()
         {
-            MsgTemplate template;
-            using (var file = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "adwrng_unkl.tpl")))
-            {
-                template = (MsgTemplate)new XmlSerializer(typeof(MsgTemplate)).Deserialize(file);
-            }
+            // Read as the program reads its templates (MainWindow.LoadMessageTemplates).
+            var template = XmlSerializeHelper.Deserialize<MsgTemplate>(
+                File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "adwrng_unkl.tpl"), Encoding.Unicode));
 
             var text = template.Template.Replace("______", "141200") + "SFC WSPD 15MPS MAX22 FCST NC";
 
