@@ -99,8 +99,9 @@ namespace Meteo.Common.UnimasClient
                     client.Close();
                 }
 
-                // Disconnect has already reported a cancelled link.
-                if (!token.IsCancellationRequested)
+                // Disconnect has already reported a cancelled link, and a link ended with the
+                // client's own thread, aborted as the program exits, is not reported as lost.
+                if (!token.IsCancellationRequested && !Environment.HasShutdownStarted)
                 {
                     SetConnected(false);
                 }

@@ -35,6 +35,7 @@ namespace ClientSocketGUI.UserControls
         private SimpleButton btnSendRequest;
         private SimpleButton btnClearEditorText;
         private List<Group> _groups = new List<Group>();
+        private bool _isDateToSetByUser;
 
         public RequestPanelControl()
         {
@@ -135,6 +136,8 @@ namespace ClientSocketGUI.UserControls
             LoadQueryGroups();
             dateTo.Value = DateTime.UtcNow;
             dateFrom.Value = dateTo.Value.AddDays(-1);
+            // Until the user sets it, "По (UTC)" is the time of each query.
+            dateTo.ValueChanged += (s, args) => _isDateToSetByUser = true;
             SetControlsVisibility();
         }
 
@@ -160,7 +163,7 @@ namespace ClientSocketGUI.UserControls
                 Addresses = cmbAddress.Text.Trim(),
                 FilterText = txtFilter.Text.Trim(),
                 DateFrom = dateFrom.Value,
-                DateTo = dateTo.Value,
+                DateTo = _isDateToSetByUser ? dateTo.Value : DateTime.UtcNow,
                 Amount = (int)spinAmount.Value,
                 IncludeFirstLine = chkIncludeFirstLine.Checked,
                 IsGlobalArchiveMode = chkGlobalArchive.Checked,

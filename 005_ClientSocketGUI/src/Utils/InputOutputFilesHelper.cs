@@ -264,7 +264,7 @@ namespace ClientSocketGUI.Utils
 				{
 					lock (locker)
 					{
-						using (Stream stream = new FileStream(fullPath, FileMode.Create, FileAccess.Write, FileShare.None))
+						using (Stream stream = new FileStream(fullPath, FileMode.CreateNew, FileAccess.Write, FileShare.None))
 						{
 							message.FilePath = fullPath;
 							message.FullText = string.Empty;

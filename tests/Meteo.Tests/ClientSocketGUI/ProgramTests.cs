@@ -153,6 +153,39 @@ namespace Meteo.Tests.ClientSocketGUI
         }
 
         [TestMethod]
+        public void BurstOfReceivedMessagesIsAllInTheLocalStoreAfterARestart()
+        {
+            Open();
+            var names = Enumerable.Range(10, 12).Select(x => x.ToString()).ToList();
+            names.ForEach(x => File.WriteAllText(Path.Combine(_folder, x), Fill($"ZCZC 0{x}\nSAOS31 UUWW {{0}}07{x}\nMETAR UUWW {{0}}07{x}Z 27005MPS 9999 SCT030 12/05 Q10{x} NOSIG=\n")));
+            names.ForEach(x => File.Move(Path.Combine(_folder, x), Path.Combine(_folder, "inbox", x)));
+            WaitFor(() => Rows("gridMessages") == 12);
+
+            // As the grids load them at the next start.
+            var stored = InputOutputFilesHelper.LoadMessages(InputOutputFilesHelper.ClearOldFiles().Item1);
+            Assert.AreEqual(12, stored.Select(x => x.Text).Distinct().Count());
+        }
+
+        [TestMethod]
+        public void QueryWithThePanelsDefaultDatesFindsAMessageArchivedAfterStartUp()
+        {
+            Open();
+            Receive("SAOS31 UUWW {0}0700\nMETAR UUWW {0}0700Z 27005MPS 9999 SCT030 12/05 Q1015 NOSIG=");
+            // Taken in before the test ends; the dates reach the archive in whole seconds.
+            WaitFor(() => Rows("gridMessages") == 1);
+            Thread.Sleep(1000);
+
+            var panel = Find<RequestPanelControl>(_window, "requestPanelControl");
+            Find<ComboBox>(panel, "cmbTypes").Text = "SA";
+            Find<ComboBox>(panel, "cmbAddress").Text = "UUWW";
+            // Without the message the program says so; the test then fails below.
+            WhenShown<Form>(box => box.Text == "Результат запроса", box => box.DialogResult = DialogResult.OK);
+            Click(panel, "btnSendRequest");
+
+            WaitFor(() => Editor.RichTextEdit.Text.Contains("METAR UUWW"));
+        }
+
+        [TestMethod]
         public void MarkAllReadClearsTheUnreadVipMessages()
         {
             Open();
