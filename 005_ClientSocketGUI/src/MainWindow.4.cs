@@ -425,8 +425,8 @@ namespace ClientSocketGUI
             await HandleCallUpdateMessage(editUserControl);
 
             // With no template options, the correction and cancellation fields are also refreshed
-            // from the template text.
-            if (editUserControl.EditableObject.TemplateOptions.Count == 0)
+            // from the template text; the Бланк is not a correction template and is only emptied.
+            if (editUserControl.EditableObject.TemplateOptions.Count == 0 && !editUserControl.IsBlank)
             {
                 await HandleCallUpdateCorAndCancelMessage(editUserControl, editUserControl.EditableObject.GetText());
             }

@@ -170,19 +170,26 @@ namespace Meteo.Tests.ClientSocketGUI
         public void QueryWithThePanelsDefaultDatesFindsAMessageArchivedAfterStartUp()
         {
             Open();
-            Receive("SAOS31 UUWW {0}0700\nMETAR UUWW {0}0700Z 27005MPS 9999 SCT030 12/05 Q1015 NOSIG=");
-            // Taken in before the test ends; the dates reach the archive in whole seconds.
-            WaitFor(() => Rows("gridMessages") == 1);
-            Thread.Sleep(1000);
-
-            var panel = Find<RequestPanelControl>(_window, "requestPanelControl");
-            Find<ComboBox>(panel, "cmbTypes").Text = "SA";
-            Find<ComboBox>(panel, "cmbAddress").Text = "UUWW";
-            // Without the message the program says so; the test then fails below.
-            WhenShown<Form>(box => box.Text == "Результат запроса", box => box.DialogResult = DialogResult.OK);
-            Click(panel, "btnSendRequest");
+            QueryAMessageArchivedAfterStartUp();
 
             WaitFor(() => Editor.RichTextEdit.Text.Contains("METAR UUWW"));
+        }
+
+        [TestMethod]
+        public void ClearOnTheBlankEmptiesItAndAQueryIsThenInsertedThere()
+        {
+            Open();
+            var blank = Editor;
+            blank.RichTextEdit.Text = "METAR UUWW";
+            // The correction lookup's box, were the Бланк taken for a correction template.
+            WhenShown<Form>(box => box.Text == "Результат запроса", box => box.DialogResult = DialogResult.OK);
+
+            Click(_window, "btnClearText");
+            Assert.AreEqual(string.Empty, blank.RichTextEdit.Text);
+
+            QueryAMessageArchivedAfterStartUp();
+            WaitFor(() => blank.RichTextEdit.Text.Contains("Q1015"));
+            Assert.AreSame(blank, Editor);
         }
 
         [TestMethod]
@@ -567,6 +574,21 @@ namespace Meteo.Tests.ClientSocketGUI
         }
 
         private void Receive(string text) => _servers.Receive(Fill(text));
+
+        private void QueryAMessageArchivedAfterStartUp()
+        {
+            Receive("SAOS31 UUWW {0}0700\nMETAR UUWW {0}0700Z 27005MPS 9999 SCT030 12/05 Q1015 NOSIG=");
+            // Taken in before the test ends; the dates reach the archive in whole seconds.
+            WaitFor(() => Rows("gridMessages") == 1);
+            Thread.Sleep(1000);
+
+            var panel = Find<RequestPanelControl>(_window, "requestPanelControl");
+            Find<ComboBox>(panel, "cmbTypes").Text = "SA";
+            Find<ComboBox>(panel, "cmbAddress").Text = "UUWW";
+            // Without the message, or without the editor, the program says so; the test then fails.
+            WhenShown<Form>(box => box.Text == "Результат запроса", box => box.DialogResult = DialogResult.OK);
+            Click(panel, "btnSendRequest");
+        }
 
         /// <summary>
         /// A file the program may be writing on a pool thread; empty while it is.
