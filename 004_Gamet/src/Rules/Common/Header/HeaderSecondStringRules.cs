@@ -125,8 +125,8 @@ namespace Gamet.Rules.Common.Header
                 return;
             string wholeRangeText = fromDateText + "/" + toDateText;
             int wholeRangeIndex = result.RawMessage.CalculateIndex(groupString, wholeRangeText);
-            // A bulletin marked exactly "AMD" never gets a range error.
-            if (HasIncorrectRange() && result.HeaderSecondStringModel.AmdOrCor != "AMD")
+            // An AMD bulletin may also be shorter than 6 hours (see HasIncorrectRange).
+            if (HasIncorrectRange())
                 result.Errors.Add(new ErrorInfo(wholeRangeText, wholeRangeIndex, ErrorCode.GametHeaderSecondStringInvalidRange));
         }
 
