@@ -67,8 +67,8 @@ namespace Gamet.Rules.SECN2
                     .Where(u => Settings.Default.RequiresHeights.Contains(u.Key.ToString())))
             {
                 // Heights are compared numerically, so "0300" counts as 300. A non-numeric height
-                // throws here.
-                if (!gametParserResult.WindTModels.Any(u => int.Parse(u.Height) == sfcHeight.Key))
+                // matches no required height.
+                if (!gametParserResult.WindTModels.Any(u => int.TryParse(u.Height, out var height) && height == sfcHeight.Key))
                 {
                     // Missing heights have no text to point at, so the index is -1.
                     gametParserResult.Errors.Add(new ErrorInfo(string.Empty, -1, sfcHeight.Value));
