@@ -92,9 +92,9 @@ namespace Gamet.Rules.Secn_1
             CloudinessModel model)
         {
             var lowBoundaryString = model.LowBoundary;
-            // This parses with no guard, so a non-numeric base that LowBoundaryRule already
-            // reported throws here.
-            var lowBoundaryValue = int.Parse(lowBoundaryString);
+            // A non-numeric base that LowBoundaryRule already
+            // reported skips both checks below.
+            if (!int.TryParse(lowBoundaryString, out var lowBoundaryValue)) return;
 
             var topBoundaryString = model.TopBoundary;
             // An unparsable top (XXX included) skips both checks below.
