@@ -36,8 +36,15 @@ namespace Gamet.Rules.Secn_1
                 result.Errors.Add(new ErrorInfo(text, index, ErrorCode.GametIncorrectEchelon));
             }
 
-            // The lower code is parsed unguarded, so a non-numeric lower code throws.
-            var value1 = int.Parse(echelon.From);
+            // A non-numeric lower code is reported as an invalid code.
+            if (!int.TryParse(echelon.From, out var value1))
+            {
+                var text = codeFrom;
+                var index = result.RawMessage.CalculateIndex(groupString, text);
+
+                result.Errors.Add(new ErrorInfo(text, index, ErrorCode.GametIncorrectEchelon));
+                return;
+            }
 
             if (!int.TryParse(echelon.To, out var value2))
             {
