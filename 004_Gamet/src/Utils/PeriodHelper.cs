@@ -88,6 +88,14 @@ namespace Gamet.Utils
 
             if (!from.HasValue || !to.HasValue) return null;
 
+            // Formats without a day take today's UTC date, matching the comparison below.
+            if (!dateFormat.Contains("dd"))
+            {
+                var today = new DateTime(now.Year, now.Month, now.Day);
+                from = today + from.Value.TimeOfDay;
+                to = today + to.Value.TimeOfDay;
+            }
+
             #endregion
 
             #region Extra month, day
