@@ -34,7 +34,7 @@ namespace ClientSocketGUI.ConstructorForm.Sigmet
 
         private void InitDateTime()
         {
-            ObsTimeEdit.Time = DateTime.Now;
+            ObsTimeEdit.Time = DateTime.UtcNow;
         }
 
         public string Caption => "Наблюдение явления";
