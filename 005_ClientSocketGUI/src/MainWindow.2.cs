@@ -91,7 +91,7 @@ namespace ClientSocketGUI
             // serves as a source of items.
             foreach (var template in msgTemplatesList.Where(x => (x.ParentId == null || x.ParentId == 0) && x.MsgTemplate == null && x.Id == 1))
             {
-                foreach(BarButtonItemLink submenuItem in GetTemplateCategorySubItem(msgTemplatesList, template).ItemLinks)
+                foreach(BarItemLink submenuItem in GetTemplateCategorySubItem(msgTemplatesList, template).ItemLinks)
                 {
                     barMenuNewMessage.AddItem(submenuItem.Item);
                 }
