@@ -348,7 +348,8 @@ namespace ClientSocketGUI
                                               messagesFromDatabase,
                                               res,
                                               msgInfo,
-                                              templateText);
+                                              templateText,
+                                              (XtraTabPage)messageEditControl.Parent);
                             }
 
                             // Leaving here skips restoring the template text at the end, but the

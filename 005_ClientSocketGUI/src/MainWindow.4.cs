@@ -52,7 +52,7 @@ namespace ClientSocketGUI
 {
     public partial class MainWindow : XtraForm, IMainWindow
     {
-        private void OnSendRequest(List<Msg> unProcessedMsgList, List<Msg> processedMsgList, MessageInfo msgInfo, string templateMsg)
+        private void OnSendRequest(List<Msg> unProcessedMsgList, List<Msg> processedMsgList, MessageInfo msgInfo, string templateMsg, XtraTabPage requestPage)
         {
             // The visibility state is captured before the wait form is shown, and that pre-call
             // state is what the finally block receives.
@@ -63,7 +63,7 @@ namespace ClientSocketGUI
             }
             try
             {
-                ShowMessagesInNewWindow(unProcessedMsgList, processedMsgList, msgInfo, templateMsg);
+                ShowMessagesInNewWindow(unProcessedMsgList, processedMsgList, msgInfo, templateMsg, requestPage);
             }
             catch (Exception exception)
             {
@@ -75,7 +75,7 @@ namespace ClientSocketGUI
             }
         }
 
-        private void ShowMessagesInNewWindow(List<Msg> unProcessedMsgList, List<Msg> processedMsgList, MessageInfo msgInfo, string templateMsg)
+        private void ShowMessagesInNewWindow(List<Msg> unProcessedMsgList, List<Msg> processedMsgList, MessageInfo msgInfo, string templateMsg, XtraTabPage requestPage)
         {
             // The wait form is closed before the selector opens. The selector is non-modal, so its
             // outcome is handled in MsgSelectorWindow_Closed, not here.
@@ -87,6 +87,7 @@ namespace ClientSocketGUI
                               }
 
                               var msgSelectorWindow = new MsgSelectorWindow(processedMsgList, unProcessedMsgList, msgInfo.MsgType, msgInfo.MeteoType, templateMsg);
+                              msgSelectorWindow.Tag = requestPage;
                               msgSelectorWindow.Closed += MsgSelectorWindow_Closed;
                               msgSelectorWindow.Show();
                               RefreshControlsEnabled();
@@ -101,15 +102,14 @@ namespace ClientSocketGUI
         {
             ((MsgSelectorWindow)sender).Closed -= MsgSelectorWindow_Closed;
             var msgSelectorWindow = (MsgSelectorWindow)sender;
-            // If the user picked nothing, the currently selected tab is removed. That is expected
-            // to be the tab this request was made from.
+            // If the user picked nothing, the tab this request was made from is removed.
             if (!msgSelectorWindow.MsgSelectByUser)
             {
-                xtraTabControlMain.TabPages.Remove(xtraTabControlMain.SelectedTabPage);
+                xtraTabControlMain.TabPages.Remove((XtraTabPage)msgSelectorWindow.Tag);
             }
             else
             {
-                MainFormUtils.UpdateCorrectionMsg(GetCurrentMessageEditUserControl(null),
+                MainFormUtils.UpdateCorrectionMsg(GetCurrentMessageEditUserControl((XtraTabPage)msgSelectorWindow.Tag),
                                                   msgSelectorWindow.SelectedMsg,
                                                   msgSelectorWindow.MsgType,
                                                   msgSelectorWindow.AmdActualMark,
@@ -120,7 +120,7 @@ namespace ClientSocketGUI
                 {
                     // GetAwaiter() does not wait, so the handler returns before the update
                     // finishes.
-                    HandleCallUpdateMessage(GetCurrentMessageEditUserControl(null)).GetAwaiter();
+                    HandleCallUpdateMessage(GetCurrentMessageEditUserControl((XtraTabPage)msgSelectorWindow.Tag)).GetAwaiter();
                 }
             }
         }
