@@ -98,6 +98,7 @@ namespace ClientSocketGUI
             // value set above and nothing else runs.
             if (!editUserControl.IsAllowTemplateEdit() && !editUserControl.IsEditableCaret(caretPosition))
             {
+                editUserControl.RichTextEdit.TextChanged+=TextChangedRichTextEdit;
                 return;
             }
             
@@ -123,7 +124,10 @@ namespace ClientSocketGUI
             {
                 // A date field that does not allow changes leaves its characters as they are.
                 if (!dateOption.AllowChanges)
+                {
+                    editUserControl.RichTextEdit.TextChanged+=TextChangedRichTextEdit;
                     return;
+                }
                 
                 // The date field covers Position to Position + ItemLength - 1, so Position 10 with
                 // ItemLength 6 gives 10 to 15. The two characters starting at offset are dropped
@@ -578,18 +582,20 @@ namespace ClientSocketGUI
 
         }
 
+        private SplashScreenManager _updateScreenManager;
+
         private void ShowUpdateWaitForm()
         {
-            var screenManager = 
+            _updateScreenManager = 
                 new SplashScreenManager(this, typeof(UpdateWaitForm), true, true);
-            screenManager.ShowWaitForm();
+            _updateScreenManager.ShowWaitForm();
         }
 
         private void HideUpdateWaitForm()
         {
-            if (splashScreenManager.IsSplashFormVisible)
+            if (_updateScreenManager != null && _updateScreenManager.IsSplashFormVisible)
             {
-                splashScreenManager.CloseWaitForm();
+                _updateScreenManager.CloseWaitForm();
             }
         }
 
