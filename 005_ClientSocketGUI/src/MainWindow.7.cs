@@ -50,7 +50,12 @@ namespace ClientSocketGUI
         [STAThread]
         private static void Main(string[] args)
         {
-            if (Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1) {
+            var processName = Process.GetCurrentProcess().ProcessName;
+            // After Restart the previous process may still be closing, so it is given a few seconds.
+            for (var i = 0; i < 50 && Process.GetProcessesByName(processName).Length > 1; i++) {
+                Thread.Sleep(100);
+            }
+            if (Process.GetProcessesByName(processName).Length > 1) {
                 TopMostMessageBox.Show("Приложение уже запущено.");
                 return;
             }
