@@ -55,11 +55,25 @@ namespace ClientSocketGUI.Services
             // Created can fire while the writer still holds the file; the wait gives the write
             // time to finish.
             Thread.Sleep(1500);
-            var text = File.ReadAllText(fullPath, System.Text.Encoding.GetEncoding(Properties.Settings.Default.ObserveMessageCodepage));
+            string text;
+            try
+            {
+                text = File.ReadAllText(fullPath, System.Text.Encoding.GetEncoding(Properties.Settings.Default.ObserveMessageCodepage));
+            }
+            catch (IOException)
+            {
+                return;
+            }
             OnMessageSend(text);
             // The file is deleted only after subscribers have handled the text, so it stays if
             // reading or a handler throws.
-            File.Delete(fullPath);
+            try
+            {
+                File.Delete(fullPath);
+            }
+            catch (IOException)
+            {
+            }
         }
 
         private void SendExistingMessages()
