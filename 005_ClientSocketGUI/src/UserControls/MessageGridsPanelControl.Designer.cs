@@ -189,7 +189,7 @@ namespace ClientSocketGUI.UserControls
             // gridMessagesDateColumn
             // 
             this.gridMessagesDateColumn.Caption = "Дата";
-            this.gridMessagesDateColumn.DisplayFormat.FormatString = "dd/MM hh:mm";
+            this.gridMessagesDateColumn.DisplayFormat.FormatString = "dd/MM HH:mm";
             this.gridMessagesDateColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.gridMessagesDateColumn.FieldName = "Date";
             this.gridMessagesDateColumn.Name = "gridMessagesDateColumn";
@@ -231,7 +231,7 @@ namespace ClientSocketGUI.UserControls
             // gridMessagesSendDateColumn
             // 
             this.gridMessagesSendDateColumn.Caption = "Дата сообщ.";
-            this.gridMessagesSendDateColumn.DisplayFormat.FormatString = "dd/MM hh:mm";
+            this.gridMessagesSendDateColumn.DisplayFormat.FormatString = "dd/MM HH:mm";
             this.gridMessagesSendDateColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.gridMessagesSendDateColumn.FieldName = "SendDate";
             this.gridMessagesSendDateColumn.Name = "gridMessagesSendDateColumn";
@@ -317,7 +317,7 @@ namespace ClientSocketGUI.UserControls
             // gridVipMessagesDateColumn
             // 
             this.gridVipMessagesDateColumn.Caption = "Дата";
-            this.gridVipMessagesDateColumn.DisplayFormat.FormatString = "dd/MM hh:mm";
+            this.gridVipMessagesDateColumn.DisplayFormat.FormatString = "dd/MM HH:mm";
             this.gridVipMessagesDateColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.gridVipMessagesDateColumn.FieldName = "Date";
             this.gridVipMessagesDateColumn.Name = "gridVipMessagesDateColumn";
@@ -355,7 +355,7 @@ namespace ClientSocketGUI.UserControls
             // gridVipMessagesSendDateColumn
             // 
             this.gridVipMessagesSendDateColumn.Caption = "Дата сообщ.";
-            this.gridVipMessagesSendDateColumn.DisplayFormat.FormatString = "dd/MM hh:mm";
+            this.gridVipMessagesSendDateColumn.DisplayFormat.FormatString = "dd/MM HH:mm";
             this.gridVipMessagesSendDateColumn.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.gridVipMessagesSendDateColumn.FieldName = "SendDate";
             this.gridVipMessagesSendDateColumn.Name = "gridVipMessagesSendDateColumn";
