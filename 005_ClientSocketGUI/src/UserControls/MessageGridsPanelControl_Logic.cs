@@ -132,7 +132,17 @@ namespace ClientSocketGUI.UserControls
                 // may clear before the files are updated.
                 messageToProcess.ForEach(x => x.IsRead = true);
                 action();
-                messageToProcess.ForEach(InputOutputFilesHelper.UpdateMessageFile);
+                messageToProcess.ForEach(x =>
+                {
+                    try
+                    {
+                        InputOutputFilesHelper.UpdateMessageFile(x);
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Diagnostics.Trace.TraceError($"Файл {x.FilePath} не может быть обновлён. Ошибка: {ex}.");
+                    }
+                });
             });
         }
 
@@ -192,13 +202,12 @@ namespace ClientSocketGUI.UserControls
                 focusedMessage != null) {
                 gridView.TopRowIndex = topRowIndex;
                 var index = ((List<Message>)grid.DataSource).ToList().IndexOf(focusedMessage);
-                if (index == -1) {
-                    return;
+                if (index != -1) {
+                    // The views sort by date, so the data-source index is converted to a row handle
+                    // before focusing.
+                    var handle = gridView.GetRowHandle(index);
+                    gridView.FocusedRowHandle = handle;
                 }
-                // The views sort by date, so the data-source index is converted to a row handle
-                // before focusing.
-                var handle = gridView.GetRowHandle(index);
-                gridView.FocusedRowHandle = handle;
             }
 
             gridView.Click += clickAction;
