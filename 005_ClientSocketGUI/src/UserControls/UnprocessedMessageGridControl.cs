@@ -164,12 +164,15 @@ namespace ClientSocketGUI.UserControls
 
         private async Task QueryData()
         {
+            if (!(barDateFrom.EditValue is DateTime) || !(barDateTo.EditValue is DateTime))
+                return;
+
             // The wait form is only opened if it isn't already visible, so a repeated Enter or
             // Refresh doesn't open a second one.
             if (!splashScreenManager.IsSplashFormVisible)
                 splashScreenManager.ShowWaitForm();
 
-            // Both date editors must hold a DateTime, or these casts throw. Convert.ToString turns
+            // Both date editors hold a DateTime here, as checked above. Convert.ToString turns
             // an empty text box (null) into an empty string.
             await QueryMessages(Convert.ToString(barTxtText.EditValue), (DateTime)barDateFrom.EditValue, (DateTime)barDateTo.EditValue, 
                 Convert.ToString(barTxtUnimasKey.EditValue));
