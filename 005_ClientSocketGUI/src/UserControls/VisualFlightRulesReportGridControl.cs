@@ -131,6 +131,9 @@ namespace ClientSocketGUI.UserControls
         {
             // Show the wait form only if it is not already up, so repeated refreshes or Enter
             // presses share one.
+            if (barDateFrom.EditValue == null || barDateTo.EditValue == null)
+                return;
+
             if (!splashScreenManager.IsSplashFormVisible)
                 splashScreenManager.ShowWaitForm();
 
@@ -209,8 +212,10 @@ namespace ClientSocketGUI.UserControls
             e.Menu.Items.Insert(0, new DXMenuItem("Открыть без обновления", 
                 (o, args) => ShowSelectedItem(isRefreshDraft: false)));
 
-            // Opening without a refresh is offered only for drafts.
-            e.Menu.Items[0].Enabled = SelectedObject.IsDraft;
+            // Opening without a refresh is offered only for drafts. The focused row is read again,
+            // as on a click, since a refresh clears the selection without moving the focus.
+            SelectedObjectChanged();
+            e.Menu.Items[0].Enabled = SelectedObject != null && SelectedObject.IsDraft;
         }
 
         private void reportGridControl_Click(object sender, EventArgs e)
