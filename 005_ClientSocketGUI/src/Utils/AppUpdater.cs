@@ -50,7 +50,7 @@ namespace ClientSocketGUI.Utils
                 {
                     // Drops the saved window layout after an update. A failed delete is only
                     // traced, so it cannot stop the update.
-                    ad.UpdateCompleted += (object sender, AsyncCompletedEventArgs args) =>
+                    AsyncCompletedEventHandler deleteLayout = (object sender, AsyncCompletedEventArgs args) =>
                     {
                         var filePath = Path.Combine(Settings.Default.RoolFolder, "windowLayout.xml");
                         if (File.Exists(filePath))
@@ -65,6 +65,7 @@ namespace ClientSocketGUI.Utils
                             }
                         }
                     };
+                    ad.UpdateCompleted += deleteLayout;
 
                     bool doUpdate = true;
 
@@ -105,6 +106,7 @@ namespace ClientSocketGUI.Utils
                             // when Update throws.
                             OnUpdateStart();
                             ad.Update();
+                            deleteLayout(ad, new AsyncCompletedEventArgs(null, false, null));
                             OnUpdateStop();
                             TopMostMessageBox.Show("Приложение обновлено и будет перезапущено.");
                             return true;
