@@ -391,7 +391,7 @@ namespace ClientSocketGUI.Utils
                         var icao = templateText.Substring(firIndex, 10);
                         if (icao.Contains(" "))
                         {
-                            icao = templateText.Substring(firIndex, 11).Replace(" ", string.Empty);
+                            icao = templateText.Substring(firIndex, Math.Min(11, templateText.Length - firIndex)).Replace(" ", string.Empty);
                         }
                         addresses = icao;
                     }
