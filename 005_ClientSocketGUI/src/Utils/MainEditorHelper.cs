@@ -57,6 +57,7 @@ namespace ClientSocketGUI.Utils
             else
             {
                 // With a selection, the whole selected range is replaced by the pasted text.
+                caretPosition = editor.SelectionStart;
                 string pasteStart = editor.Text.Substring(0, editor.SelectionStart);
                 string pasteEnd = editor.Text.Substring(editor.SelectionEnd);
                 
@@ -250,13 +251,13 @@ namespace ClientSocketGUI.Utils
                 }
 
                 // At the end of the text the index steps back one so that it stays within range.
-                var editorPos = editor.Text.Length == editor.CurrentPosition
-                    ? editor.CurrentPosition - 1
-                    : editor.CurrentPosition;
+                var editorPos = editor.Text.Length == editor.SelectionEnd
+                    ? editor.SelectionEnd - 1
+                    : editor.SelectionEnd;
 
                 // This is the character just after the selection, or the last character when the
                 // caret is at the end.
-                char afterCursorChar = editor.Text[editorPos + editor.SelectedText.Length];
+                char afterCursorChar = editor.Text[editorPos];
                 if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(textToInsert))
                 {
                     return false;
@@ -379,9 +380,10 @@ namespace ClientSocketGUI.Utils
             }
 
             UpdateEditorText(editor, textForTrim);
+            caretPosition = Math.Min(caretPosition, editor.Text.Length);
 
-            // The caret is restored to the same offset, although rewrapping may have moved
-            // characters around it.
+            // The caret is restored to the same offset, capped at the new text length, although
+            // rewrapping may have moved characters around it.
             editor.SelectionStart = caretPosition;
 
             // Если длина текущей строки кратна 70 и следующий символ - перевод строки, то каретка сдвигается.
