@@ -111,7 +111,7 @@ namespace ClientSocketGUI.Utils
         {
             // первая строка - заголовок
             var lines = SplitToLines(msg);
-            return lines[0].StartsWith("ЗЦЗЦ") || lines[0].StartsWith("ZCZC");
+            return lines.Length > 0 && (lines[0].StartsWith("ЗЦЗЦ") || lines[0].StartsWith("ZCZC"));
         }
 
         private static bool CheckSlashInFirstLine(string msg)
