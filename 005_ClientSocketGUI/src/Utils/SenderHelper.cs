@@ -95,10 +95,10 @@ namespace ClientSocketGUI.Utils
                 textProcessed = textProcessed.Substring(index, text.Length - index);
             }
 
-            // Line breaks become spaces and double spaces collapse so that Split(' ') yields
+            // Line breaks become spaces and empty fields are dropped so that the split yields
             // fields at fixed positions.
             textProcessed = textProcessed.Replace("\r", " ").Replace("\n", " ").Replace("  ", " ");
-            var splittedText = textProcessed.Trim().Split(' ');
+            var splittedText = textProcessed.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             string indexOfDataTime;
             var complexRecord = false;
 
