@@ -61,7 +61,10 @@ namespace ClientSocketGUI.Windows
         private void btnAdd_Click(object sender, EventArgs e)
         {
             // Only "Выбрать" sets this flag. SelectedMsg can be set even when the window was
-            // cancelled, so callers should check MsgSelectByUser.
+            // cancelled, so callers should check MsgSelectByUser. With no row focused there is
+            // nothing to choose.
+            if (SelectedMsg == null)
+                return;
             MsgSelectByUser = true;
             Close();
         }
@@ -76,6 +79,12 @@ namespace ClientSocketGUI.Windows
             // The selection, the detail text and AmdActualMark are refreshed together on every
             // focus change, so they always describe the same row.
             SelectedMsg = (Msg)e.Row;
+            if (SelectedMsg == null)
+            {
+                selectedMsgDetailRichTextBox.Text = "";
+                AmdActualMark = null;
+                return;
+            }
 
             // Only the displayed copy has "\r\r\n" reduced to "\r\n". SelectedMsg.Text keeps its
             // stored line ends.
