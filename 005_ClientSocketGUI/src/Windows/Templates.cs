@@ -252,7 +252,7 @@ namespace ClientSocketGUI.Windows
             }
             else
             {
-                templatePreviewTextBox.Text = _selectedTemplate.MsgTemplate.Template;
+                templatePreviewTextBox.Text = _selectedTemplate.MsgTemplate?.Template;
             }
             RefreshControlsEnabled();
         }
@@ -264,10 +264,10 @@ namespace ClientSocketGUI.Windows
                 return;
             }
 
-            // Needs at least one root entry, because Max throws on an empty sequence. With root
+            // With no root entries the new category gets order 1. With root
             // orders 1 and 4 the new category gets 5. ParentId null places it at the root.
-            var order = TemplatesList.Where(x => x.ParentId == null || x.ParentId == 0).Max(x => x.Order) + 1;
-            var id = TemplatesList.Max(x => x.Id) + 1;
+            var order = TemplatesList.Where(x => x.ParentId == null || x.ParentId == 0).Select(x => x.Order).DefaultIfEmpty(0).Max() + 1;
+            var id = TemplatesList.Any() ? TemplatesList.Max(x => x.Id) + 1 : 2;
             TemplatesList.Add(new MsgTemplateDto2 { ParentId = null, MsgTemplate = null, FileName = txtNewCategoryName.Text, Order = order, Id = id, IsCategory = true});
             RefreshTemplatesTree(true);
         }
@@ -330,8 +330,8 @@ namespace ClientSocketGUI.Windows
         private void EditTemplate()
         {            
             Template editTemplateForm = new Template { EditableObject = _selectedTemplate };
-            // Categories open no editor.
-            if (_selectedTemplate.IsCategory) 
+            // Categories, and entries without a template, open no editor.
+            if (_selectedTemplate?.MsgTemplate == null || _selectedTemplate.IsCategory) 
             {
                 return;
             }
@@ -369,7 +369,7 @@ namespace ClientSocketGUI.Windows
                 MessageBox.Show("Файл с таким именем уже существует", "Ошибка копирования", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            var order = TemplatesList.Where(x => x.ParentId == null || x.ParentId == 0).Max(x => x.Order) + 1;
+            var order = TemplatesList.Where(x => x.ParentId == null || x.ParentId == 0).Select(x => x.Order).DefaultIfEmpty(0).Max() + 1;
             var id = TemplatesList.Max(x => x.Id) + 1;
             var copiedTemplate = new MsgTemplateDto2 
             { 
