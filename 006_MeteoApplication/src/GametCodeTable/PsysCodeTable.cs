@@ -14,9 +14,7 @@ namespace Meteo.Application.GametCodeTable
         #region Implementation of ICodeTable
 
         /// <summary>
-        /// Several synonyms share a translation, e.g. "COLD FRONT LYING" and "COLD FRONT LIES"; the
-        /// key "REAR PART OF Н" ends with a Cyrillic letter, so typing a Latin "H" will not find
-        /// it.
+        /// Several synonyms share a translation, e.g. "COLD FRONT LYING" and "COLD FRONT LIES".
         /// </summary>
         private readonly Dictionary<string, string> _wordsDescription =
             new Dictionary<string, string>
@@ -45,7 +43,7 @@ namespace Meteo.Application.GametCodeTable
                 {"PERIPHERY OF RIDGE","периферия гребня"},
                 {"POLAR FRONT","полярный фронт"},
                 {"REAR PART OF L","тыловая часть циклона"},
-                {"REAR PART OF Н","тыловая часть антициклона"},
+                {"REAR PART OF H","тыловая часть антициклона"},
                 {"RIDGE","гребень"},
                 {"RIDGE OF H","гребень высокого давления"},
                 {"RIDGE OF H PRESS COV ENTIRE AREA FROM E TO W","гребень высокого давления охватывает весь район с востока на запад"},
