@@ -230,7 +230,7 @@ namespace Meteo.Application.GametGroupParsers
             var start = string.Empty;
             var end = "00";
             // Six or four characters give a three-digit degree ("W0123" gives 12); five or three
-            // give two digits. Minutes are "00" unless there are six characters.
+            // give two digits. Minutes are "00" unless there are six or five characters.
             if (range.Length == 4 || range.Length == 6)
             {
                 start = range.Substring(1, 3);
@@ -239,6 +239,7 @@ namespace Meteo.Application.GametGroupParsers
             else if (range.Length == 3 || range.Length == 5)
             {
                 start = range.Substring(1, 2);
+                end = range.Length == 5 ? range.Substring(3, 2) : end;
             }
 
             // A failed parse leaves 0, and no error is raised.
@@ -329,11 +330,17 @@ namespace Meteo.Application.GametGroupParsers
             }
 
             var directionOf = string.Empty;
-            // Only N and W are mapped, so S or E leaves the latitude or longitude word empty.
+            // N, S, W and E are mapped; any other letter leaves the latitude or longitude word empty.
             switch (line.DegreeDirection)
             {
                 case "N":
                     directionOf = "северной широты";
+                    break;
+                case "S":
+                    directionOf = "южной широты";
+                    break;
+                case "E":
+                    directionOf = "восточной долготы";
                     break;
                 case "W":
                     directionOf = "западной долготы";
