@@ -84,7 +84,7 @@ namespace Meteo.Application.GametGroupParsers
                             // "100"; a token without a slash leaves flSplit with one element.
                             var flSplit = flStr.Split(new [] {"/"}, StringSplitOptions.RemoveEmptyEntries);
                             line.FlMin = flSplit[0];
-                            line.FlMax = flSplit[1];
+                            line.FlMax = flSplit.Length > 1 ? flSplit[1] : null;
                         }
                     }
                     else if (flStr.StartsWith("SFC", StringComparison.InvariantCultureIgnoreCase))
@@ -124,9 +124,9 @@ namespace Meteo.Application.GametGroupParsers
                     inStr.Append(line.InPrecipitation ? " в осадках" : "");
                 }
                 var heightStr = string.Empty;
-                // Text for the level is produced only when both FlMin and FlMax are set; an ABV
-                // line fills only FlMin, so its ABV branch gives no text here.
-                if (!string.IsNullOrEmpty(line.FlMin) && !string.IsNullOrEmpty(line.FlMax))
+                // Text for the level needs FlMin, and FlMax too unless the line is ABV, which
+                // fills only FlMin.
+                if (!string.IsNullOrEmpty(line.FlMin) && (line.Above || !string.IsNullOrEmpty(line.FlMax)))
                 {
                     if (!line.Above)
                     {
