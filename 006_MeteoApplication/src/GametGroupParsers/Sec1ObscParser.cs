@@ -34,11 +34,11 @@ namespace Meteo.Application.GametGroupParsers
                 if (indOfSplitter != -1)
                 {
                     AddToParsedWords(arrayStr[indOfSplitter],line);
-                    // The token before M must hold a slash, for example 300/X gives MinHeight
+                    // The token before M normally holds a slash, for example 300/X gives MinHeight
                     // "300" and MaxHeight "X".
                     var split = arrayStr[indOfSplitter-1].Split(new[] {"/"}, StringSplitOptions.RemoveEmptyEntries);
                     line.MinHeight = split[0];
-                    line.MaxHeight = split[1];
+                    line.MaxHeight = split.Length > 1 ? split[1] : string.Empty;
                     AddToParsedWords(arrayStr[indOfSplitter-1],line);
                     // A cloud type is taken only when it is exactly two tokens before M, i.e. the
                     // first token after the date.
