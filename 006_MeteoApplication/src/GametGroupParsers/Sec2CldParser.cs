@@ -60,9 +60,8 @@ namespace Meteo.Application.GametGroupParsers
                     line.IsUndefined = true;
                     AddToParsedWords("NIL",line);
                     Lines.Add(line);
-                    // A NIL line ends the whole parse here: later lines are skipped and
-                    // ParseSuccess stays false.
-                    return;
+                    // A NIL line is recorded as undefined and parsing moves on to the next line.
+                    continue;
                 }
                 var arrayStr = temp.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                 if (cloudAmountCodeTable.TryGetValueByString(arrayStr[0]) != null)
