@@ -39,6 +39,7 @@ namespace SigmetAirmet.ChunkDecoders.Base
         /// <summary>
         /// Parser result for setting error if is null.
         /// </summary>
+        [ThreadStatic]
         protected static SigmetAirmetResultParser Result;
 
         /// <summary>
@@ -106,8 +107,9 @@ namespace SigmetAirmet.ChunkDecoders.Base
         /// <returns>Remain message.</returns>
         public string Parse(SigmetAirmetResultParser parserResult, string message)
         {
-            // Result is static, so it is shared by every decoder instance and each Parse
-            // overwrites it; decoders in the chain all write to the last result passed in.
+            // Result is thread-static, so it is shared by every decoder instance on the same thread
+            // and each Parse on that thread overwrites it; decoders in the chain all write to the
+            // last result passed in on their thread.
             Result = parserResult;
 
             // A parser keeps its first decoders, so rules left by a stop in an earlier message
