@@ -160,6 +160,10 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
                     var tokensAprxGroup = new[] { 7, 9, 12, 13 };
                     SetCoordinatesOfGroup(groupTokens, tokensAprxGroup);
                     break;
+                case LocationType.Coordinate:
+                    var tokensCoordinateNextGroup = new[] { 7, 9, 12, 13 };
+                    SetCoordinatesOfGroup(groupTokens, tokensCoordinateNextGroup);
+                    break;
             }
         }
 
