@@ -18,7 +18,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
         private static readonly string HeightUnitRegexPattern = @"((\d\d\d\d)(M))";
 
         private const string DescriptorRegexPattern = @"(TOP ABV|TOP|ABV)";
-        private const string FlValueGroupRegexPattern = @"(\d\d\d)";
+        private const string FlValueGroupRegexPattern = @"(\d\d\d)(?!\d)";
         private const string HeightRegexPattern = @"(\d\d\d\d)";
 
         /// <summary>
@@ -38,6 +38,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
         private const int IndexOfFlValueOnUpLayer3 = 33;
         private const int IndexOfHeightOnUpLayer1 = 10;
         private const int IndexOfHeightOnUpLayer2 = 19;
+        private const int IndexOfHeightOnUpLayer3 = 35;
 
         protected override string GetBodyRegexString()
         {
@@ -84,6 +85,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.AirmetDecoders
             SetValueUpLayer(Groups[IndexOfFlValueOnUpLayer1].Value, IndexOfFlValueOnUpLayer1, decodedInfo);
             SetValueUpLayer(Groups[IndexOfFlValueOnUpLayer2].Value, IndexOfFlValueOnUpLayer2, decodedInfo);
             SetValueUpLayer(Groups[IndexOfFlValueOnUpLayer3].Value, IndexOfFlValueOnUpLayer3, decodedInfo);
+            SetValueUpLayer(Groups[IndexOfHeightOnUpLayer3].Value, IndexOfHeightOnUpLayer3, decodedInfo);
 
             // The same multiplicity check as for SIGMET extents.
             Rules.Add(() => VerticalLengthRules.AllVerticalLengthRules(Result, GroupMessage));

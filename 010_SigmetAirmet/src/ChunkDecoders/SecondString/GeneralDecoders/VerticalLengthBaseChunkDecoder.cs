@@ -19,6 +19,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
         private const int IndexOfFlValueOnUpLayer3 = 33;
         private const int IndexOfHeightOnUpLayer1 = 10;
         private const int IndexOfHeightOnUpLayer2 = 19;
+        private const int IndexOfHeightOnUpLayer3 = 35;
         /// <summary>
         /// Groups 40 and 42 hold the single-value forms: one flight level or one metre height with
         /// no slash.
@@ -72,6 +73,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.GeneralDecoders
                 IndexOfHeightOnDownLayer1 => Layer.Unit.M,
                 IndexOfHeightOnUpLayer1 => Layer.Unit.M,
                 IndexOfHeightOnUpLayer2 => Layer.Unit.M,
+                IndexOfHeightOnUpLayer3 => Layer.Unit.M,
                 IndexOfHeightOnDownLayer2 => Layer.Unit.M,
                 IndexOfHeightWhenSingleValue => Layer.Unit.M,
                 _ => Layer.Unit.NULL
