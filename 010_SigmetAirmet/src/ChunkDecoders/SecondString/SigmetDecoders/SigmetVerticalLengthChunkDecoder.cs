@@ -33,6 +33,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.SigmetDecoders
         private const int IndexOfFlValueOnUpLayer3 = 33;
         private const int IndexOfHeightOnUpLayer1 = 10;
         private const int IndexOfHeightOnUpLayer2 = 19;
+        private const int IndexOfHeightOnUpLayer3 = 35;
 
 
         protected override string GetBodyRegexString()
@@ -44,7 +45,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.SigmetDecoders
                 + "(((\\d\\d\\d\\d)/" + HeightUnitRegexPattern + ")"
                 + "|((SFC)/(" + FlGroupRegexPattern + "|" + HeightUnitRegexPattern + "))"
                 + "|(" + HeightUnitRegexPattern + @"/" + FlGroupRegexPattern + ")"
-                + "|(" + FlGroupRegexPattern + @"/((\d\d\d)|" + HeightUnitRegexPattern + "))"
+                + "|(" + FlGroupRegexPattern + @"/((\d\d\d)(?!\d)|" + HeightUnitRegexPattern + "))"
                 + "|(" + FlGroupRegexPattern + "|" + HeightUnitRegexPattern + "))";
         }
 
@@ -82,6 +83,7 @@ namespace SigmetAirmet.ChunkDecoders.SecondString.SigmetDecoders
 
             SetValueUpLayer(Groups[IndexOfHeightOnUpLayer1].Value, IndexOfHeightOnUpLayer1, entity);
             SetValueUpLayer(Groups[IndexOfHeightOnUpLayer2].Value, IndexOfHeightOnUpLayer2, entity);
+            SetValueUpLayer(Groups[IndexOfHeightOnUpLayer3].Value, IndexOfHeightOnUpLayer3, entity);
             SetValueUpLayer(Groups[IndexOfFlValueOnUpLayer1].Value, IndexOfFlValueOnUpLayer1, entity);
             SetValueUpLayer(Groups[IndexOfFlValueOnUpLayer2].Value, IndexOfFlValueOnUpLayer2, entity);
             SetValueUpLayer(Groups[IndexOfFlValueOnUpLayer3].Value, IndexOfFlValueOnUpLayer3, entity);
