@@ -19,7 +19,7 @@ namespace SigmetAirmet.Entity
         /// </summary>
         public string FullHeaderFirstWord
         {
-            get { return $"{HeaderType}{HeaderLocationOfMsg}{HeaderBulletinNumber}"; }
+            get { return $"{HeaderType}{HeaderLocationOfMsg}{HeaderBulletinNumber:D2}"; }
         }
 
         public int HeaderBulletinNumber { get; set; }
