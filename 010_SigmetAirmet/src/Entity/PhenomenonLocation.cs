@@ -14,7 +14,7 @@ namespace SigmetAirmet.Entity
 
         public List<Coordinate> Coordinates { get; set; } = new List<Coordinate>();
 
-        public LocationType Type { get; set; }
+        public LocationType Type { get; set; } = LocationType.Null;
 
         public bool IsWI { get; set; }
 
