@@ -51,7 +51,7 @@ namespace SigmetAirmet.Rules
         }
 
         /// <summary>
-        /// Both times are ddHHmm parsed into the current month, so a range spanning a month end,
+        /// Both times are ddHHmm parsed into the same 31-day month, so a range spanning a month end,
         /// e.g. 312300 to 010300, is reported as reversed.
         /// </summary>
         private static void CheckCnlMsgDatetime()
@@ -88,8 +88,8 @@ namespace SigmetAirmet.Rules
             try
             {
                 return DateTime.ParseExact(
-                    value.Trim(),
-                    "ddHHmm",
+                    "200001" + value.Trim(),
+                    "yyyyMMddHHmm",
                     CultureInfo.InvariantCulture,
                     DateTimeStyles.None);
             }
