@@ -103,9 +103,11 @@ namespace SigmetAirmet.Rules
             var timeFrom = validFrom.Value.TimeOfDay;
             var timeTo = validTo.Value.TimeOfDay;
             var timeObserved = observedOrPredictedTime.Value.TimeOfDay;
-            // Compares times of day only, so a validity period crossing midnight (e.g. 2200 to
-            // 0200) rejects every observation time.
-            if (timeObserved >= timeFrom && timeObserved <= timeTo) return;
+            // Compares times of day only; a validity period crossing midnight (e.g. 2200 to
+            // 0200) wraps, so times after the start or before the end are accepted.
+            if (timeFrom <= timeTo
+                    ? timeObserved >= timeFrom && timeObserved <= timeTo
+                    : timeObserved >= timeFrom || timeObserved <= timeTo) return;
             AddError(observationTime, ErrorCode.SigmetAirmetIncorrectFcstObsTime);
         }
 
