@@ -108,7 +108,7 @@ namespace Taf.Rules
         {
             // Base heights must strictly rise; equal heights such as two layers at 020 are an
             // error.
-            double val = 0.0;
+            double val = double.NegativeInfinity;
             foreach (CloudLayer item in _cloudLayers.Where(layer => int.TryParse(layer.BaseHeight, out _)))
             {
                 double num = Convert.ToDouble(item.BaseHeight);
