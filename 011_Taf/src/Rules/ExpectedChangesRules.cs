@@ -322,6 +322,7 @@ namespace Taf.Rules
                 // From here on the comparison uses the end of this group.
                 previousStart = change.PeriodOfChangesDatetime.To;
                 previousType = change.ChangesType;
+                previousChange = change;
             }
         }
 
