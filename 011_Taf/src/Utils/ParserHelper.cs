@@ -63,7 +63,7 @@ namespace Taf.Utils
             if (result.RemainingTaf.Trim().Last().ToString() == "=")
             {
                 result.RemainingTaf =
-                    result.RemainingTaf.Substring(0, result.RemainingTaf.Length - 1);
+                    result.RemainingTaf.TrimEnd().Substring(0, result.RemainingTaf.TrimEnd().Length - 1);
             }
         }
 
