@@ -73,10 +73,10 @@ namespace Gamet.Rules.SECN2
         {
             const string sfcStr = "SFC";
             const string sfcStr1 = "NIL";
-            // The range check needs heights to compare, so SFC, NIL or an empty WINDT list ends it
-            // here.
+            // The range check needs heights to compare, so SFC, NIL, an empty WINDT list or a WINDT
+            // height that is not a number ends it here.
             if (gametParserResult.FreezingLevelModel.SfcOrNil.Equals(sfcStr1) || gametParserResult.FreezingLevelModel.SfcOrNil.Equals(sfcStr) ||
-                gametParserResult.WindTModels.Count == 0)
+                gametParserResult.WindTModels.Count == 0 || gametParserResult.WindTModels.Any(u => !int.TryParse(u.Height, out _)))
                 return;
             var height = gametParserResult.FreezingLevelModel.Height;
             if (string.IsNullOrEmpty(height))
@@ -108,7 +108,6 @@ namespace Gamet.Rules.SECN2
                 }
             }
 
-            // int.Parse throws if any WINDT height is not numeric.
             var orderedList = windtList.OrderBy(x => int.Parse(x.Height)).ToList();
             if (windtList.Any(u => u.TemperaturePrefix == psStr))
             {
