@@ -87,7 +87,7 @@ namespace Metar.Rules
         {
             // Heights must rise strictly: for example 010 then 010 is an error. VV and layers
             // without a height are skipped.
-            var lastHeight = 0.0;
+            var lastHeight = double.NegativeInfinity;
             foreach (var layer in layers.Where(layer => layer.BaseHeight != null && layer.Amount != CloudLayer.CloudAmount.VV))
                 if (layer.BaseHeight.ActualValue > lastHeight)
                     lastHeight = layer.BaseHeight.ActualValue;
