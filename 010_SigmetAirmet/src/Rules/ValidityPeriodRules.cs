@@ -40,7 +40,7 @@ namespace SigmetAirmet.Rules
         {
             try
             {
-                return DateTime.ParseExact(value.Trim(), "ddHHmm", CultureInfo.InvariantCulture,
+                return DateTime.ParseExact("200001" + value.Trim(), "yyyyMMddHHmm", CultureInfo.InvariantCulture,
                     DateTimeStyles.None);
             }
             catch (FormatException)
