@@ -295,6 +295,28 @@ namespace Meteo.Tests.ClientSocketGUI
             Assert.AreEqual(text.Remove(12, 1), Editor.RichTextEdit.Text);
         }
 
+        /// <summary>
+        /// The selector of the SIGMET to cancel is not modal: closed without a choice while another
+        /// tab is shown, it takes away the cancellation's tab and leaves the one shown.
+        /// </summary>
+        [TestMethod]
+        public void SelectorClosedWithoutAChoiceRemovesTheCancellationTabOnly()
+        {
+            _servers.StartSwitch();
+            var from = DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour);
+            _servers.Receive($"WSRA31 RUKR {from:ddHHmm}\nUNKL SIGMET 1 VALID {from:ddHHmm}/{from.AddHours(4):ddHHmm} UNKL-\n" +
+                             "UNKL KRASNOYARSK FIR EMBD TS OBS N OF N60 TOP FL380 MOV E 20KMH NC=");
+            Open();
+            var draft = Tabs.SelectedTabPage;
+
+            Bar("SIGMET CNL UNKL").PerformClick();
+            WaitFor(() => Application.OpenForms.OfType<MsgSelectorWindow>().Any() && Tabs.SelectedTabPage.Text == "SIGMET CNL UNKL");
+            Tabs.SelectedTabPage = draft;
+            Application.OpenForms.OfType<MsgSelectorWindow>().Single().Close();
+
+            CollectionAssert.AreEqual(new[] { draft }, Tabs.TabPages.Cast<XtraTabPage>().ToArray());
+        }
+
         [TestMethod]
         public void MapCoordinatesAreInsertedAtTheCaret()
         {
@@ -507,6 +529,20 @@ namespace Meteo.Tests.ClientSocketGUI
             Assert.IsTrue(noticed);
             Assert.IsNotNull(Bar("METAR UNKL"));
             Assert.IsNull(Bar("SPECI UNKL"));
+        }
+
+        [TestMethod]
+        public void CategoryMovedIntoTheRootEntryIsAMenuOfItsOwn()
+        {
+            var list = Path.Combine(_folder, "MeteoData", "templates.pls");
+            var text = File.ReadAllText(list);
+            File.WriteAllText(list, System.Text.RegularExpressions.Regex.Replace(text, @"(<FileName>METAR / SPECI</FileName>\s*)<ParentId xsi:nil=""true"" />", "$1<ParentId>1</ParentId>"), Encoding.UTF8);
+            Assert.AreNotEqual(text, File.ReadAllText(list));
+
+            Open();
+
+            Assert.IsNotNull(Bar("METAR / SPECI"));
+            Assert.IsNotNull(Bar("METAR UNKL"));
         }
 
         [TestMethod]

@@ -407,6 +407,27 @@ namespace Meteo.Tests.ClientSocketGUI
                 string.Join(" ", Read<List<MsgTemplateDto2>>(Path.Combine(_folder, "templates.pls")).Select(x => x.FileName)));
         }
 
+        /// <summary>
+        /// An empty list takes a first category; the root entry, which holds no template, opens no
+        /// editor.
+        /// </summary>
+        [TestMethod]
+        public void TemplatesEditorAddsAFirstCategoryAndOpensNoEditorForTheRoot()
+        {
+            File.WriteAllText(Path.Combine(_folder, "templates.pls"), Xml(new List<MsgTemplateDto2>()), Encoding.Unicode);
+            var templates = Open(new Templates());
+            Find<TextEdit>(templates, "txtNewCategoryName").Text = "TAF";
+            Click(templates, "btnAddNode");
+            Assert.AreEqual(2, Find<TreeList>(templates, "treeTemplates").FindNodeByFieldValue("FileName", "TAF").GetValue("Id"));
+
+            WriteTemplates();
+            templates = Open(new Templates());
+            var tree = Find<TreeList>(templates, "treeTemplates");
+            tree.FocusedNode = tree.FindNodeByFieldValue("Id", 1);
+            ClickBar(templates, "Редактировать");
+            Assert.IsFalse(Application.OpenForms.OfType<Template>().Any());
+        }
+
         private void PrepareList(string fileName, string xml) => File.WriteAllText(Path.Combine(_folder, fileName), xml, Encoding.Unicode);
 
         /// <summary>

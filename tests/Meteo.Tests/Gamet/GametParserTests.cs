@@ -134,6 +134,7 @@ namespace Meteo.Tests.Gamet
 
         [DataTestMethod]
         [DataRow("DD1200", "DD1300", ErrorCode.GametHeaderSecondStringInvalidRange, "DD0600/DD1300")]
+        [DataRow("DD0500|UNKL GAMET VALID DD0600/DD1200", "DD0500 AAA|UNKL GAMET AMD VALID DD0600/DD1300", ErrorCode.GametHeaderSecondStringInvalidRange, "DD0600/DD1300")]
         [DataRow("DD0600/DD1200", "DD0600/1200", ErrorCode.GametHeaderSecondStringPeriodInvalid, "DD0600/1200")]
         [DataRow("SFC WIND: 06/09", "SFC WIND: 05/09", ErrorCode.GametGroupPeriodInvalid, "05/09")]
         [DataRow("SFC WIND: 06/09", "SFC WIND: 09/06", ErrorCode.GametIncorrectRangeHours, "09/06")]

@@ -149,6 +149,7 @@ namespace Meteo.Tests.Metar
         [DataRow("Q1013", "Q////")]
         [DataRow("-SHRA", "TS")]
         [DataRow("RESHRA", "RESHRA WS R29")]
+        [DataRow("BKN015CB", "BKN000 BKN015CB")]
         public void CorrectVariantsGiveNoError(string fragment, string replacement)
         {
             Assert.IsTrue(Good.Contains(fragment), fragment);

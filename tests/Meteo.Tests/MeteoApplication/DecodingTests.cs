@@ -38,5 +38,24 @@ namespace Meteo.Tests.MeteoApplication
             StringAssert.Contains(decoded, "Приземный ветер: между 12.00 и 14.00 UTC  310 град., 18 м/с.");
             StringAssert.Contains(decoded, "циклон с давлением 1004 гектопаскаля");
         }
+
+        /// <summary>
+        /// Groups that once vanished from the text: an eastern longitude, a mountain wave with one
+        /// level, the rear of an anticyclone in Latin letters, and a cloud layer after a NIL line.
+        /// </summary>
+        [TestMethod]
+        public void Gamet_DecodesEveryGroupOfTheBulletin()
+        {
+            var text = MessageParserTests.Fill(MessageParserTests.Gamet).Replace("N OF N55", "E OF E040")
+                .Replace("PSYS: 12 L 1004 HPA N5530 E03730 MOV NE 25KMH WKN", "PSYS: REAR PART OF H")
+                .Replace("CLD: BKN SC", "CLD: 12/15 NIL\n15/18 BKN SC").Replace("\n", "\r\r\n");
+
+            var decoded = GametParser.CreateString(GametParser.Parse(text, out List<string> _));
+
+            StringAssert.Contains(decoded, "дымка к востоку 40 градусов восточной долготы");
+            StringAssert.Contains(decoded, "Горные волны: умеренный");
+            StringAssert.Contains(decoded, "Синоптическая ситуация: тыловая часть антициклона");
+            StringAssert.Contains(decoded, "между 15.00 и 18.00 UTC значительные слоисто-кучевые");
+        }
     }
 }

@@ -87,6 +87,28 @@ namespace Meteo.Tests.SigmetAirmet
             Assert.AreEqual(50, result.DecodedInfo.VerticalLength.DownLayer.HeightValue);
         }
 
+        /// <summary>
+        /// Valid variants once read wrongly: a top in metres after a flight level (the first three
+        /// digits were taken for a level), and an observation after the start of a validity period
+        /// that crosses midnight.
+        /// </summary>
+        [TestMethod]
+        public void MetreTopAndValidityOverMidnightAreRead()
+        {
+            foreach (var result in new[] { Parse("S", " TOP FL350", " TOP FL300/9000M"), Parse("A", "FL050/100", "FL050/3000M") })
+            {
+                Assert.AreEqual(0, result.Errors.Count, string.Join(", ", result.Errors.Select(e => e.Code)));
+                Assert.AreEqual(global::SigmetAirmet.Entity.Layer.Unit.M, result.DecodedInfo.VerticalLength.UpLayer.HeightUnit);
+            }
+
+            var tomorrow = DateTime.UtcNow.AddDays(1).ToString("dd");
+            var overMidnight = Sigmet.Replace("DD1100/DD1500", "DD2200/" + tomorrow + "0200").Replace("RUKR DD1100", "RUKR DD2200")
+                .Replace("AT 1100Z", "AT 2300Z");
+            var midnightResult = new SigmetParser().Parse(Today(overMidnight));
+
+            Assert.AreEqual(0, midnightResult.Errors.Count, string.Join(", ", midnightResult.Errors.Select(e => e.Code)));
+        }
+
         [DataTestMethod]
         [DataRow("CS", "3", "2", "DD1300", "DD1100/DD1500")]
         [DataRow("CA", "2", "1", "DD1000", "DD0800/DD1200")]

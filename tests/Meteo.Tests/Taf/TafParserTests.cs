@@ -100,6 +100,21 @@ namespace Meteo.Tests.Taf
             Assert.AreEqual("/////MPS", result.SurfaceWind.FullGroup);
         }
 
+        /// <summary>
+        /// Valid bulletins that once got an error: a line break after the final "=", a lowest layer
+        /// at 000, and a BECMG with wind after a TEMPO that is not the first change group.
+        /// </summary>
+        [DataTestMethod]
+        [DataRow(Header + Main + "=\n")]
+        [DataRow(Header + "TAF UNKL {d}0450Z {d}06/{d}15 24005MPS 0400 FG BKN000=")]
+        [DataRow(Header + Main + " TEMPO {d}06/{d}08 27015G20MPS TEMPO {d}08/{d}12 BKN010 BECMG {d}09/{d}11 30010MPS=")]
+        public void ValidVariantsHaveNoError(string message)
+        {
+            var result = Parse(message);
+
+            Assert.AreEqual(0, result.Errors.Count, Describe(result));
+        }
+
         [TestMethod]
         public void MissingHeaderIsReportedOnTheWholeText()
         {
