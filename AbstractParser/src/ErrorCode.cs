@@ -304,12 +304,8 @@ namespace AbstractParser
         GametIncorrectFirstSymbol = 114,
         [Description("Данный символ может быть только N или W, или E либо должен быть свободный формат")]
         GametIncorrectSecondSymbol = 115,
-        /// <summary>
-        /// Besides Latin letters, this identifier contains a Cyrillic "С" in "Сombination".
-        /// Reflection or text lookups by name must use that exact character.
-        /// </summary>
         [Description("Некорректное сочетание символов(возможные варианты: N OF N,S OF N,W OF W, W OF E,E OF W")]
-        GametIncorrectСombination = 116,
+        GametIncorrectCombination = 116,
         /// <summary>
         /// Latitude is at most 90 and two digits, for example N 55. Longitude, in code 118, is at
         /// most 180 and three digits, for example E 092.
@@ -503,19 +499,14 @@ namespace AbstractParser
         [Description("Пересечение либо повторение суб-районов в группе")]
         GametSubLocationIntersection = 194,
         /// <summary>
-        /// The formats in the description use Cyrillic letters, for example С, А, П, Р. Codes 196
-        /// and 197 have a Cyrillic "С" inside their identifiers too.
+        /// The formats in the description use Cyrillic letters, for example С, А, П, Р.
         /// </summary>
         [Description("Отсутствует указатель сообщения не соответствует формату <С(А|П)Р(С|А)xх> или")]
         MetarHeaderPointerInvalidOrNotFound = 195,
-        /// <summary>
-        /// "Сommunication" and "Сenter" here start with Cyrillic "С", unlike code 496. Lookups by
-        /// name must match this exactly.
-        /// </summary>
         [Description("Отсутствует указатель центра связи")]
-        MetarHeaderСommunicationСenterNotFound = 196,
+        MetarHeaderCommunicationCenterNotFound = 196,
         [Description("Указатель центра связи не соответствует формату <КРЕМ>")]
-        MetarHeaderСommunicationСenterInvalid = 197,
+        MetarHeaderCommunicationCenterInvalid = 197,
         [Description("Отсутствуют дата и время выпуска сообщения")]
         MetarHeaderDateTimeNotFound = 198,
         [Description("Дата и время выпуска сообщения не соответствует формату <ДДЧЧММ>")]
@@ -850,9 +841,9 @@ namespace AbstractParser
         [Description("Указатель сообщения не соответствует формату <Ф(Ц|Т)РА1х>")]
         TafHeaderPointerInvalidFormat = 329,
         [Description("Отсутствует указатель центра связи")]
-        TafHeaderСommunicationСenterNotFound = 330,
+        TafHeaderCommunicationCenterNotFound = 330,
         [Description("Указатель центра связи не соответствует формату <КРЕМ>")]
-        TafHeaderСommunicationСenterInvalidFormat = 331,
+        TafHeaderCommunicationCenterInvalidFormat = 331,
         [Description("Отсутствует дата и время выпуска сообщения")]
         TafHeaderDateTimeNotFound = 332,
         [Description("Дата и время выпуска сообщения не соответствует формату <ДДЧЧММ>")]

@@ -24,7 +24,7 @@ namespace Metar
             new List<MetarChunkDecoder>
             {
                 new HeaderChunkDecoder(),
-                new HeaderСommunicationСenterChunkDecoder(),
+                new HeaderCommunicationCenterChunkDecoder(),
                 new HeaderDateTimeChunkDecoder(),
                 new HeaderCorrectionMarkChunkDecoder(),
                 new ReportTypeChunkDecoder(),

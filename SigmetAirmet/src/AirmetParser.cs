@@ -68,21 +68,21 @@ namespace SigmetAirmet
 
         private void ExecuteParsing()
         {
-            IterateChunkСhain(_firstChunkDecoder, _message);
+            IterateChunkChain(_firstChunkDecoder, _message);
         }
 
         /// <summary>
         /// Each decoder returns the text left after its segment, and that remainder feeds the next
         /// decoder until NextChunk is null.
         /// </summary>
-        private AirmetParser IterateChunkСhain(
+        private AirmetParser IterateChunkChain(
             IChunkDecoder<SigmetAirmetResultParser> decoder,
             string message)
         {
             var msg = decoder.Parse(_result, message);
             if (decoder.NextChunk != null)
             {
-                IterateChunkСhain(decoder.NextChunk, msg);
+                IterateChunkChain(decoder.NextChunk, msg);
             }
 
             return this;

@@ -66,21 +66,21 @@ namespace SigmetAirmet
 
         private void ExecuteParsing()
         {
-            IterateChunkСhain(_firstChunkDecoder, _message);
+            IterateChunkChain(_firstChunkDecoder, _message);
         }
 
         /// <summary>
         /// Recursion depth equals the chain length; each step passes on the remainder returned by
         /// the previous decoder.
         /// </summary>
-        private void IterateChunkСhain(
+        private void IterateChunkChain(
             IChunkDecoder<SigmetAirmetResultParser> decoder,
             string message)
         {
             var msg = decoder.Parse(_result, message);
             if (decoder.NextChunk != null)
             {
-                IterateChunkСhain(decoder.NextChunk, msg);
+                IterateChunkChain(decoder.NextChunk, msg);
             }
         }
 

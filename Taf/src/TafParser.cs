@@ -27,7 +27,7 @@ namespace Taf
         private readonly List<TafChunkDecoder> _decoderChain = new List<TafChunkDecoder>
         {
             new HeaderTypeChunkDecoder(),
-            new HeaderСommunicationСenterChunkDecoder(),
+            new HeaderCommunicationCenterChunkDecoder(),
             new HeaderDateTimeChunkDecoder(),
             new HeaderCorrectionMarkChunkDecoder(),
             new ReportTypeChunkDecoder(),

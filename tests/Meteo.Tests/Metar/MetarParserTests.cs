@@ -160,7 +160,7 @@ namespace Meteo.Tests.Metar
 
         [DataTestMethod]
         [DataRow("КРЕМ", "КРАБ", ErrorCode.InvalidCombinationDpcAndIcao, "UNKL", 25)]
-        [DataRow("КРЕМ", "КРЕ", ErrorCode.MetarHeaderСommunicationСenterInvalid, "КРЕ", 7)]
+        [DataRow("КРЕМ", "КРЕ", ErrorCode.MetarHeaderCommunicationCenterInvalid, "КРЕ", 7)]
         [DataRow("DD1100\n", "DD1100 ЦЦХ\n", ErrorCode.TafCorrectionMarkInvalidFormat, "ЦЦХ", 19)]
         [DataRow("METAR ", "", ErrorCode.MetarTypeNotFound, "", 0)]
         [DataRow("UNKL", "UNXX", ErrorCode.IcaoIndexInvalidValue, "UNXX", 25)]

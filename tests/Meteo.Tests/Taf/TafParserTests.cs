@@ -123,7 +123,7 @@ namespace Meteo.Tests.Taf
 
         [DataTestMethod]
         [DataRow("ФЦРА111 КРЕМ {d}0500\n" + Main + "=", ErrorCode.TafHeaderPointerInvalidFormat, "ФЦРА111")]
-        [DataRow("ФЦРА11 КРЕ {d}0500\n" + Main + "=", ErrorCode.TafHeaderСommunicationСenterNotFound, " КРЕ")]
+        [DataRow("ФЦРА11 КРЕ {d}0500\n" + Main + "=", ErrorCode.TafHeaderCommunicationCenterNotFound, " КРЕ")]
         [DataRow("ФЦРА11 КРЕМ {d}0599\n" + Main + "=", ErrorCode.TafHeaderDateTimeInvalidFormat, "{d}0599")]
         [DataRow("ФЦРА11 КРЕМ {d}0500 ЖЖЖ\n" + Main + "=", ErrorCode.TafCorrectionMarkInvalidFormat, " ЖЖЖ")]
         [DataRow(Header + "TAF AMD UNKL {d}0450Z {d}06/{d}15 24005MPS 9999 SCT020=", ErrorCode.TafCorrectionMarkNotFound, "TAF AMD")]

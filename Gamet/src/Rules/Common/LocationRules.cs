@@ -114,7 +114,7 @@ namespace Gamet.Rules.Common
             }
 
             gametParserResult.Errors.Add(new ErrorInfo(errorCode, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode),
-                ErrorCode.GametIncorrectСombination));
+                ErrorCode.GametIncorrectCombination));
         }
 
         private static void ValueRule(ParserResult gametParserResult, string groupString, LocationModel location)

@@ -4,9 +4,9 @@ using Taf.ChunkDecoder.Base;
 
 namespace Taf.ChunkDecoder
 {
-    public class HeaderСommunicationСenterChunkDecoder : TafChunkDecoder
+    public class HeaderCommunicationCenterChunkDecoder : TafChunkDecoder
     {
-        private const int IndexOfСommunicationСenter = 3;
+        private const int IndexOfCommunicationCenter = 3;
 
         protected override string GetRegex()
         {
@@ -25,15 +25,15 @@ namespace Taf.ChunkDecoder
                     return;
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafHeaderСommunicationСenterNotFound);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.TafHeaderCommunicationCenterNotFound);
                 }
 
                 return;
             }  
             
-            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafHeaderСommunicationСenterInvalidFormat, remainingTaf);
+            CheckRemainMsgBeforeGroup(groupMsg, ErrorCode.TafHeaderCommunicationCenterInvalidFormat, remainingTaf);
 
-            Result.HeaderCommunicationCenter = groupMsg[IndexOfСommunicationСenter].Value;
+            Result.HeaderCommunicationCenter = groupMsg[IndexOfCommunicationCenter].Value;
         }
     }
 }

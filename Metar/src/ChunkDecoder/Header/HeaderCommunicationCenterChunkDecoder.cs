@@ -7,9 +7,9 @@ namespace Metar.ChunkDecoder.Header
 
     using Abstract;
 
-    public class HeaderСommunicationСenterChunkDecoder : MetarChunkDecoder
+    public class HeaderCommunicationCenterChunkDecoder : MetarChunkDecoder
     {
-        private const int IndexOfСommunicationСenter = 3;
+        private const int IndexOfCommunicationCenter = 3;
 
         /// <summary>
         /// The match takes one to four capital Cyrillic letters plus the space after them.
@@ -37,7 +37,7 @@ namespace Metar.ChunkDecoder.Header
 
                 if (Result.LastErrorInfo == null)
                 {
-                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.MetarHeaderСommunicationСenterNotFound, true);
+                    Result.LastErrorInfo = new LastErrorInfo(ErrorCode.MetarHeaderCommunicationCenterNotFound, true);
                 }
 
                 return;
@@ -47,19 +47,19 @@ namespace Metar.ChunkDecoder.Header
             // can match.
             Result.RemainingMetar = " " + Result.RemainingMetar;
 
-            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarHeaderСommunicationСenterInvalid);
+            CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.MetarHeaderCommunicationCenterInvalid);
 
-            Result.HeaderCommunicationCenter = groupTokens[IndexOfСommunicationСenter].Value;
+            Result.HeaderCommunicationCenter = groupTokens[IndexOfCommunicationCenter].Value;
             CheckCenter();
         }
 
         private void CheckCenter()
         {
             // The pattern lets one to three letters through. They are rejected here, and parsing
-            // stops with MetarHeaderСommunicationСenterInvalid.
+            // stops with MetarHeaderCommunicationCenterInvalid.
             if (Result.HeaderCommunicationCenter.Length != 4)
             {
-                AddError(Result.HeaderCommunicationCenter, ErrorCode.MetarHeaderСommunicationСenterInvalid);
+                AddError(Result.HeaderCommunicationCenter, ErrorCode.MetarHeaderCommunicationCenterInvalid);
             }
         }
         private void AddError(string text, ErrorCode code)
