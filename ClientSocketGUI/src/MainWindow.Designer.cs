@@ -454,7 +454,7 @@ namespace ClientSocketGUI
             this.barButtonAirepIndexes.Caption = "Замены индексов AIREP";
             this.barButtonAirepIndexes.Id = 78;
             this.barButtonAirepIndexes.Name = "barButtonAirepIndexes";
-            this.barButtonAirepIndexes.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonAirmetIndexes_ItemClick);
+            this.barButtonAirepIndexes.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonAirepIndexes_ItemClick);
             // 
             // barBtnSigmetRegions
             // 

@@ -521,7 +521,7 @@ namespace ClientSocketGUI
             formGametRegions.Show();
         }
         
-        private void barButtonAirmetIndexes_ItemClick(object sender, ItemClickEventArgs e)
+        private void barButtonAirepIndexes_ItemClick(object sender, ItemClickEventArgs e)
         {
             var formAirepIndexesGridWindow = new AirepIndexesGridWindow ();
             formAirepIndexesGridWindow.Show();
@@ -669,9 +669,9 @@ namespace ClientSocketGUI
                     Name = "FlightRulesReportGrid"
                 };
 
-                var miscMessageGridPageContent = new VisualFlightRulesReportGridControl();
+                var flightRulesReportGrid = new VisualFlightRulesReportGridControl();
                 
-                page.Controls.Add(miscMessageGridPageContent);
+                page.Controls.Add(flightRulesReportGrid);
 
                 xtraTabControlMain.TabPages.Add(page);
                 SelectTabPage(page);

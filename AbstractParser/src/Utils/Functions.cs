@@ -17,7 +17,7 @@ namespace AbstractParser.Utils
             var currentDate = currentTime ?? DateTime.UtcNow;
             // Throws FormatException when dateStr does not fit the format.
             var forecastDate = DateTime.ParseExact(dateStr, format, CultureInfo.InvariantCulture);
-            var isGoingNextMonth = false;
+            var movedToPreviousMonth = false;
             DateTime resultDate;
             try
             {
@@ -40,11 +40,11 @@ namespace AbstractParser.Utils
                     forecastDate.Hour,
                     forecastDate.Minute,
                     0);
-                isGoingNextMonth = true;
+                movedToPreviousMonth = true;
             }
             // Month boundaries are adjusted only when the parsed day differs from today and the
             // relative day is today.
-            if (!isGoingNextMonth && relativeDateStr != null && currentDate.Day != resultDate.Day)
+            if (!movedToPreviousMonth && relativeDateStr != null && currentDate.Day != resultDate.Day)
             {
                 var relativeDay = int.Parse(relativeDateStr.Substring(0, 2));
                 if ((resultDate.Day != relativeDay) && (relativeDay == currentDate.Day))

@@ -44,8 +44,8 @@ namespace AerodromeWarnings.Rules
 
 		private static void WindMaxRule(ParserResult result, string groupString, string windMaxSpeed, string windSpeed)
 		{
-			var index = $"{windSpeed}MPS MAX{windMaxSpeed}";
-			var index1 = result.RawMessage.CalculateIndex(groupString, index);
+			var text = $"{windSpeed}MPS MAX{windMaxSpeed}";
+			var index = result.RawMessage.CalculateIndex(groupString, text);
 
 			var windSpeedToInt = int.Parse(windSpeed);
 			var windMaxSpeedToInt = int.Parse(windMaxSpeed);
@@ -54,21 +54,21 @@ namespace AerodromeWarnings.Rules
 			// a gap of 2, below 5.
 			if (windSpeedToInt > windMaxSpeedToInt)
 			{
-				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.WindSpeedMoreThanMaxWindSpeedPhenomenonValue));
+				result.Errors.Add(new ErrorInfo(text, index, ErrorCode.WindSpeedMoreThanMaxWindSpeedPhenomenonValue));
 
 				return;
 			}
 			
 			if (windMaxSpeedToInt - windSpeedToInt < MinPossibleDifference)
 			{
-				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.InvalidWindAndRush));
+				result.Errors.Add(new ErrorInfo(text, index, ErrorCode.InvalidWindAndRush));
 				return;
 			}
 
 			// At least one speed must reach 15. Example: 8MPS MAX14 fails this check.
 			if (windMaxSpeedToInt < MinBottomBoundaryForBothSpeeds && windSpeedToInt < MinBottomBoundaryForBothSpeeds)
 			{
-				result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.SurfaceWindSpeedAndRushWindLessThan15));
+				result.Errors.Add(new ErrorInfo(text, index, ErrorCode.SurfaceWindSpeedAndRushWindLessThan15));
 			}
 		}
 		
@@ -80,10 +80,10 @@ namespace AerodromeWarnings.Rules
 				return;
 			}
 			
-			var index = $"MS{ms} DEG MNM{mnm}";
+			var text = $"MS{ms} DEG MNM{mnm}";
 			
-			var index1 = result.RawMessage.CalculateIndex(groupString, index);
-			result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.MsMoreThanMnmPhenomenonValue));
+			var index = result.RawMessage.CalculateIndex(groupString, text);
+			result.Errors.Add(new ErrorInfo(text, index, ErrorCode.MsMoreThanMnmPhenomenonValue));
 		}
 		
 		private static void PsAndMaxRule(ParserResult result, string groupString, string ps, string max)
@@ -94,10 +94,10 @@ namespace AerodromeWarnings.Rules
 			}
 			
 			// Error text is written as in the message, e.g. "PS35 DEG MAX30", so it can be located.
-			var index = $"PS{ps} DEG MAX{max}";
+			var text = $"PS{ps} DEG MAX{max}";
 			
-			var index1 = result.RawMessage.CalculateIndex(groupString, index);
-			result.Errors.Add(new ErrorInfo(index, index1, ErrorCode.PsMoreThanMaxPhenomenonValue));
+			var index = result.RawMessage.CalculateIndex(groupString, text);
+			result.Errors.Add(new ErrorInfo(text, index, ErrorCode.PsMoreThanMaxPhenomenonValue));
 		}
 	}
 }

@@ -26,9 +26,9 @@ namespace ClientSocketGUI.Extensions
         /// For example "0600" and "1200" give "0600/1200 " with a trailing space, or an empty
         /// string.
         /// </summary>
-        public static string TimeRangeTextToInsert(this IConstructorForm member, bool isIncludeTimeRange, string timeFrom, string timeTo)
+        public static string TimeRangeTextToInsert(this IConstructorForm member, bool isWithoutTimeRange, string timeFrom, string timeTo)
         {
-            return !isIncludeTimeRange ? $"{timeFrom}/{timeTo} " : string.Empty;
+            return !isWithoutTimeRange ? $"{timeFrom}/{timeTo} " : string.Empty;
         }
     }
 }

@@ -166,10 +166,10 @@ namespace ClientSocketGUI.Utils
 
 		public static Tuple<List<string>, bool> ClearOldFiles()
 		{
-			var isDeleted = false;
-			var filesFilesForward = new List<FileInfo>();
-			var filesCreatedInUtcDate = Directory.GetFiles(Path.Combine(UserStorageHelper.GetUserDataPath(), Settings.Default.MessagesFolder));
-			foreach (var path in filesCreatedInUtcDate)
+			var deleteFailed = false;
+			var keptFiles = new List<FileInfo>();
+			var messageFiles = Directory.GetFiles(Path.Combine(UserStorageHelper.GetUserDataPath(), Settings.Default.MessagesFolder));
+			foreach (var path in messageFiles)
 			{
 				var file = new FileInfo(path);
 				var createTime = file.CreationTimeUtc;
@@ -183,18 +183,18 @@ namespace ClientSocketGUI.Utils
 					catch (Exception e)
 					{
 						System.Diagnostics.Trace.TraceError("Ошибка при удалении файла: " + path, e);
-						isDeleted = true;
+						deleteFailed = true;
 					}
 				}
 				else if (file.Length <= 50 * 1024) // 50Kb
 				{
-					filesFilesForward.Add(file);
+					keptFiles.Add(file);
 				}
 			}
 
 			return Tuple.Create(
-				filesFilesForward.OrderByDescending(x => x.CreationTimeUtc).Select(x => x.FullName).ToList(),
-				isDeleted);
+				keptFiles.OrderByDescending(x => x.CreationTimeUtc).Select(x => x.FullName).ToList(),
+				deleteFailed);
 		}
 
 		public static List<Message> LoadMessages(List<string> files)

@@ -99,7 +99,7 @@ namespace ClientSocketGUI.Utils
             // fields at fixed positions.
             textProcessed = textProcessed.Replace("\r", " ").Replace("\n", " ").Replace("  ", " ");
             var splittedText = textProcessed.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            string indexOfDataTime;
+            string timeGroup;
             var complexRecord = false;
 
             // Tested on the full text, header included.
@@ -116,7 +116,7 @@ namespace ClientSocketGUI.Utils
                 case MeteoType.Gamet:
                     // For these types the third body token is the time group. It is replaced below
                     // by the six digits with no suffix.
-                    indexOfDataTime = splittedText[2];
+                    timeGroup = splittedText[2];
                     complexRecord = true;
 
                     break;
@@ -128,10 +128,10 @@ namespace ClientSocketGUI.Utils
                     if (retTemp.Contains("TAF AMD"))
                         index = 7;
 
-                    indexOfDataTime = splittedText[index];
+                    timeGroup = splittedText[index];
                     // The new group gets a trailing "Z". Replace acts on every occurrence of the
                     // old token in the whole text, not just at its position.
-                    retTemp = text.Replace(indexOfDataTime, currentDayHourMinute + "Z");
+                    retTemp = text.Replace(timeGroup, currentDayHourMinute + "Z");
 
                     break;
                 default:
@@ -139,7 +139,7 @@ namespace ClientSocketGUI.Utils
             }
 
             if (complexRecord)
-                retTemp = retTemp.Replace(indexOfDataTime, currentDayHourMinute);
+                retTemp = retTemp.Replace(timeGroup, currentDayHourMinute);
 
             return retTemp;
         }

@@ -50,25 +50,25 @@ namespace Gamet.Rules.Common
 
         private static void CheckFirstSymbolRule(ParserResult gametParserResult, string groupString, LocationModel location)
         {
-            string value = location.FirstSymbol, errorCode = value;
+            string value = location.FirstSymbol, errorText = value;
             if (PossibleFirstSymbol.Contains(value))
             {
                 return;
             }
 
-            gametParserResult.Errors.Add(new ErrorInfo(errorCode, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode),
+            gametParserResult.Errors.Add(new ErrorInfo(errorText, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorText),
                 ErrorCode.GametIncorrectFirstSymbol));
         }
 
         private static void CheckSecondSymbolRule(ParserResult gametParserResult, string groupString, LocationModel location)
         {
-            string value = location.SecondSymbol, errorCode = value;
+            string value = location.SecondSymbol, errorText = value;
             if (PossibleSecondSymbol.Contains(value))
             {
                 return;
             }
 
-            gametParserResult.Errors.Add(new ErrorInfo(errorCode, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode),
+            gametParserResult.Errors.Add(new ErrorInfo(errorText, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorText),
                 ErrorCode.GametIncorrectSecondSymbol));
         }
 
@@ -106,14 +106,14 @@ namespace Gamet.Rules.Common
         {
             var firstSymbol = location.FirstSymbol;
             var secondSymbol = location.SecondSymbol;
-            var errorCode = $"{firstSymbol} OF {secondSymbol}";
+            var errorText = $"{firstSymbol} OF {secondSymbol}";
 
             if (PossibleCombinations.Contains(firstSymbol + secondSymbol))
             {
                 return;
             }
 
-            gametParserResult.Errors.Add(new ErrorInfo(errorCode, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode),
+            gametParserResult.Errors.Add(new ErrorInfo(errorText, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorText),
                 ErrorCode.GametIncorrectCombination));
         }
 
@@ -122,10 +122,10 @@ namespace Gamet.Rules.Common
             var secondSymbol = location.SecondSymbol;
 
             var value = location.Value;
-            var errorCode = value ?? string.Empty;
+            var errorText = value ?? string.Empty;
             if (value == null)
             {
-                gametParserResult.Errors.Add(new ErrorInfo(errorCode, -1, ErrorCode.MissingLongitudeOrLatitudeValue));
+                gametParserResult.Errors.Add(new ErrorInfo(errorText, -1, ErrorCode.MissingLongitudeOrLatitudeValue));
                 return;
             }
 
@@ -138,7 +138,7 @@ namespace Gamet.Rules.Common
                     return;
                 }
 
-                gametParserResult.Errors.Add(new ErrorInfo(errorCode, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode),
+                gametParserResult.Errors.Add(new ErrorInfo(errorText, gametParserResult.RawMessage.CalculateLastIndex(groupString, errorText),
                     ErrorCode.GametIncorrectN));
                 return;
             }
@@ -149,8 +149,8 @@ namespace Gamet.Rules.Common
                 return;
             }
 
-            var index = gametParserResult.RawMessage.CalculateLastIndex(groupString, errorCode);
-            gametParserResult.Errors.Add(new ErrorInfo(errorCode, index, ErrorCode.GametIncorrectW));
+            var index = gametParserResult.RawMessage.CalculateLastIndex(groupString, errorText);
+            gametParserResult.Errors.Add(new ErrorInfo(errorText, index, ErrorCode.GametIncorrectW));
         }
 
         private static void FreeFormatRule(ParserResult gametParserResult, string groupString, LocationModel location)

@@ -16,7 +16,7 @@ namespace Gamet.Rules.Common
             // the start.
             var valueFrom = timeModel.Range.From;
             var valueTo = timeModel.Range.To;
-            var errorCode = $"{valueFrom}/{valueTo}";
+            var errorText = $"{valueFrom}/{valueTo}";
             var parsedValueFrom = TimeRule.Rule(result, groupString, valueFrom, SpecificTimeFormat);
 
             var parsedValueTo = valueTo == "24"
@@ -32,7 +32,7 @@ namespace Gamet.Rules.Common
             // hours, e.g. 22/03 gives 5 and passes while 20/03 gives 7 and fails.
             if (parsedValueFrom >= parsedValueTo && parsedValueTo.Value.Hour + 24 - parsedValueFrom.Value.Hour > 6)
             {
-                result.Errors.Add(new ErrorInfo(errorCode, result.RawMessage.CalculateIndex(groupString, errorCode),
+                result.Errors.Add(new ErrorInfo(errorText, result.RawMessage.CalculateIndex(groupString, errorText),
                     ErrorCode.GametIncorrectRangeHours));
                 return;
             }
@@ -54,7 +54,7 @@ namespace Gamet.Rules.Common
                 return;
             }
 
-            result.Errors.Add(new ErrorInfo(errorCode, result.RawMessage.CalculateIndex(groupString, errorCode),
+            result.Errors.Add(new ErrorInfo(errorText, result.RawMessage.CalculateIndex(groupString, errorText),
                 ErrorCode.GametGroupPeriodInvalid));
         }
     }
