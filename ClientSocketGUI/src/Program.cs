@@ -59,9 +59,9 @@ namespace ClientSocketGUI
                 TopMostMessageBox.Show("Приложение уже запущено.");
                 return;
             }
-            ClientSocketGUI.Program.SetupCommonErrorHandling();
-            ClientSocketGUI.Program._instance = new Program();
-            ClientSocketGUI.Program._instance.SetupLocalization().HandleCopyRequiredFiles().UpgradeSettings().Run(args);
+            SetupCommonErrorHandling();
+            _instance = new Program();
+            _instance.SetupLocalization().HandleCopyRequiredFiles().UpgradeSettings().Run(args);
         }
 
         private Program SetupLocalization()
@@ -73,7 +73,7 @@ namespace ClientSocketGUI
 
         private static void SetupCommonErrorHandling()
         {
-            System.Windows.Forms.Application.ThreadException += new ThreadExceptionEventHandler(ClientSocketGUI.Program.MyCommonExceptionHandlingMethod);
+            System.Windows.Forms.Application.ThreadException += LogThreadException;
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
         }
 
@@ -88,7 +88,7 @@ namespace ClientSocketGUI
             return this;
         }
 
-        private static void MyCommonExceptionHandlingMethod(object sender, ThreadExceptionEventArgs t)
+        private static void LogThreadException(object sender, ThreadExceptionEventArgs t)
         {
             Trace.TraceError(t.Exception.ToString());
         }
@@ -96,14 +96,12 @@ namespace ClientSocketGUI
         private Program HandleCopyRequiredFiles()
         {
             try {
-                ClientSocketGUI.Program.CopyRequiredFiles();
-            } catch (DirectoryNotFoundException directoryNotFoundException1) {
-                DirectoryNotFoundException ex = directoryNotFoundException1;
+                CopyRequiredFiles();
+            } catch (DirectoryNotFoundException ex) {
                 Trace.TraceError(string.Concat("Ошибка при поиске директории с файлами, необходимыми для работы приложения: ", ex.Message));
                 TopMostMessageBox.Show("Произошла ошибка при поиске файлов, необходимых для работы приложения. ", Constants.FormTitle);
                 Environment.Exit(1);
-            } catch (Exception exception1) {
-                Exception ex = exception1;
+            } catch (Exception ex) {
                 Trace.TraceError(string.Format("Ошибка при копировании файлов, необходимых для работы приложения: {0}", ex));
                 TopMostMessageBox.Show("Произошла ошибка при поиске файлов, необходимых для работы приложения. Приложение может работать с ошибками. Рекомендуется обратиться к системному администратору.", Constants.FormTitle);
             }
@@ -178,8 +176,7 @@ namespace ClientSocketGUI
             if (!File.Exists(Path.Combine(Settings.Default.RoolFolder, Settings.Default.VipTemplatesFileName)) && Directory.Exists(Settings.Default.RoolFolder)) {
                 try {
                     File.Copy(fileInfo4.FullName, Path.Combine(Settings.Default.RoolFolder, fileInfo4.Name));
-                } catch (Exception exception1) {
-                    Exception exception = exception1;
+                } catch (Exception exception) {
                     Trace.TraceError(string.Format("File with templates of VIP messages cannot be copied. {0}", exception));
                 }
             }
@@ -187,9 +184,8 @@ namespace ClientSocketGUI
             if (!File.Exists(Path.Combine(Settings.Default.RoolFolder, Settings.Default.WarepTemplatesFileName)) && Directory.Exists(Settings.Default.RoolFolder)) {
                 try {
                     File.Copy(fileInfo5.FullName, Path.Combine(Settings.Default.RoolFolder, fileInfo5.Name));
-                } catch (Exception exception3) {
-                    Exception exception2 = exception3;
-                    Trace.TraceError(string.Format("File with templates of WAREP messages cannot be copied. {0}", exception2));
+                } catch (Exception exception) {
+                    Trace.TraceError(string.Format("File with templates of WAREP messages cannot be copied. {0}", exception));
                 }
             }
             FileInfo fileInfo6 = new FileInfo(Path.Combine(currentDirectory, Settings.Default.WarepStationIndexTemplatesFileName));
@@ -200,9 +196,8 @@ namespace ClientSocketGUI
             if (!File.Exists(Path.Combine(Settings.Default.RoolFolder, Settings.Default.TemplatesListFile)) && Directory.Exists(Settings.Default.RoolFolder)) {
                 try {
                     File.Copy(fileInfo7.FullName, Path.Combine(Settings.Default.RoolFolder, fileInfo7.Name));
-                } catch (Exception exception5) {
-                    Exception exception4 = exception5;
-                    Trace.TraceError(string.Format("File with order of templates cannot be copied. {0}", exception4));
+                } catch (Exception exception) {
+                    Trace.TraceError(string.Format("File with order of templates cannot be copied. {0}", exception));
                 }
             }
             if (string.IsNullOrEmpty(Settings.Default.MsgSoundFile) || !File.Exists(Settings.Default.MsgSoundFile)) {
@@ -211,19 +206,14 @@ namespace ClientSocketGUI
             if (Directory.Exists(Settings.Default.RoolFolder) && !Directory.Exists(Path.Combine(Settings.Default.RoolFolder, Settings.Default.TemplatesFolder))) {
                 try {
                     Directory.CreateDirectory(Path.Combine(Settings.Default.RoolFolder, Settings.Default.TemplatesFolder));
-                } catch (Exception exception7) {
-                    Exception exception6 = exception7;
-                    Trace.TraceError(string.Format("Templates directory cannot be created (or default templates cannot be copied). {0}", exception6));
+                } catch (Exception exception) {
+                    Trace.TraceError(string.Format("Templates directory cannot be created (or default templates cannot be copied). {0}", exception));
                 }
             }
             DirectoryInfo directoryInfo = new DirectoryInfo(Path.Combine(Settings.Default.RoolFolder, Settings.Default.TemplatesFolder));
-            if (!directoryInfo.GetFiles("*", SearchOption.TopDirectoryOnly).ToList().Where<FileInfo>(new Func<FileInfo, bool>((FileInfo x) => {
-                return x.Extension == ".tpl";
-            })).ToList().Any<FileInfo>()) {
+            if (!directoryInfo.GetFiles("*", SearchOption.TopDirectoryOnly).Any(x => x.Extension == ".tpl")) {
                 DirectoryInfo directoryInfo1 = new DirectoryInfo(Path.Combine(Environment.CurrentDirectory, Settings.Default.TemplatesFolder));
-                var fileInfos = directoryInfo1.GetFiles("*", SearchOption.TopDirectoryOnly).ToList().Where<FileInfo>(new Func<FileInfo, bool>((FileInfo x) => {
-                    return x.Extension == ".tpl";
-                })).ToList();
+                var fileInfos = directoryInfo1.GetFiles("*", SearchOption.TopDirectoryOnly).Where(x => x.Extension == ".tpl").ToList();
                 foreach (FileInfo templateFile in fileInfos) {
                     File.Copy(templateFile.FullName, Path.Combine(Settings.Default.RoolFolder, Settings.Default.TemplatesFolder, templateFile.Name));
                 }
