@@ -356,7 +356,7 @@ namespace ClientSocketGUI
             var editUserControl = GetCurrentMessageEditUserControl();
 
             // The AFTN address is editable only for channel 1. ResetChannel sets channel 2.
-            barAftnAddr.Enabled = Convert.ToInt32(barChannel.EditValue) == 1;
+            barAftnAddr.Enabled = Convert.ToInt32(barChannel.EditValue) == (int)SendChannel.Aftn;
             barBtnSaveMsg.Enabled = editUserControl != null && xtraTabControlMain.SelectedTabPageIndex != 0 && editUserControl.IsMessageChanged;
             barSpinFontSize.Enabled = editUserControl != null || xtraTabControlMain.SelectedTabPageIndex == 0;
             barChannel.Enabled = false;
@@ -404,7 +404,7 @@ namespace ClientSocketGUI
             // The handler is detached so that setting the channel in code does not run
             // barChannel_EditValueChanged.
             barChannel.EditValueChanged -= barChannel_EditValueChanged;
-            barChannel.EditValue = 2;//UNIMAS
+            barChannel.EditValue = (int)SendChannel.Distribute;//UNIMAS
             barChannel.EditValueChanged += barChannel_EditValueChanged;
         }
 

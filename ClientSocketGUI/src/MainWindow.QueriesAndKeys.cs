@@ -315,7 +315,7 @@ namespace ClientSocketGUI
 
             // Only one of the two channel branches runs, because the channel value is not changed
             // inside either branch.
-            if (Convert.ToInt32(barChannel.EditValue) == 1)
+            if (Convert.ToInt32(barChannel.EditValue) == (int)SendChannel.Aftn)
             {
                 _disableEditing = false;
 
@@ -349,7 +349,7 @@ namespace ClientSocketGUI
                 _disableEditing = true;
             }
 
-            if (Convert.ToInt32(barChannel.EditValue) == 2)
+            if (Convert.ToInt32(barChannel.EditValue) == (int)SendChannel.Distribute)
             {
                 _disableEditing = false;
 
