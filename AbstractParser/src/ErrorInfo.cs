@@ -28,7 +28,7 @@ namespace AbstractParser
         /// <summary>
         /// -1 marks an error with no position in the message.
         /// </summary>
-        public ErrorInfo(string text, ErrorCode code) : this(text, -1, code)
+        public ErrorInfo(string text, ErrorCode code) : this(text, Utils.Constants.WithoutIndex, code)
         {
         }
 

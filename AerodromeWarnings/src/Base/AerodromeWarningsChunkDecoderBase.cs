@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using AbstractParser;
+using AbstractParser.Utils;
 using AbstractParser.ChunkDecoder;
 
 // ReSharper disable once CheckNamespace
@@ -135,12 +136,12 @@ namespace AerodromeWarnings.Base
 				}
 				else
 				{
-					Result.Errors.Add(new ErrorInfo(string.Empty, -1, code));
+					Result.Errors.Add(new ErrorInfo(string.Empty, Constants.WithoutIndex, code));
 				}
 			}
 
 			// Thrown for optional groups too; the parser decides whether parsing goes on.
-			throw new ParserStopException(new ErrorInfo(message, -1, code));
+			throw new ParserStopException(new ErrorInfo(message, Constants.WithoutIndex, code));
 		}
 
 		/// <summary>

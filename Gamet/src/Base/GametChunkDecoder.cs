@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using AbstractParser;
+using AbstractParser.Utils;
 using AbstractParser.ChunkDecoder;
 using AbstractParser.Extensions;
 using Gamet.ChunkDecoders.Common;
@@ -142,7 +143,7 @@ namespace Gamet.Base
             }
             else if (result.Groups[NotRecognizedPartBeforeIdIndex].Value.Length == 0 && Result.LastErrorInfoIsRequired && HasId)
             {
-                Result.Errors.Add(new ErrorInfo(string.Empty, -1, Result.LastErrorInfo.Code));
+                Result.Errors.Add(new ErrorInfo(string.Empty, Constants.WithoutIndex, Result.LastErrorInfo.Code));
                 Result.LastErrorInfo = null;
             }
             if (HasId)
@@ -162,7 +163,7 @@ namespace Gamet.Base
             // evaluates both sides on booleans.
             if (Result.LastErrorInfoIsRequired & isRequired)
             {
-                Result.Errors.Add(new ErrorInfo(string.Empty, -1, code));
+                Result.Errors.Add(new ErrorInfo(string.Empty, Constants.WithoutIndex, code));
             }
 
             // A pending required error is never replaced, so the first missing required group

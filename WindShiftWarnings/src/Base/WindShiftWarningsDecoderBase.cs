@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using AbstractParser;
+using AbstractParser.Utils;
 using AbstractParser.ChunkDecoder;
 
 namespace WindShiftWarnings.Base
@@ -110,13 +111,13 @@ namespace WindShiftWarnings.Base
                 }
                 else
                 {
-                    Result.Errors.Add(new ErrorInfo(string.Empty, -1, code));
+                    Result.Errors.Add(new ErrorInfo(string.Empty, Constants.WithoutIndex, code));
                 }
             }
 
             // The exception is thrown even for optional pieces. The catching code decides whether
             // parsing continues.
-            throw new ParserStopException(new ErrorInfo(message, -1, code));
+            throw new ParserStopException(new ErrorInfo(message, Constants.WithoutIndex, code));
         }
 
         protected void Validate()

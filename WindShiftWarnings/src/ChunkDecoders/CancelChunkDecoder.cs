@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using AbstractParser;
+using AbstractParser.Utils;
 using AbstractParser.ChunkDecoder;
 using AbstractParser.Extensions;
 using WindShiftWarnings.Base;
@@ -47,7 +48,7 @@ namespace WindShiftWarnings.ChunkDecoders
 
             // UserCode stop skips the phenomenon decoders and the whole-message rules; the text
             // left over goes to the finishing decoder.
-            throw new ParserStopException(new ErrorInfo(RemainMessage, -1, ErrorCode.UserCode));
+            throw new ParserStopException(new ErrorInfo(RemainMessage, Constants.WithoutIndex, ErrorCode.UserCode));
         }
     }
 }

@@ -1,4 +1,5 @@
 using AbstractParser;
+using AbstractParser.Utils;
 using AbstractParser.Extensions;
 using Gamet.Entities;
 using Gamet.Utils;
@@ -125,7 +126,7 @@ namespace Gamet.Rules.Common
             var errorText = value ?? string.Empty;
             if (value == null)
             {
-                gametParserResult.Errors.Add(new ErrorInfo(errorText, -1, ErrorCode.MissingLongitudeOrLatitudeValue));
+                gametParserResult.Errors.Add(new ErrorInfo(errorText, Constants.WithoutIndex, ErrorCode.MissingLongitudeOrLatitudeValue));
                 return;
             }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AbstractParser;
+using AbstractParser.Utils;
 using AbstractParser.Extensions;
 using AbstractParser.Rules;
 using Gamet.Entities;
@@ -71,7 +72,7 @@ namespace Gamet.Rules.SECN2
                 if (!gametParserResult.WindTModels.Any(u => int.TryParse(u.Height, out var height) && height == sfcHeight.Key))
                 {
                     // Missing heights have no text to point at, so the index is -1.
-                    gametParserResult.Errors.Add(new ErrorInfo(string.Empty, -1, sfcHeight.Value));
+                    gametParserResult.Errors.Add(new ErrorInfo(string.Empty, Constants.WithoutIndex, sfcHeight.Value));
                 }
             }
             
