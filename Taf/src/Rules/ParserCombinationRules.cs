@@ -681,7 +681,7 @@ namespace Taf.Rules
 
             // Blowing phenomena need a mean wind of at least 6. Drifting snow and sand need at
             // least 5. A mean speed that is not a number ("//") is not checked here or below.
-            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var speed) || speed >= 6)
+            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var speed) || speed >= MinSpeedOfSfcWind)
             {
                 return;
             }
@@ -750,7 +750,7 @@ namespace Taf.Rules
 
             // No error is reported only when wind is 6 or more and visibility is below 9999.
             // Either condition failing flags BLSN.
-            if (wind >= 6 && visibility < 9999)
+            if (wind >= MinSpeedOfSfcWind && visibility < 9999)
             {
                 return;
             }
@@ -777,7 +777,7 @@ namespace Taf.Rules
             var visibility = Convert.ToInt32(_parserResult.Visibility.ActualVisibility);
 
             // BLDU is accepted only with wind of 6 or more and visibility of 5000 or less.
-            if (wind >= 6 && visibility <= 5000)
+            if (wind >= MinSpeedOfSfcWind && visibility <= 5000)
             {
                 return;
             }
@@ -799,7 +799,7 @@ namespace Taf.Rules
                 return;
             }
 
-            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var speed) || speed >= 6)
+            if (!int.TryParse(_parserResult.SurfaceWind.MeanSpeed, out var speed) || speed >= MinSpeedOfSfcWind)
             {
                 return;
             }

@@ -134,7 +134,7 @@ namespace Gamet.Rules.Common
             {
                 // Latitude value must be exactly two digits below 90, e.g. "45"; int.Parse throws
                 // on non-digit text.
-                if (value.Length == 2 && int.Parse(value) < NMaxValue)
+                if (value.Length == NLength && int.Parse(value) < NMaxValue)
                 {
                     return;
                 }
@@ -145,7 +145,7 @@ namespace Gamet.Rules.Common
             }
 
             // Any second letter other than N needs exactly three digits below 180, e.g. "030".
-            if (value.Length == 3 && int.Parse(value) < WMaxValue)
+            if (value.Length == WLength && int.Parse(value) < WMaxValue)
             {
                 return;
             }

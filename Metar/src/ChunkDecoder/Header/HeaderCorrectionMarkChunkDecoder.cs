@@ -49,7 +49,7 @@ namespace Metar.ChunkDecoder.Header
 
             CheckRemainMsgBeforeGroup(groupTokens, ErrorCode.TafCorrectionMarkInvalidFormat);
 
-            switch (groupTokens[3].Value.Trim())
+            switch (groupTokens[IndexOfCorrectionMark].Value.Trim())
             {
                 case "":
                 case "ААА":
@@ -68,7 +68,7 @@ namespace Metar.ChunkDecoder.Header
                     break;
             }
 
-            Result.HeaderCorrectionMark = groupTokens[3].Value;
+            Result.HeaderCorrectionMark = groupTokens[IndexOfCorrectionMark].Value;
         }
 
         /// <summary>
@@ -76,9 +76,9 @@ namespace Metar.ChunkDecoder.Header
         /// </summary>
         private void AddError(IReadOnlyList<Group> found, string remainingTaf)
         {
-            var startPosition = Result.RawMessage.CalculateIndex(remainingTaf, found[3].Value);
+            var startPosition = Result.RawMessage.CalculateIndex(remainingTaf, found[IndexOfCorrectionMark].Value);
 
-            throw new ParserStopException(new ErrorInfo(found[3].Value, startPosition, ErrorCode.TafCorrectionMarkInvalidFormat));
+            throw new ParserStopException(new ErrorInfo(found[IndexOfCorrectionMark].Value, startPosition, ErrorCode.TafCorrectionMarkInvalidFormat));
         }
     }
 }
