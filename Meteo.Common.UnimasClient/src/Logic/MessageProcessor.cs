@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Meteo.Common.UnimasClient.Model;
+using Meteo.Common.UnimasClient.Model.Converters;
 using Meteo.Common.UnimasClient.Utils;
 
 namespace Meteo.Common.UnimasClient.Logic
@@ -237,7 +238,7 @@ namespace Meteo.Common.UnimasClient.Logic
             {
                 // Space-separated heading parts are joined without spaces until adding the next
                 // one would go past 12 characters; e.g. "SMRA01 RUMS" becomes "SMRA01RUMS".
-                if (ahdStr.Length + ahdStrPart.Length > 12)
+                if (ahdStr.Length + ahdStrPart.Length > IpMsgConverter.AhdSize)
                 {
                     break;
                 }
@@ -245,11 +246,11 @@ namespace Meteo.Common.UnimasClient.Logic
                 ahdStr += ahdStrPart;
             }
 
-            ahdStr = $"{ahdStr,-12}";
+            ahdStr = $"{ahdStr,-IpMsgConverter.AhdSize}";
             var ipMsg = new IpMsg
             {
                 type = (char)TCP_IP_TYPE.TCP_IP_DATA,
-                text_offs = 41,
+                text_offs = IpMsgConverter.HeaderSize,
                 num = (ushort)messageNumberInt,
                 len = (ushort) textBytes.Length,
                 ahd = Encoding.GetEncoding("KOI8-R").GetBytes(ahdStr)
