@@ -1,8 +1,8 @@
 namespace MetarParser.Extensions
 {
     /// <summary>
-    /// Imported statically by the client program under its old name; the string helpers now live
-    /// in AbstractParser.Extensions, and nothing is called from here.
+    /// Imported statically by the client program, which calls nothing from here: the string
+    /// helpers live in AbstractParser.Extensions.
     /// </summary>
     public static class StringExtension
     {
