@@ -115,8 +115,7 @@ namespace Gamet.Base
                 .Match(message);
             // On no match the length is zero and the message stays whole.
             RemainMessage = message.Substring(match.Length);
-            // The id regex has one capture, so a failed match still reports two groups; this
-            // branch is only taken if GetIdRegexString changes that.
+            // A failed match has only group 0, so a count of one means the id is missing.
             if (match.Groups.Count <= 1)
             {
                 return StopDecoder(_notFoundGroupIdErrorCode, IsRequired);

@@ -492,8 +492,7 @@ namespace Gamet.Rules
                 var r = Regex.Match(area, NumWithWordRegex);
                 var groups = r.Groups;
 
-                // With two capture groups, Groups.Count is 3 even when the pattern fails. In that
-                // case Number and SubNumbers come out empty.
+                // A failed match has only group 0; the whole area is then the Number.
                 if (groups.Count > 1)
                 {
                     Number = groups[1].Value;

@@ -33,8 +33,7 @@ namespace Gamet.ChunkDecoders.Common
             Match match = regex.Match(message);
             GroupCollection groups = match.Groups;
 
-            // A non-match still reports all groups, so this check does not detect it; a missing
-            // period leaves empty values.
+            // A failed match has only group 0, so a count of one means no period was found.
             if (groups.Count == 1)
             {
                 return message;

@@ -56,8 +56,7 @@ namespace Gamet.ChunkDecoders.Secn1
             Match match = new Regex(@"^((\d+)/(\d+) )?((ISOL TSGR)|(OCNL TSGR)|(FRQ TSGR)|(OBSC TSGR)|(EMBD TSGR)|(SQL TSGR)|(ISOL TS)|(OCNL TS)|(FRQ TS)|(OBSC TS)|(EMBD TS)|(HVY DS)|(HVY SS)|(SQL TS)|(VA))",
                 RegexOptions.Compiled).Match(line);
             GroupCollection groups = match.Groups;
-            // A failed match still reports every pattern group, so this count is only 1 if the
-            // pattern had no groups; a non-match is effectively detected by empty values instead.
+            // A failed match has only group 0, so a count of one means no phenomenon was found.
             if (groups.Count == 1)
             {
                 return;
