@@ -325,8 +325,8 @@ namespace ClientSocketGUI
                 // expression, not a literal, and every match in the text and the template is
                 // replaced. "ГА0000" is also six characters, so the newline positions in matches
                 // stay valid after the replace.
-                var aadd = new Regex(currentTab.RichTextEdit.Text.Substring(firstMatch.Index + firstMatch.Length, 6));
-                currentTab.RichTextEdit.Text = aadd.Replace(currentTab.RichTextEdit.Text, "ГА0000");
+                var headingRegex = new Regex(currentTab.RichTextEdit.Text.Substring(firstMatch.Index + firstMatch.Length, 6));
+                currentTab.RichTextEdit.Text = headingRegex.Replace(currentTab.RichTextEdit.Text, "ГА0000");
 
                 var secondMatch = matches[1];
                 // Inserts the transit line directly after the second newline. The inserted string
@@ -334,7 +334,7 @@ namespace ClientSocketGUI
                 // positions below.
                 currentTab.RichTextEdit.Text = currentTab.RichTextEdit.Text.Insert(secondMatch.Index + secondMatch.Length, "TRANSIT TO AFTN ________\n");
 
-                currentTab.EditableObject.Template = aadd.Replace(currentTab.EditableObject.Template, "ГА0000");
+                currentTab.EditableObject.Template = headingRegex.Replace(currentTab.EditableObject.Template, "ГА0000");
                 // The index comes from the editor text, so the template must have the same first
                 // two lines as the text for this insert to land in the same place.
                 currentTab.EditableObject.Template = currentTab.EditableObject.Template.Insert(secondMatch.Index + secondMatch.Length, "TRANSIT TO AFTN ________\n");

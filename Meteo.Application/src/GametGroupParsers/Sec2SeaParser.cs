@@ -27,25 +27,25 @@ namespace Meteo.Application.GametGroupParsers
                     var lineObj = new Sea2Line { NewLineAfter = true };
                     var line = ly;
                     SetAllWords(line, lineObj);
-                    var splitedLy = line.Split(new[] {" "}, StringSplitOptions.RemoveEmptyEntries).ToList();
+                    var words = line.Split(new[] {" "}, StringSplitOptions.RemoveEmptyEntries).ToList();
 
                     // Temperature
-                    var indexHgt = splitedLy.IndexOf("HGT");
+                    var indexHgt = words.IndexOf("HGT");
                     if (indexHgt > 0)
                     {
-                        AddToParsedWords(splitedLy[indexHgt], lineObj);
+                        AddToParsedWords(words[indexHgt], lineObj);
                         int temp;
                         // The word before HGT has its first character (sign letter) dropped; for
                         // "T15" the temperature is 15. A failed parse leaves 0.
-                        if (int.TryParse(splitedLy[indexHgt - 1].Substring(1), out temp))
+                        if (int.TryParse(words[indexHgt - 1].Substring(1), out temp))
                         {
                             lineObj.Temperature = temp;
-                            AddToParsedWords(splitedLy[indexHgt - 1], lineObj);
+                            AddToParsedWords(words[indexHgt - 1], lineObj);
                         }
 
-                        if (splitedLy.Count > indexHgt + 1)
+                        if (words.Count > indexHgt + 1)
                         {
-                            var hgtvalue = splitedLy[indexHgt + 1];
+                            var hgtvalue = words[indexHgt + 1];
                             // Wave height must end in M: "3M" gives 3. An unparsed value prints as
                             // 0 metres.
                             if (hgtvalue.EndsWith("M", StringComparison.InvariantCultureIgnoreCase))
@@ -56,7 +56,7 @@ namespace Meteo.Application.GametGroupParsers
                                 if (int.TryParse(hgtvalue, out wh))
                                 {
                                     lineObj.Hgt = wh;
-                                    AddToParsedWords(splitedLy[indexHgt + 1], lineObj);
+                                    AddToParsedWords(words[indexHgt + 1], lineObj);
                                 }
                             }
                         }

@@ -56,25 +56,25 @@ namespace Meteo.Application.GametGroupParsers
 
             line = ParseCommonElements(line, lineObj);
 
-            var splitedLy = line.Split(new[] {" "}, StringSplitOptions.RemoveEmptyEntries).ToList();
+            var words = line.Split(new[] {" "}, StringSplitOptions.RemoveEmptyEntries).ToList();
 
-            var indexM = splitedLy.IndexOf("M");
+            var indexM = words.IndexOf("M");
             // Height is the integer before a standalone "M"; without it a word starting with SFC
             // sets surface height 0.
             if (indexM > 0)
             {
-                AddToParsedWords(splitedLy[indexM], lineObj);
+                AddToParsedWords(words[indexM], lineObj);
                 int wh;
-                if (int.TryParse(splitedLy[indexM - 1], out wh))
+                if (int.TryParse(words[indexM - 1], out wh))
                 {
                     lineObj.Height = wh;
-                    AddToParsedWords(splitedLy[indexM - 1], lineObj);
+                    AddToParsedWords(words[indexM - 1], lineObj);
                 }
             }
             else
             {
                 // surface 
-                var surface = splitedLy.FirstOrDefault(x => x.StartsWith("SFC"));
+                var surface = words.FirstOrDefault(x => x.StartsWith("SFC"));
                 if (surface != null)
                 {
                     lineObj.Height = 0;
@@ -86,7 +86,7 @@ namespace Meteo.Application.GametGroupParsers
             // between direction and speed is optional.
             Regex mpsRegex =
                 new Regex(@"(?<ang>(VRB)|([0-9]{3,3}))[/]?(?<spd>[0-9]{2,2})(G(?<g>[0-9]{2,2}))?MPS");
-            var mpsStr = splitedLy.FirstOrDefault(x => x.EndsWith("MPS", StringComparison.InvariantCultureIgnoreCase));
+            var mpsStr = words.FirstOrDefault(x => x.EndsWith("MPS", StringComparison.InvariantCultureIgnoreCase));
             if (mpsStr != null)
             {
                 var matchMps = mpsRegex.Match(mpsStr);
@@ -105,7 +105,7 @@ namespace Meteo.Application.GametGroupParsers
                 }
             }
 
-            var tempStr = splitedLy.FirstOrDefault(x => x.StartsWith("PS") || x.StartsWith("MS"));
+            var tempStr = words.FirstOrDefault(x => x.StartsWith("PS") || x.StartsWith("MS"));
             if (tempStr != null)
             {
                 // PS means plus and MS minus; for "MS05" the value is "05", and a bare "PS" or

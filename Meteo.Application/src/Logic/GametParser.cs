@@ -82,43 +82,43 @@ namespace Meteo.Application.Logic
                 Key = key
             };
             var gametPart = MessageParser.ProcessGamet(messageWithHeader, messageWithoutHeader, msg);
-            var splitted2 = messageWithoutHeader.Split(' ', '/', '\n').ToList().Select((x) => x.Trim('\r', '\n', ' ')).Where((x) => !string.IsNullOrEmpty(x)).ToList();
+            var words = messageWithoutHeader.Split(' ', '/', '\n').ToList().Select((x) => x.Trim('\r', '\n', ' ')).Where((x) => !string.IsNullOrEmpty(x)).ToList();
             GametType type = GametType.Default;
-            int dsi = splitted2.IndexOf("GAMET");
+            int gametIndex = words.IndexOf("GAMET");
             // The token right after "GAMET" decides the type: AMD or COR prefixes mark an
             // amendment or correction, anything else is a regular forecast. If "GAMET" is absent,
             // IndexOf gives -1 and this reads the first token instead.
-            if (splitted2[dsi + 1].StartsWith("AMD"))
+            if (words[gametIndex + 1].StartsWith("AMD"))
             {
                 type = GametType.Amd;
             }
-            else if (splitted2[dsi + 1].StartsWith("COR"))
+            else if (words[gametIndex + 1].StartsWith("COR"))
             {
                 type = GametType.Cor;
             }
-            int firIndex = splitted2.IndexOf("FIR");
+            int firIndex = words.IndexOf("FIR");
             if (firIndex < 0)
             {
                 throw new Exception("Не найдена строка \"FIR\". Невозможно определить район.");
             }
-            if (splitted2.Count <= firIndex + 1)
+            if (words.Count <= firIndex + 1)
             {
                 throw new Exception("Не указан район.");
             }
             // The FIR name is the token before "FIR" plus "FIR" itself, so "FIR" at index 0 would
             // read index -1 and throw.
-            var fir = splitted2[firIndex - 1] + " " + splitted2[firIndex];
-            var belowIndex = splitted2.IndexOf("BLW");
+            var fir = words[firIndex - 1] + " " + words[firIndex];
+            var belowIndex = words.IndexOf("BLW");
             // The token after "BLW" is a level such as "FL100"; its first two characters are
             // dropped and the rest is parsed as an int, so "FL100" gives 100. A token with a
             // non-numeric tail makes int.Parse throw.
-            int below = int.Parse(splitted2[belowIndex + 1].Substring(2));
+            int below = int.Parse(words[belowIndex + 1].Substring(2));
             List<string> subregions = new List<string>();
             // Subregion tokens sit between the "FIR" token's successor and "BLW". Comma-joined
             // lists are split so each subregion becomes one entry, then rejoined with ", " below.
             for (int i = firIndex + 2; i < belowIndex; i++)
             {
-                subregions.AddRange(splitted2[i].Split(','));
+                subregions.AddRange(words[i].Split(','));
             }
             var subregionsStr = string.Join(", ", subregions);
             return new GametHeader()
@@ -159,62 +159,62 @@ namespace Meteo.Application.Logic
 
             // The group keywords split the section text into pieces that each start with one
             // keyword. Pieces matching no keyword leave parser null and are dropped.
-            foreach (var s1 in StringHelper.SplitString(section1, groups))
+            foreach (var groupLine in StringHelper.SplitString(section1, groups))
             {
                 IGametGroupParser parser = null;
                 string groupText = string.Empty;
-                if (s1.StartsWith("SFC WIND", StringComparison.InvariantCultureIgnoreCase))
+                if (groupLine.StartsWith("SFC WIND", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawWind = s1;
-                    groupText = s1.Remove(0, "SFC WIND".Length).Trim(' ', ':');
+                    gametSection.RawWind = groupLine;
+                    groupText = groupLine.Remove(0, "SFC WIND".Length).Trim(' ', ':');
                     parser = new Sec1WindParser();
                 }
-                else if (s1.StartsWith("SFC VIS", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("SFC VIS", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawVis = s1;
-                    groupText = s1.Remove(0, "SFC VIS".Length).Trim(' ', ':');
+                    gametSection.RawVis = groupLine;
+                    groupText = groupLine.Remove(0, "SFC VIS".Length).Trim(' ', ':');
                     parser = new Sec12VisParser();
                 }
-                else if (s1.StartsWith("SIGWX", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("SIGWX", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawSigwx = s1;
-                    groupText = s1.Remove(0, "SIGWX".Length).Trim(' ', ':');
+                    gametSection.RawSigwx = groupLine;
+                    groupText = groupLine.Remove(0, "SIGWX".Length).Trim(' ', ':');
                     parser = new Sec1SigwxParser();
                 }
-                else if (s1.StartsWith("MT OBSC", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("MT OBSC", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawObsc = s1;
-                    groupText = s1.Remove(0, "MT OBSC".Length).Trim(' ', ':');
+                    gametSection.RawObsc = groupLine;
+                    groupText = groupLine.Remove(0, "MT OBSC".Length).Trim(' ', ':');
                     parser = new Sec1ObscParser();
                 }
-                else if (s1.StartsWith("SIG CLD", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("SIG CLD", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawCld = s1;
-                    groupText = s1.Remove(0, "SIG CLD".Length).Trim(' ', ':');
+                    gametSection.RawCld = groupLine;
+                    groupText = groupLine.Remove(0, "SIG CLD".Length).Trim(' ', ':');
                     parser = new Sec1CldParser();
                 }
-                else if (s1.StartsWith("ICE", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("ICE", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawIce = s1;
-                    groupText = s1.Remove(0, "ICE".Length).Trim(' ', ':');
+                    gametSection.RawIce = groupLine;
+                    groupText = groupLine.Remove(0, "ICE".Length).Trim(' ', ':');
                     parser = new Sec1IceParser();
                 }
-                else if (s1.StartsWith("TURB", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("TURB", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawTurb = s1;
-                    groupText = s1.Remove(0, "TURB".Length).Trim(' ', ':');
+                    gametSection.RawTurb = groupLine;
+                    groupText = groupLine.Remove(0, "TURB".Length).Trim(' ', ':');
                     parser = new Sec1TurbParser();
                 }
-                else if (s1.StartsWith("MTW", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("MTW", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawMtw = s1;
-                    groupText = s1.Remove(0, "MTW".Length).Trim(' ', ':');
+                    gametSection.RawMtw = groupLine;
+                    groupText = groupLine.Remove(0, "MTW".Length).Trim(' ', ':');
                     parser = new Sec1MtwParser();
                 }
-                else if (s1.StartsWith("SIGMET APPLICABLE", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("SIGMET APPLICABLE", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawSigmet = s1;
-                    groupText = s1.Remove(0, "SIGMET APPLICABLE".Length).Trim(' ', ':');
+                    gametSection.RawSigmet = groupLine;
+                    groupText = groupLine.Remove(0, "SIGMET APPLICABLE".Length).Trim(' ', ':');
                     parser = new Sec1SigmetParser();
                 }
                 if (parser != null)
@@ -245,62 +245,62 @@ namespace Meteo.Application.Logic
 
             var groups = new string[] { "PSYS", "WIND/T", "CLD", "FZLVL", "MNM QNH", "P MNM", "SEA", "VA", "SFC VIS"};
 
-            foreach (var s1 in StringHelper.SplitString(section2, groups))
+            foreach (var groupLine in StringHelper.SplitString(section2, groups))
             {
                 IGametGroupParser parser = null;
                 string groupText = string.Empty;
-                if (s1.StartsWith("PSYS", StringComparison.InvariantCultureIgnoreCase))
+                if (groupLine.StartsWith("PSYS", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawPSys = s1;
-                    groupText = s1.Remove(0, "PSYS".Length).Trim(' ', ':');
+                    gametSection.RawPSys = groupLine;
+                    groupText = groupLine.Remove(0, "PSYS".Length).Trim(' ', ':');
                     parser = new Sec2PSysParser();
                 }
-                else if (s1.StartsWith("WIND/T", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("WIND/T", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawWindT = s1;
-                    groupText = s1.Remove(0, "WIND/T".Length).Trim(' ', ':');
+                    gametSection.RawWindT = groupLine;
+                    groupText = groupLine.Remove(0, "WIND/T".Length).Trim(' ', ':');
                     parser = new Sec2WindParser();
                 }
-                else if (s1.StartsWith("CLD", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("CLD", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawCld = s1;
-                    groupText = s1.Remove(0, "CLD".Length).Trim(' ', ':');
+                    gametSection.RawCld = groupLine;
+                    groupText = groupLine.Remove(0, "CLD".Length).Trim(' ', ':');
                     parser = new Sec2CldParser();
                 }
-                else if (s1.StartsWith("FZLVL", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("FZLVL", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawFzlvl = s1;
-                    groupText = s1.Remove(0, "FZLVL".Length).Trim(' ', ':');
+                    gametSection.RawFzlvl = groupLine;
+                    groupText = groupLine.Remove(0, "FZLVL".Length).Trim(' ', ':');
                     parser = new Sec2FzlvlParser();
                 }
-                else if (s1.StartsWith("MNM QNH", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("MNM QNH", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawMnmQnh = s1;
-                    groupText = s1.Remove(0, "MNM QNH".Length).Trim(' ', ':');
+                    gametSection.RawMnmQnh = groupLine;
+                    groupText = groupLine.Remove(0, "MNM QNH".Length).Trim(' ', ':');
                     parser = new Sec2MnmQnhParser();
                 }
-                else if (s1.StartsWith("P MNM", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("P MNM", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawMnmQnh = s1;
-                    groupText = s1.Remove(0, "P MNM".Length).Trim(' ', ':');
+                    gametSection.RawMnmQnh = groupLine;
+                    groupText = groupLine.Remove(0, "P MNM".Length).Trim(' ', ':');
                     parser = new Sec2MnmQnhParser();
                 }
-                else if (s1.StartsWith("SEA", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("SEA", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawSea = s1;
-                    groupText = s1.Remove(0, "SEA".Length).Trim(' ', ':');
+                    gametSection.RawSea = groupLine;
+                    groupText = groupLine.Remove(0, "SEA".Length).Trim(' ', ':');
                     parser = new Sec2SeaParser();
                 }
-                else if (s1.StartsWith("VA", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("VA", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawVa = s1;
-                    groupText = s1.Remove(0, "VA".Length).Trim(' ', ':');
+                    gametSection.RawVa = groupLine;
+                    groupText = groupLine.Remove(0, "VA".Length).Trim(' ', ':');
                     parser = new Sec2VaParser();
                 }
-                else if (s1.StartsWith("SFC VIS", StringComparison.InvariantCultureIgnoreCase))
+                else if (groupLine.StartsWith("SFC VIS", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    gametSection.RawVis = s1;
-                    groupText = s1.Remove(0, "SFC VIS".Length).Trim(' ', ':');
+                    gametSection.RawVis = groupLine;
+                    groupText = groupLine.Remove(0, "SFC VIS".Length).Trim(' ', ':');
                     parser = new Sec12VisParser();
                 }
 

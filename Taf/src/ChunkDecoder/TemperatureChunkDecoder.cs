@@ -102,13 +102,13 @@ namespace Taf.ChunkDecoder
 
             CheckRemainMsgBeforeGroup(groupTokens, TafTemperatureInvalidFormat, remainingTaf);
 
-            var xtreamTemperatures = new List<List<Group>>();
+            var extremeTemperatureGroups = new List<List<Group>>();
 
             // Each Consume call takes the next group from the text left by the previous one, until
             // a match fails.
             while (groupTokens.Count > 1)
             {
-                xtreamTemperatures.Add(groupTokens);
+                extremeTemperatureGroups.Add(groupTokens);
                 var remaining = Result.RemainingTaf;
                 groupTokens = Consume(remaining);
                 if (groupTokens.Count > 1 && groupTokens[1].Value.Trim().Length > 0)
@@ -121,13 +121,13 @@ namespace Taf.ChunkDecoder
 
             // More than two groups cannot be one TX and one TN, so every group is flagged and none
             // is stored.
-            if (xtreamTemperatures.Count > 2)
+            if (extremeTemperatureGroups.Count > 2)
             {
-                AddErrorGroups(xtreamTemperatures);
+                AddErrorGroups(extremeTemperatureGroups);
                 return;
             }
 
-            foreach (List<Group> token in xtreamTemperatures)
+            foreach (List<Group> token in extremeTemperatureGroups)
             {
                 SetGroupValues(token, parserResult);
             }

@@ -180,28 +180,28 @@ namespace Taf.ChunkDecoder
             return phenomenons.First();
         }
 
-        private List<Group> GetFirstGroups(string remainingMetar)
+        private List<Group> GetFirstGroups(string remainingTaf)
         {
             string regex = @"^([\s\S]*?)?( |\n|\r)(" + WeatherGroupRegexPattern + "|NSW|TS)";
-            return ParseRegex(remainingMetar, regex);
+            return ParseRegex(remainingTaf, regex);
         }
 
-        private List<Group> GetNextGroups(string remainingMetar)
+        private List<Group> GetNextGroups(string remainingTaf)
         {
             string regex = @"^()( |\n|\r)(" + WeatherGroupRegexPattern + "|NSW|TS)";
-            return ParseRegex(remainingMetar, regex);
+            return ParseRegex(remainingTaf, regex);
         }
 
-        private List<Group> ParseRegex(string remainingMetar, string regex)
+        private List<Group> ParseRegex(string remainingTaf, string regex)
         {
             var weatherRegex = new Regex(regex);
-            var groupTokens = weatherRegex.Match(remainingMetar).Groups.Cast<Group>().ToList();
+            var groupTokens = weatherRegex.Match(remainingTaf).Groups.Cast<Group>().ToList();
 
             if (groupTokens.Count > 1)
             {
                 // RemainingTaf changes only on a match, so a failed match leaves earlier progress
                 // intact.
-                Result.RemainingTaf = weatherRegex.Replace(remainingMetar, string.Empty);
+                Result.RemainingTaf = weatherRegex.Replace(remainingTaf, string.Empty);
             }
 
             return groupTokens;

@@ -24,9 +24,9 @@ namespace Metar.ChunkDecoder.Header
                 "\\d\\d)";    //Type of data
         }
 
-        public override void Parse(string remainingTaf)
+        public override void Parse(string remainingMetar)
         {
-            var groupTokens = Consume(remainingTaf);
+            var groupTokens = Consume(remainingMetar);
 
             // No match leaves HeaderType null, which the later header decoders read as no header.
             if (groupTokens.Count <= 1)

@@ -74,9 +74,9 @@ namespace Metar.ChunkDecoder.Header
         /// <summary>
         /// This always throws. The position is found in the raw message.
         /// </summary>
-        private void AddError(IReadOnlyList<Group> found, string remainingTaf)
+        private void AddError(IReadOnlyList<Group> found, string remainingMetar)
         {
-            var startPosition = Result.RawMessage.CalculateIndex(remainingTaf, found[IndexOfCorrectionMark].Value);
+            var startPosition = Result.RawMessage.CalculateIndex(remainingMetar, found[IndexOfCorrectionMark].Value);
 
             throw new ParserStopException(new ErrorInfo(found[IndexOfCorrectionMark].Value, startPosition, ErrorCode.TafCorrectionMarkInvalidFormat));
         }

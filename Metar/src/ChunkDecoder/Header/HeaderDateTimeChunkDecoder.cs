@@ -27,9 +27,9 @@ namespace Metar.ChunkDecoder.Header
                 "( |\\n|\\r)";
         }
 
-        public override void Parse(string remainingTaf)
+        public override void Parse(string remainingMetar)
         {
-            var groupTokens = Consume(remainingTaf);
+            var groupTokens = Consume(remainingMetar);
 
             if (groupTokens.Count <= 1)
             {
