@@ -29,7 +29,7 @@ namespace ClientSocketGUI.ConstructorForm.Airmet
         private LayoutControlItem layoutControlItem7;
         private LayoutControlItem layoutControlItem8;
         private SpinEdit LowHeightSpinEdit;
-        private LabelControl NumberOfbulletinLabelControl;
+        private LabelControl PromptLabelControl;
         private Panel panel1;
         private CheckEdit sfcCheckEdit;
 

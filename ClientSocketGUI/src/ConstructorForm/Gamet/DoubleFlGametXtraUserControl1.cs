@@ -66,7 +66,7 @@ namespace ClientSocketGUI.ConstructorForm.Gamet
          layoutControl1 = new LayoutControl();
          LowFlSpinEdit = new SpinEdit();
          UpperSpinEdit = new SpinEdit();
-         NumberOfbulletinLabelControl = new LabelControl();
+         PromptLabelControl = new LabelControl();
          labelControl1 = new LabelControl();
          LocationOptionsComboBoxEdit = new ComboBoxEdit();
          LocationTextEdit = new TextEdit();
@@ -118,7 +118,7 @@ namespace ClientSocketGUI.ConstructorForm.Gamet
          // 
          layoutControl1.Controls.Add(LowFlSpinEdit);
          layoutControl1.Controls.Add(UpperSpinEdit);
-         layoutControl1.Controls.Add(NumberOfbulletinLabelControl);
+         layoutControl1.Controls.Add(PromptLabelControl);
          layoutControl1.Controls.Add(labelControl1);
          layoutControl1.Controls.Add(LocationOptionsComboBoxEdit);
          layoutControl1.Controls.Add(LocationTextEdit);
@@ -171,16 +171,16 @@ namespace ClientSocketGUI.ConstructorForm.Gamet
          UpperSpinEdit.StyleController = layoutControl1;
          UpperSpinEdit.TabIndex = 5;
          // 
-         // NumberOfbulletinLabelControl
+         // PromptLabelControl
          // 
-         NumberOfbulletinLabelControl.Appearance.Font = new Font("Tahoma", 11F);
-         NumberOfbulletinLabelControl.Appearance.Options.UseFont = true;
-         NumberOfbulletinLabelControl.Location = new Point(32, 88);
-         NumberOfbulletinLabelControl.Name = "NumberOfbulletinLabelControl";
-         NumberOfbulletinLabelControl.Size = new Size(486, 25);
-         NumberOfbulletinLabelControl.StyleController = layoutControl1;
-         NumberOfbulletinLabelControl.TabIndex = 4;
-         NumberOfbulletinLabelControl.Text = "Укажите верхний эшелон:";
+         PromptLabelControl.Appearance.Font = new Font("Tahoma", 11F);
+         PromptLabelControl.Appearance.Options.UseFont = true;
+         PromptLabelControl.Location = new Point(32, 88);
+         PromptLabelControl.Name = "NumberOfbulletinLabelControl";
+         PromptLabelControl.Size = new Size(486, 25);
+         PromptLabelControl.StyleController = layoutControl1;
+         PromptLabelControl.TabIndex = 4;
+         PromptLabelControl.Text = "Укажите верхний эшелон:";
          // 
          // labelControl1
          // 
@@ -334,7 +334,7 @@ namespace ClientSocketGUI.ConstructorForm.Gamet
          // 
          // layoutControlItem1
          // 
-         layoutControlItem1.Control = NumberOfbulletinLabelControl;
+         layoutControlItem1.Control = PromptLabelControl;
          layoutControlItem1.CustomizationFormText = "layoutControlItem1";
          layoutControlItem1.Location = new Point(0, 56);
          layoutControlItem1.MinSize = new Size(188, 22);
@@ -479,7 +479,7 @@ namespace ClientSocketGUI.ConstructorForm.Gamet
       private LayoutControlGroup layoutControlGroup1;
       private SpinEdit LowFlSpinEdit;
       private SpinEdit UpperSpinEdit;
-      private LabelControl NumberOfbulletinLabelControl;
+      private LabelControl PromptLabelControl;
       private LabelControl labelControl1;
       private ComboBoxEdit LocationOptionsComboBoxEdit;
       private TextEdit LocationTextEdit;

@@ -15,7 +15,7 @@ namespace ClientSocketGUI.ConstructorForm.Sigmet
         private IContainer components;
         private LayoutControl layoutControl1;
         private LayoutControlGroup layoutControlGroup1;
-        private LabelControl NumberOfbulletinLabelControl;
+        private LabelControl PromptLabelControl;
         private LayoutControlGroup item0;
         private LayoutControlGroup item1;
         private LayoutControlItem layoutControlItem1;
@@ -67,7 +67,7 @@ namespace ClientSocketGUI.ConstructorForm.Sigmet
             this.layoutControl1 = new LayoutControl();
             this.ObsTimeEdit = new TimeEdit();
             this.DontUseObsTimeCheckEdit = new CheckEdit();
-            this.NumberOfbulletinLabelControl = new LabelControl();
+            this.PromptLabelControl = new LabelControl();
             this.layoutControlGroup1 = new LayoutControlGroup();
             this.item0 = new LayoutControlGroup();
             this.item1 = new LayoutControlGroup();
@@ -90,7 +90,7 @@ namespace ClientSocketGUI.ConstructorForm.Sigmet
             // 
             this.layoutControl1.Controls.Add(this.ObsTimeEdit);
             this.layoutControl1.Controls.Add(this.DontUseObsTimeCheckEdit);
-            this.layoutControl1.Controls.Add(this.NumberOfbulletinLabelControl);
+            this.layoutControl1.Controls.Add(this.PromptLabelControl);
             this.layoutControl1.Dock = DockStyle.Fill;
             this.layoutControl1.Location = new Point(0, 0);
             this.layoutControl1.Name = "layoutControl1";
@@ -126,16 +126,16 @@ namespace ClientSocketGUI.ConstructorForm.Sigmet
             this.DontUseObsTimeCheckEdit.TabIndex = 11;
             this.DontUseObsTimeCheckEdit.CheckedChanged += new EventHandler(this.DontUseObsTimeCheckEdit_CheckedChanged);
             // 
-            // NumberOfbulletinLabelControl
+            // PromptLabelControl
             // 
-            this.NumberOfbulletinLabelControl.Appearance.Font = new Font("Tahoma", 11F);
-            this.NumberOfbulletinLabelControl.Appearance.Options.UseFont = true;
-            this.NumberOfbulletinLabelControl.Location = new Point(32, 32);
-            this.NumberOfbulletinLabelControl.Name = "NumberOfbulletinLabelControl";
-            this.NumberOfbulletinLabelControl.Size = new Size(207, 24);
-            this.NumberOfbulletinLabelControl.StyleController = this.layoutControl1;
-            this.NumberOfbulletinLabelControl.TabIndex = 4;
-            this.NumberOfbulletinLabelControl.Text = "Время наблюдения:";
+            this.PromptLabelControl.Appearance.Font = new Font("Tahoma", 11F);
+            this.PromptLabelControl.Appearance.Options.UseFont = true;
+            this.PromptLabelControl.Location = new Point(32, 32);
+            this.PromptLabelControl.Name = "NumberOfbulletinLabelControl";
+            this.PromptLabelControl.Size = new Size(207, 24);
+            this.PromptLabelControl.StyleController = this.layoutControl1;
+            this.PromptLabelControl.TabIndex = 4;
+            this.PromptLabelControl.Text = "Время наблюдения:";
             // 
             // layoutControlGroup1
             // 
@@ -177,7 +177,7 @@ namespace ClientSocketGUI.ConstructorForm.Sigmet
             // 
             // layoutControlItem1
             // 
-            this.layoutControlItem1.Control = this.NumberOfbulletinLabelControl;
+            this.layoutControlItem1.Control = this.PromptLabelControl;
             this.layoutControlItem1.CustomizationFormText = "layoutControlItem1";
             this.layoutControlItem1.Location = new Point(0, 0);
             this.layoutControlItem1.MinSize = new Size(149, 22);

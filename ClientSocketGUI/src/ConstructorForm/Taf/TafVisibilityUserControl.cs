@@ -11,7 +11,7 @@ namespace ClientSocketGUI.ConstructorForm.Taf
     private DevExpress.XtraLayout.LayoutControl layoutControl1;
     private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
     private DevExpress.XtraEditors.SpinEdit HeightSpinEdit;
-    private DevExpress.XtraEditors.LabelControl NumberOfbulletinLabelControl;
+    private DevExpress.XtraEditors.LabelControl PromptLabelControl;
     private DevExpress.XtraLayout.LayoutControlGroup item0;
     private DevExpress.XtraLayout.LayoutControlGroup item1;
     private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
@@ -128,7 +128,7 @@ namespace ClientSocketGUI.ConstructorForm.Taf
       this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
       this.IsMaxVisibilityCheckEdit = new DevExpress.XtraEditors.CheckEdit();
       this.HeightSpinEdit = new DevExpress.XtraEditors.SpinEdit();
-      this.NumberOfbulletinLabelControl = new DevExpress.XtraEditors.LabelControl();
+      this.PromptLabelControl = new DevExpress.XtraEditors.LabelControl();
       this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
       this.item0 = new DevExpress.XtraLayout.LayoutControlGroup();
       this.item1 = new DevExpress.XtraLayout.LayoutControlGroup();
@@ -148,7 +148,7 @@ namespace ClientSocketGUI.ConstructorForm.Taf
       this.SuspendLayout();
       this.layoutControl1.Controls.Add((Control) this.IsMaxVisibilityCheckEdit);
       this.layoutControl1.Controls.Add((Control) this.HeightSpinEdit);
-      this.layoutControl1.Controls.Add((Control) this.NumberOfbulletinLabelControl);
+      this.layoutControl1.Controls.Add((Control) this.PromptLabelControl);
       this.layoutControl1.Dock = DockStyle.Fill;
       this.layoutControl1.Location = new System.Drawing.Point(0, 0);
       this.layoutControl1.Name = "layoutControl1";
@@ -211,14 +211,14 @@ namespace ClientSocketGUI.ConstructorForm.Taf
       this.HeightSpinEdit.Size = new System.Drawing.Size(66, 24);
       this.HeightSpinEdit.StyleController = (DevExpress.XtraEditors.IStyleController) this.layoutControl1;
       this.HeightSpinEdit.TabIndex = 5;
-      this.NumberOfbulletinLabelControl.Appearance.Font = new System.Drawing.Font("Tahoma", 11f);
-      this.NumberOfbulletinLabelControl.Appearance.Options.UseFont = true;
-      this.NumberOfbulletinLabelControl.Location = new System.Drawing.Point(32, 32);
-      this.NumberOfbulletinLabelControl.Name = "NumberOfbulletinLabelControl";
-      this.NumberOfbulletinLabelControl.Size = new System.Drawing.Size(217, 24);
-      this.NumberOfbulletinLabelControl.StyleController = (DevExpress.XtraEditors.IStyleController) this.layoutControl1;
-      this.NumberOfbulletinLabelControl.TabIndex = 4;
-      this.NumberOfbulletinLabelControl.Text = "Введите значение:";
+      this.PromptLabelControl.Appearance.Font = new System.Drawing.Font("Tahoma", 11f);
+      this.PromptLabelControl.Appearance.Options.UseFont = true;
+      this.PromptLabelControl.Location = new System.Drawing.Point(32, 32);
+      this.PromptLabelControl.Name = "NumberOfbulletinLabelControl";
+      this.PromptLabelControl.Size = new System.Drawing.Size(217, 24);
+      this.PromptLabelControl.StyleController = (DevExpress.XtraEditors.IStyleController) this.layoutControl1;
+      this.PromptLabelControl.TabIndex = 4;
+      this.PromptLabelControl.Text = "Введите значение:";
       this.layoutControlGroup1.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
       this.layoutControlGroup1.GroupBordersVisible = false;
       this.layoutControlGroup1.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[1]
@@ -263,7 +263,7 @@ namespace ClientSocketGUI.ConstructorForm.Taf
       this.layoutControlItem2.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
       this.layoutControlItem2.TextSize = new System.Drawing.Size(0, 0);
       this.layoutControlItem2.TextVisible = false;
-      this.layoutControlItem1.Control = (Control) this.NumberOfbulletinLabelControl;
+      this.layoutControlItem1.Control = (Control) this.PromptLabelControl;
       this.layoutControlItem1.CustomizationFormText = "layoutControlItem1";
       this.layoutControlItem1.Location = new System.Drawing.Point(0, 0);
       this.layoutControlItem1.MinSize = new System.Drawing.Size(188, 22);
