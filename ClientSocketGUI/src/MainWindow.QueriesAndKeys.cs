@@ -102,14 +102,15 @@ namespace ClientSocketGUI
         {
             ((MsgSelectorWindow)sender).Closed -= MsgSelectorWindow_Closed;
             var msgSelectorWindow = (MsgSelectorWindow)sender;
+            var requestPage = (XtraTabPage)msgSelectorWindow.Tag;
             // If the user picked nothing, the tab this request was made from is removed.
             if (!msgSelectorWindow.MsgSelectByUser)
             {
-                xtraTabControlMain.TabPages.Remove((XtraTabPage)msgSelectorWindow.Tag);
+                xtraTabControlMain.TabPages.Remove(requestPage);
             }
             else
             {
-                MainFormUtils.UpdateCorrectionMsg(GetCurrentMessageEditUserControl((XtraTabPage)msgSelectorWindow.Tag),
+                MainFormUtils.UpdateCorrectionMsg(GetCurrentMessageEditUserControl(requestPage),
                                                   msgSelectorWindow.SelectedMsg,
                                                   msgSelectorWindow.MsgType,
                                                   msgSelectorWindow.AmdActualMark,
@@ -120,7 +121,7 @@ namespace ClientSocketGUI
                 {
                     // GetAwaiter() does not wait, so the handler returns before the update
                     // finishes.
-                    HandleCallUpdateMessage(GetCurrentMessageEditUserControl((XtraTabPage)msgSelectorWindow.Tag)).GetAwaiter();
+                    HandleCallUpdateMessage(GetCurrentMessageEditUserControl(requestPage)).GetAwaiter();
                 }
             }
         }
