@@ -151,7 +151,7 @@ namespace Meteo.Tests.ClientSocketGUI
         /// A SIGMET of UNKL valid from the current hour for four hours; with cancelled, it cancels
         /// that one.
         /// </summary>
-        private static string Sigmet(int number, int cancelled = 0)
+        internal static string Sigmet(int number, int cancelled = 0)
         {
             var from = DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour);
             var valid = $"{from:ddHHmm}/{from.AddHours(4):ddHHmm}";

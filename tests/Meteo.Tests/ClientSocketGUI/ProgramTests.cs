@@ -303,9 +303,7 @@ namespace Meteo.Tests.ClientSocketGUI
         public void SelectorClosedWithoutAChoiceRemovesTheCancellationTabOnly()
         {
             _servers.StartSwitch();
-            var from = DateTime.UtcNow.Date.AddHours(DateTime.UtcNow.Hour);
-            _servers.Receive($"WSRA31 RUKR {from:ddHHmm}\nUNKL SIGMET 1 VALID {from:ddHHmm}/{from.AddHours(4):ddHHmm} UNKL-\n" +
-                             "UNKL KRASNOYARSK FIR EMBD TS OBS N OF N60 TOP FL380 MOV E 20KMH NC=");
+            _servers.Receive(ArchiveTests.Sigmet(1));
             Open();
             var draft = Tabs.SelectedTabPage;
 
