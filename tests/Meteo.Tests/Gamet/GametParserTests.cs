@@ -140,6 +140,7 @@ namespace Meteo.Tests.Gamet
         [DataRow("SFC WIND: 06/09", "SFC WIND: 09/06", ErrorCode.GametIncorrectRangeHours, "09/06")]
         [DataRow("SIGWX: 06/09", "SIGWX: 6/09", ErrorCode.GametHeaderSecondStringPeriodInvalid, "6/09 ISOL")]
         [DataRow("ISOL TS|", "ISOL TS|08/10 OCNL TS|", ErrorCode.GametIntersectionOfPeriods, "08/10")]
+        [DataRow("SIGWX: 06/09 ISOL TS|", "SIGWX: 07/08 ISOL TS|06/09 OCNL TS|", ErrorCode.GametIntersectionOfPeriods, "06/09 OCNL")]
         public void PeriodErrors(string find, string replace, ErrorCode code, string at)
         {
             AssertSingleError(find, replace, code, at);
@@ -153,6 +154,7 @@ namespace Meteo.Tests.Gamet
         [DataRow("3000 M BR", "3000 BR", ErrorCode.GametMissingQuantity, "06/12 3000 BR")]
         [DataRow("3000 M BR", "3000 M", ErrorCode.GametMissingWeatherPhenomenon, "06/12 3000 M|")]
         [DataRow("3000 M BR", "3000 M SHRA", ErrorCode.GametMissingFblWithVisibilityMoreThan2000, "RA|SIGWX")]
+        [DataRow("3000 M BR", "3000 M BRRA", ErrorCode.PresentWeatherIncorrectSequenceInString, "BRRA")]
         [DataRow("ISOL TS|", "ISOL TX|", ErrorCode.GametSpecialWeatherPhenomenalBadBody, "06/09 ISOL TX")]
         [DataRow("ISOL TS|", "ISOL TS|09/12 XYZ|", ErrorCode.GametSpecialWeatherPhenomenalBadBody, "09/12 XYZ")]
         [DataRow("ISOL TS|", "ISOL TS AREA 20,21,21|", ErrorCode.GametSameLocation, "21|SIG CLD")]
@@ -181,6 +183,8 @@ namespace Meteo.Tests.Gamet
         [DataRow("SFC 06/09 240/10MPS", "SFC 06/09 240/16MPS", ErrorCode.InvalidWindAndRushMoreThan15, "16MPS")]
         [DataRow("SFC 06/09 240/10MPS", "SFC 240/10MPS", ErrorCode.GametWindTWithoutPeriod, "240/10MPS PS05")]
         [DataRow("3000 M 280/18MPS MS12|", "", ErrorCode.GametWindTMissing3000Height, null)]
+        [DataRow("WIND/T: SFC 06/09 240/10MPS PS05|0300 M 250/10MPS PS03|0600 M 260/12MPS PS01|0900 M 260/14MPS MS01|" +
+                 "1500 M 270/15MPS MS04|2000 M 270/16MPS MS07|3000 M 280/18MPS MS12|", "", ErrorCode.GametWindTNotFoundError, null)]
         [DataRow("250/10MPS PS03", "250/10MPS PX03", ErrorCode.GametInvalidWindTTemperaturePrefix, "PX03")]
         [DataRow("250/10MPS PS03", "250/10MPS PS3", ErrorCode.GametInvalidWindTTemperatureLength, "PS3")]
         [DataRow("250/10MPS PS03", "250/10KT PS03", ErrorCode.GametInvalidWindTmps, "KT PS03")]
@@ -262,6 +266,18 @@ namespace Meteo.Tests.Gamet
                 new[] { $"GametInvalidWindSfc@{message.IndexOf("SCF", StringComparison.Ordinal)}",
                         $"GametFreezingLevelIncorrectRange@{message.IndexOf("SFC\r\nMNM", StringComparison.Ordinal)}" },
                 result.Errors.Select(e => $"{e.Code}@{e.StartIndex}").ToArray());
+        }
+
+        [TestMethod]
+        public void PeriodsAfterMidnightFitAValidityThatCrossesIt()
+        {
+            var message = Message("DD0500|UNKL GAMET VALID DD0600/DD1200",
+                    "DD2000|UNKL GAMET VALID DD2100/" + DateTime.UtcNow.AddDays(1).ToString("dd") + "0300")
+                .Replace("SFC WIND: 06/09", "SFC WIND: 00/02").Replace("SIGWX: 06/09", "SIGWX: 00/02")
+                .Replace("06/12", "21/03").Replace("06/09", "22/24");
+            var result = new GametParser().Parse(message);
+
+            Assert.AreEqual(0, result.Errors.Count, string.Join(", ", result.Errors.Select(e => $"{e.Code} '{e.Text}'")));
         }
 
         [DataTestMethod]

@@ -22,15 +22,15 @@ namespace Gamet.Rules.Common
 
             var mainFullPeriodFrom = result.HeaderSecondStringModel.RangeDatetime.From;
             var mainFullPeriodTo = result.HeaderSecondStringModel.RangeDatetime.To;
-            // Only day-of-month is compared, e.g. main from day 5 and item day 4 gives diffDays 1.
-            var diffDays = mainFullPeriodFrom.Day - itemPeriod.From.Day;
+            // The dates are compared, e.g. main from day 5 and item day 4 gives diffDays 1.
+            var diffDays = (mainFullPeriodFrom.Date - itemPeriod.From.Date).Days;
 
             var from = itemPeriod.From.AddDays(diffDays);
             var to = itemPeriod.To.AddDays(diffDays);
 
-            // An item starting between 00 and 02 on the day after the main start is moved forward
-            // a day so it lands after midnight.
-            if (mainFullPeriodFrom.Day == from.AddDays(-1).Day && from.Hour >= 0 && from.Hour <= 2)
+            // An item starting between 00 and 02 before the main start is moved forward a day, so
+            // in a main period that crosses midnight it lands after midnight.
+            if (mainFullPeriodFrom > from && from.Hour >= 0 && from.Hour <= 2)
             {
                 from = from.AddDays(1);
                 to = to.AddDays(1);
@@ -69,7 +69,7 @@ namespace Gamet.Rules.Common
                     {
                         AddError(result, groupMessage, fullTime, ErrorCode.GametIntersectionOfPeriods);
                     }
-                    else if (itemPeriod.To > range.From && itemPeriod.To <= range.To)
+                    else if (itemPeriod.To > range.From && itemPeriod.From < range.To)
                     {
                         AddError(result, groupMessage, fullTime, ErrorCode.GametIntersectionOfPeriods);
                     }

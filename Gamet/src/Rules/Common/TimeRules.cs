@@ -47,6 +47,10 @@ namespace Gamet.Rules.Common
 
             var from = result.HeaderSecondStringModel.RangeDatetime.From;
             var to = result.HeaderSecondStringModel.RangeDatetime.To;
+            // Hours before the start of the validity period fall on its next day, as 00/02 or the
+            // end of 21/03 in 2100/0300.
+            if (parsedValueFrom < from) parsedValueFrom = parsedValueFrom.Value.AddDays(1);
+            if (parsedValueTo < from) parsedValueTo = parsedValueTo.Value.AddDays(1);
 
             // Both ends must fall within the header validity period.
             if (parsedValueFrom.Value.IsBetween(from, to) && parsedValueTo.Value.IsBetween(from, to))

@@ -301,8 +301,9 @@ namespace Gamet.Rules.SECN2
             const string abvStr = "ABV";
             var abv = gametParserResult.FreezingLevelModel.Abv;
             var heightCurrent = gametParserResult.FreezingLevelModel.Height;
-            // With an empty WINDT list, All returns true and the rule still runs.
-            var isWindtPsInAll = gametParserResult.WindTModels.All(wind => wind.TemperaturePrefix == "PS");
+            // Without WINDT levels there are no temperatures to require ABV.
+            var isWindtPsInAll = gametParserResult.WindTModels.Any() &&
+                                 gametParserResult.WindTModels.All(wind => wind.TemperaturePrefix == "PS");
             if (!isWindtPsInAll)
                 return;
             if (string.IsNullOrEmpty(heightCurrent) || abv.Equals(abvStr))

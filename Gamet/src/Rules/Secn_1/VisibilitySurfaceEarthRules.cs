@@ -199,9 +199,9 @@ namespace Gamet.Rules.Secn_1
         
         private static void CheckCorrectSequence(ParserResult gametParserResult, string line, PhenomenonModel phenomenon)
         {
-            // Only groups made entirely of precipitation codes are checked for order.
+            // Only groups with a precipitation code are checked for order.
             var possibleTypeForRainfalls = new List<string>() { "DZ", "RA", "SN", "SG", "PL", "GR", "GS", "UP", "IC" };
-            if (phenomenon.Phenomenons.Any(u => !possibleTypeForRainfalls.Contains(u)))
+            if (!phenomenon.Phenomenons.Any(u => possibleTypeForRainfalls.Contains(u)))
             {
                 return;
             }
@@ -209,8 +209,7 @@ namespace Gamet.Rules.Secn_1
             var phenomenons = phenomenon.Phenomenons.ToArray();
             for (var i = 0; i < phenomenons.Length; i++)
             {
-                // Every element here is already in the list, so this condition always holds and no
-                // error is added in this loop.
+                // Precipitation codes come first; another code may only stand last, as BR in RABR.
                 if (possibleTypeForRainfalls.Contains(phenomenons[i]) ||
                     i == phenomenon.Phenomenons.Count - 1)
                 {
