@@ -185,10 +185,19 @@ namespace Meteo.Application.Logic
                     case "ВВ": // Rus type ВВ.
                     case "VV":
                     case "VO":
-                        // This branch has no MsgParsingException handler. A parsing failure in
-                        // ProcessWarep propagates to the caller instead of yielding a partial Msg.
-                        msg = ProcessWarep(messageWithHeader, messageWithoutHeader, message);
-                        result.Add(msg);
+                        try
+                        {
+                            msg = ProcessWarep(messageWithHeader, messageWithoutHeader, message);
+                        }
+                        catch (MsgParsingException ex)
+                        {
+                            msg = ex.Msg;
+                        }
+
+                        if (msg != null)
+                        {
+                            result.Add(msg);
+                        }
                         break;
                         
                     case "AM":
@@ -316,7 +325,7 @@ namespace Meteo.Application.Logic
                     case "АА":
                     case "БА":
                     case "ББ":
-                        // This branch is also unguarded, so exceptions from ProcessOfficialMsg
+                        // This branch is unguarded, so exceptions from ProcessOfficialMsg
                         // propagate.
                         msg = ProcessOfficialMsg(messageWithHeader, messageWithoutHeader, message);
                         result.Add(msg);

@@ -88,6 +88,7 @@ namespace Meteo.Tests.MeteoApplication
         [DataTestMethod]
         [DataRow("WWHP01 UUWW {0}1230\nWWHP {1} {0}1230 27612 10 1271225 20861=", "WW", "27612")]
         [DataRow("ВВРА31 УУВВ {0}1230\nWWHP {1} {0}1230 27612 10 1271225=", "WW", "27612")]
+        [DataRow("WWHP01 UUWW {0}1230\nWWHP {1} {0}12 27612 10 1271225=", "WW", "27612")]
         [DataRow("SAOS31 UUWW {0}1200\nMETAR ЦЦА UUWW {0}1200Z 27005MPS 9999 SCT030 12/05 Q1015 NOSIG=", "SA", "UUWW")]
         public void Reports_GetTypeAndAddress(string template, string type, string address)
         {
