@@ -150,7 +150,7 @@ namespace ClientSocketGUI.Model
                             // Without a day list, an hour not later than now that is the first or
                             // last allowed entry moves to the next day. This happens only when
                             // ChangeHour is 0 and no earlier step already chose tomorrow. At month
-                            // end the day becomes 1 while the month stays the same.
+                            // end the day becomes 1 of the next month.
                             if (!AvailableDays.Any() && selectedHour <= now.Hour)
                             {
                                 if (AvailableHours.LastOrDefault() == selectedHour || AvailableHours.FirstOrDefault() == selectedHour)
@@ -162,6 +162,7 @@ namespace ClientSocketGUI.Model
                                             if (selectedDay == DateTime.DaysInMonth(now.Year, now.Month))
                                             {
                                                 selectedDay = 1;
+                                                now = now.AddMonths(1);
                                             }
                                             else
                                             {

@@ -65,11 +65,11 @@ namespace ClientSocketGUI.Services
         {
             if (_userNotifications == null || !_userNotifications.Any()) return;
 
+            // Days, hours and minutes are matched against UTC, not local time, read once for every
+            // reminder, since each shown reminder waits until it is closed.
+            var utcDateTime = DateTime.UtcNow;
             foreach (var userNotification in _userNotifications)
             {
-                // Days, hours and minutes are matched against UTC, not local time.
-                var utcDateTime = DateTime.UtcNow;
-
                 var days = userNotification.Days;
                 // A 7 is rewritten to 0 to match DayOfWeek.Sunday. This changes the stored list,
                 // and only the first 7 is replaced.

@@ -240,9 +240,11 @@ namespace ClientSocketGUI.UserControls
                 return;
             }
             SelectedMessage = selectedMessage;
-            // This is created before the unchanged-text return below. On that return DecodedMsg
-            // and FullMsg stay null, and PrintMessage ignores null text.
-            _selectedWarepMsg = new WarepMsgDto { OriginalMsg = selectedMessage.Text };
+            // A click on the same message keeps its decoded text. Another message with the text
+            // shown before returns below with DecodedMsg and FullMsg null, which PrintMessage ignores.
+            if (_selectedWarepMsg?.OriginalMsg != selectedMessage.Text) {
+                _selectedWarepMsg = new WarepMsgDto { OriginalMsg = selectedMessage.Text };
+            }
 
             _warepMsgsTimer.Start();
 

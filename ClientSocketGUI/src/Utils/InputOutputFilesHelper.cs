@@ -304,12 +304,15 @@ namespace ClientSocketGUI.Utils
 
 			lock (locker)
 			{
-				using (Stream stream = new FileStream(message.FilePath, FileMode.Create, FileAccess.Write, FileShare.None))
+				// The file is cut to the new text only once that text is written, so a failed
+				// serialization leaves the stored message as it was.
+				using (Stream stream = new FileStream(message.FilePath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
 				{
 					try
 					{
 						message.FullText = string.Empty;
 						stream.Write(new StringBuilder(XmlSerializeHelper.Serialize(message)), Encoding.Unicode);
+						stream.SetLength(stream.Position);
 					}
 					catch (Exception e)
 					{

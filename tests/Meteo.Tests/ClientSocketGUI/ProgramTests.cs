@@ -566,6 +566,12 @@ namespace Meteo.Tests.ClientSocketGUI
             };
 
             Assert.AreEqual("0103", option.Options.Single());
+            var hourOnly = new TemplateOption
+            {
+                IsDate = true, DateFormatString = "yyyy'-'MM'-'dd HH", AvailableHours = new List<int> { 0, 12 },
+                DateTimeNow = option.DateTimeNow
+            };
+            Assert.AreEqual(option.DateTimeNow.Value.AddDays(1).ToString("yyyy'-'MM'-'dd") + " 00", hourOnly.Options.Single());
         }
 
         private MessageEditUserControl Editor => (MessageEditUserControl)Tabs.SelectedTabPage.Controls[0];

@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using ClientSocketGUI.Model;
 using ClientSocketGUI.Properties;
+using ClientSocketGUI.Services;
 using ClientSocketGUI.Utils;
 using ClientSocketGUI.Windows;
 using DevExpress.XtraEditors;
@@ -215,6 +218,27 @@ namespace Meteo.Tests.ClientSocketGUI
             var reminder = InputOutputFilesHelper.LoadUserNotifications().Single();
             Assert.AreEqual("1|Сводка|Передать сводку|1; 7||0; 30",
                 $"{reminder.Id}|{reminder.Name}|{reminder.Message}|{reminder.DaysStr}|{reminder.HoursStr}|{reminder.MinutesStr}");
+        }
+
+        [TestMethod]
+        public void RemindersOfOneMinuteAreAllShownThoughTheFirstStaysOpenPastIt()
+        {
+            while (DateTime.UtcNow.Second < 58) Thread.Sleep(100);
+            var minute = DateTime.UtcNow.Minute;
+            PrepareList(Settings.Default.UserNotificationsListFileName, Xml(new[] { "A", "B" }.Select(x => new UserNotification
+                { Name = x, Message = x, Days = new List<int>(), Hours = new List<int>(), Minutes = new List<int> { minute } }).ToList()));
+            var shown = new List<string>();
+            WhenShown<Form>(box => box.Text == "Напоминание A", box =>
+            {
+                while (DateTime.UtcNow.Minute == minute) Thread.Sleep(50);
+                shown.Add(box.Text);
+                box.DialogResult = DialogResult.OK;
+            });
+            WhenShown<Form>(box => box.Text == "Напоминание B", box => { shown.Add(box.Text); box.DialogResult = DialogResult.OK; });
+
+            typeof(NotificationService).GetMethod("CheckNotifications", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new NotificationService(), null);
+
+            CollectionAssert.AreEqual(new[] { "Напоминание A", "Напоминание B" }, shown);
         }
 
         [TestMethod]
